@@ -1,0 +1,139 @@
+using System;
+using System.Reflection;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace LANNOTRA
+{
+    /// <summary>
+    /// Identify the plattform on which the program is running.
+    /// </summary>
+    public static class Platform
+    {
+
+        /// <summary>
+        /// Fixed at compile time: this build always reports CE5, whatever device it runs on.
+        /// </summary>
+        private const int OSID = (int)OSType.CE5;
+        private const string lib = "CE5_PlatFormBase.dll";
+
+        [DllImport(lib, EntryPoint = "QueryCounter")]
+        private static extern int QueryCounter(ref long count);
+        [DllImport(lib, EntryPoint = "QueryFrequency")]
+        private static extern int QueryFrequency(ref long frequency);
+        [DllImport(lib, EntryPoint = "ChangeSlot")]
+        private static extern Int16 ChangeSlot(byte slot);
+
+        [DllImport(lib, EntryPoint = "GetMCUSlotCount")]
+        private static extern int GetMCUSlotCount();
+
+        [DllImport(lib, EntryPoint = "FloatToHex")]
+        public static extern uint FloatToHex(float fVal);
+
+        [DllImport(lib, EntryPoint = "i8KWriteDO")]
+        public static extern void i8KWriteDO(short slot, short doCh, uint lVal);
+
+        [DllImport(lib, EntryPoint = "i8KReadDO")]
+        public static extern uint i8KReadDO(short slot);
+
+        [DllImport(lib, EntryPoint = "i8KDI")]
+        public static extern uint i8KDI(short slot, short diCh);
+
+        [DllImport(lib, EntryPoint = "IsSlot")]
+        public static extern int IsSlot(short slot);
+
+        public static string GetVersion()
+        {
+            // Get version of executable.
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            AssemblyName assemblyName = assembly.GetName();
+            return assemblyName.Version.ToString();
+        }
+
+        public static string GetAppPath()
+        {
+            // Get Current executing Directory
+            string ExecutableName
+                = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.Substring(0);
+            return Path.GetDirectoryName(ExecutableName);
+        }
+
+        public static int GetPlatForm()
+        {
+            return OSID;
+        }
+
+        public static string ChangeToSlot(byte slot)
+        {
+            // The native call both selects the slot and returns the board ID of the module in it.
+            Int16 BID = (Int16)ChangeSlot(slot);
+
+            // ChangeSlot returns -1 when it yields no board ID; an unmatched ID in 0..8000 also
+            // maps to an empty string.
+            if (BID == -1)
+            {
+                return string.Empty;
+            }
+            else if (BID == 112)
+            {
+                return "8017H";
+            }
+            else if (BID == 124)
+            {
+                return "8017C";
+            }
+            else if (BID == 125)
+            {
+                return "8017D";
+            }
+            else if (BID > 8000)
+            {
+                return BID.ToString();
+            }
+
+            return string.Empty;
+        }
+
+        public static int GetSlotCount()
+        {
+            return GetMCUSlotCount();
+        }
+
+        /// <summary>
+        /// Returns the native status; the tick count is written into count.
+        /// </summary>
+        public static int QueryPerformanceCounter(ref long count)
+        {
+            return QueryCounter(ref count);
+        }
+
+        public static int QueryPerformanceFrequency(ref long frequency)
+        {
+            return QueryFrequency(ref frequency);
+        }
+
+        static string AscArr2Str(byte[] b)
+        {
+            // Each ASCII byte is widened to a two-byte Unicode character before decoding, so one
+            // byte gives one character.
+            byte[] converted = System.Text.Encoding.Convert(
+                    System.Text.Encoding.ASCII,
+                    System.Text.Encoding.Unicode,
+                    b
+                );
+            return System.Text.Encoding.Unicode.GetString(converted, 0, converted.Length);
+        }
+
+        public static string Arr2Str(byte[] buffer)
+        {
+            // The buffer must already hold UTF-16 little-endian text; an odd trailing byte does
+            // not form a full character.
+            return new System.Text.UnicodeEncoding().GetString(buffer, 0, buffer.Length);
+        }
+    }
+
+    public enum OSType
+    {
+        PC = 0, CE5 = 1, CE6 = 2, XPE = 3
+    }
+}
