@@ -55,7 +55,7 @@ namespace LANNOTRA
             // Get Current executing Directory
             string ExecutableName
                 = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.Substring(0);
-            return Path.GetDirectoryName(ExecutableName);
+            return Path.GetDirectoryName(new Uri(ExecutableName).LocalPath);
         }
 
         public static int GetPlatForm()

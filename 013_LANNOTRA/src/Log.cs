@@ -324,6 +324,11 @@ namespace LANNOTRA
             }
         }
 
+        public List<String> ReadAll(int sortDirection)
+        {
+            return ReadAll(sortDirection, ',', 0, false);
+        }
+
         /// <summary>
         /// Sort the data in the source list according to its rows
         /// Each row data string is split by split character in data

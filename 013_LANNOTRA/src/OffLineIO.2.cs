@@ -7,7 +7,7 @@ namespace LANNOTRA
     /// This static class holds the offline set-up table. It has no fields, so everything it
     /// produces goes into the lists and the CIO object passed in by the caller.
     /// </summary>
-    public static class OffLineIO
+    public static partial class OffLineIO
     {
         /// <summary>
         /// Appends the offline setting names for io.module.ID to ConfigTitle and the matching

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Protocol;
 
 namespace LANNOTRA
 {
@@ -9,7 +8,7 @@ namespace LANNOTRA
     /// default command strings. It keeps no state between calls; its only effect on the module
     /// object is the protocol flag set for "7005".
     /// </summary>
-    public static class OffLineIO
+    public static partial class OffLineIO
     {
         /// <summary>
         /// Appends the setting names for io's model to ConfigTitle and the matching defaults to
@@ -20,7 +19,7 @@ namespace LANNOTRA
         /// remove entries in both lists at the same position. io and io.module are read without
         /// checks, so a null there throws before anything is added.
         /// </summary>
-        private static Boolean LoadGetConfigCommand(Protocol.CIO io, List<string> ConfigTitle, List<string> ConfigCmd)
+        private static Boolean LoadGetConfigCommand(CIO io, List<string> ConfigTitle, List<string> ConfigCmd)
         {
             // Every case label sets this to true before adding anything. Only the default branch
             // leaves it false, which is how callers can tell an unknown model from a known one.

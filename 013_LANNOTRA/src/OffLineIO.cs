@@ -687,6 +687,7 @@ namespace LANNOTRA
                     return AutoConfigCmd[slot][index];
             }
 
+            index = -1;
             return string.Empty;
         }
         public static string UpdateCmd(CIO io, short aa, short slot, ref int index, string cmdName, string updateCmd)

@@ -5,13 +5,12 @@ using System.Collections;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Runtime.InteropServices;
-using Protocol;
 
 using System.IO;
 
 namespace LANNOTRA
 {
-    public static class OffLineIO
+    public static partial class OffLineIO
     {
         #region Slot status
         //Slot Status
