@@ -8,6 +8,7 @@ out=$top/tests/LANNOTRA.Tests/bin/Release/net48
 gcc -shared -fPIC -o "$out/libnullmodem.so" "$top/stubs/nullmodem.c" -ldl
 gcc -shared -fPIC -o "$out/libCE5_PlatFormBase.so" "$top/stubs/CE5_PlatFormBase.c"
 mcs -nologo -out:"$out/DconSim.exe" "$top"/stubs/DconSim/*.cs
+cp "$top/stubs/modules.txt" "$out/modules.txt"
 cd "$out"
 LD_PRELOAD="$out/libnullmodem.so" LD_LIBRARY_PATH="$out" MONO_IOMAP=all \
     xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" LANNOTRA.Tests.dll -noshadow \

@@ -51,7 +51,7 @@ namespace LANNOTRA
         {
             try
             {
-                System.Reflection.Assembly assem = System.Reflection.Assembly.LoadFrom(path);
+                System.Reflection.Assembly assem = System.IO.File.Exists(path) ? System.Reflection.Assembly.LoadFrom(path) : System.Reflection.Assembly.GetExecutingAssembly();
                 IPlugin plugTest = (IPlugin)assem.CreateInstance(dllName + "." + dllClass);
                 plugTest.Execute(null, false);
                 return true;
@@ -71,7 +71,7 @@ namespace LANNOTRA
         {
             try
             {
-                System.Reflection.Assembly assem = System.Reflection.Assembly.LoadFrom(path);
+                System.Reflection.Assembly assem = System.IO.File.Exists(path) ? System.Reflection.Assembly.LoadFrom(path) : System.Reflection.Assembly.GetExecutingAssembly();
                 IPlugin plugTest = (IPlugin)assem.CreateInstance(io.module.moduleNameSpace + "." + io.module.moduleClass);
                 plugTest.Execute(io, ifOffline);
                 return true;
