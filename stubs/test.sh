@@ -13,7 +13,7 @@ cd "$out"
 LD_PRELOAD="$out/libnullmodem.so" LD_LIBRARY_PATH="$out" MONO_IOMAP=all \
     xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" LANNOTRA.Tests.dll -noshadow \
     | tee xunit.out
-status=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' xunit.out | tail -1 | tr -dc '0-9,' )
+status=$(grep -ao 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*' xunit.out | tail -1 | tr -dc '0-9,' )
 total=$(echo "$status" | cut -d, -f1); errors=$(echo "$status" | cut -d, -f2); failed=$(echo "$status" | cut -d, -f3)
 echo "$((total - errors - failed)) passed, $((errors + failed)) failed"
 [ -n "$total" ] && [ "$total" -gt 0 ] && [ "$((errors + failed))" -eq 0 ]

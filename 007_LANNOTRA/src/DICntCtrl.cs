@@ -5,7 +5,6 @@ namespace LANNOTRA
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Protocol;
 
     public class DICntCtrl : System.Windows.Forms.UserControl
     {

@@ -461,7 +461,7 @@ namespace LANNOTRA
             }
             else
             {
-                result = AIProtocol.GetSimpleAI_AlarmStatus_DIO(gIO, ref CmdTmp, out alarmMode, out uiDIOOutData, out uiDIInData);
+                result = AIProtocol.GetSimpleAI_AlarmStatus_DIO(gIO, ref CmdTmp, ref alarmMode, ref uiDIOOutData, ref uiDIInData);
 
             }
 

@@ -1,5 +1,3 @@
-using LANNOTRA.Utility;
-using LANNOTRA.IOModule;
 
 namespace LANNOTRA
 {

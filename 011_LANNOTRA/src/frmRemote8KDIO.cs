@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LANNOTRA.Utility;
-using LANNOTRA.IOModule ;
 using System.Threading;
 
 namespace LANNOTRA
@@ -66,6 +64,7 @@ namespace LANNOTRA
 			try
 			{
                 gIO = io;
+                OfflineFlag = ifOffline;
                 activated = false;
                 frmActivated = false;
 
@@ -344,6 +343,52 @@ namespace LANNOTRA
                 EventCenter.Raise(exc.Message, "Exception at SaveUILanguage");
             }
         }
+        /// <summary>
+        /// The mirror of SaveUILanguage: the texts of Utility.Language for this module ID go on
+        /// the same controls, found by name. English is what the designer set, so it loads nothing.
+        /// </summary>
+        private void LoadUILanguage()
+        {
+            System.Collections.ArrayList ctrlID = new System.Collections.ArrayList();
+            System.Collections.ArrayList ctrlMsg = new System.Collections.ArrayList();
+            try
+            {
+                if (Utility.Language == "English" || !Document.LoadUILanguage(this.ID, Utility.Language, ctrlID, ctrlMsg))
+                    return;
+                foreach (Control ctrl in this.Controls)
+                {
+                    if (ctrl is ComboBox || ctrl is TextBox || ctrl is ListBox)
+                        continue;
+                    if (ctrl is TabControl)
+                    {
+                        foreach (TabPage page in ((TabControl)ctrl).TabPages)
+                        {
+                            int k = ctrlID.IndexOf(page.Name);
+                            if (k >= 0)
+                                page.Text = (string)ctrlMsg[k];
+                            foreach (Control ctrl2 in page.Controls)
+                            {
+                                if (ctrl2 is ComboBox || ctrl2 is TextBox || ctrl2 is ListBox)
+                                    continue;
+                                k = ctrlID.IndexOf(ctrl2.Name);
+                                if (k >= 0)
+                                    ctrl2.Text = (string)ctrlMsg[k];
+                            }
+                        }
+                    }
+                    else
+                    {
+                        int k = ctrlID.IndexOf(ctrl.Name);
+                        if (k >= 0)
+                            ctrl.Text = (string)ctrlMsg[k];
+                    }
+                }
+            }
+            catch (Exception exc)
+            {
+                EventCenter.Raise(exc.Message, "Exception at LoadUILanguage");
+            }
+        }
         #endregion
 
         #region ------------------- Run Monitor ------------------		
@@ -437,13 +482,13 @@ namespace LANNOTRA
         }
         public int Firmware
         {
-            get { return Utility.Utility.ToFirmware(gIO.module.Firmware); }
+            get { return Utility.ToFirmware(gIO.module.Firmware); }
         }
         private void LoadVer()
         {
             lstAbout.Items.Add(assemName + ".dll Version :" + assemVer);
-            lstAbout.Items.Add(IOModule.IOModule.assemName + ".dll Version :" + IOModule.IOModule.assemVer);
-            lstAbout.Items.Add(Utility.Utility.assemName + ".dll Version :" + Utility.Utility.assemVer);            
+            lstAbout.Items.Add(IOModule.assemName + ".dll Version :" + IOModule.assemVer);
+            lstAbout.Items.Add(Utility.assemName + ".dll Version :" + Utility.assemVer);            
 
             // These checks must match the ones that created the controls, otherwise a null control
             // is read here.

@@ -42,6 +42,40 @@ namespace LANNOTRA
         [DllImport(lib, EntryPoint = "IsSlot")]
         public static extern int IsSlot(short slot);
 
+        // The I-8026W's analog channels and the I-8172W's FRnet groups (port 0-1, group 0-7 of 16
+        // channels); these entry-point names are not documented: chosen in the form of the i8K ones.
+        [DllImport(lib, EntryPoint = "i8KAI")]
+        public static extern float i8KAI(short slot, short aiCh);
+
+        [DllImport(lib, EntryPoint = "i8KWriteAO")]
+        public static extern void i8KWriteAO(short slot, short aoCh, float fVal);
+
+        [DllImport(lib, EntryPoint = "i8KReadAO")]
+        public static extern float i8KReadAO(short slot, short aoCh);
+
+        [DllImport(lib, EntryPoint = "FRnetDI")]
+        public static extern ushort FRnetDI(short slot, short port, short group);
+
+        [DllImport(lib, EntryPoint = "FRnetWriteDO")]
+        public static extern void FRnetWriteDO(short slot, short port, short group, ushort wVal);
+
+        [DllImport(lib, EntryPoint = "FRnetReadDO")]
+        public static extern ushort FRnetReadDO(short slot, short port, short group);
+
+        // The I-8084W counter card (channels 0-7): count or frequency, clear, mode and XOR; these
+        // entry-point names are not documented either: chosen in the same form.
+        [DllImport(lib, EntryPoint = "i8084ReadCnt")]
+        public static extern uint i8084ReadCnt(short slot, short ch);
+
+        [DllImport(lib, EntryPoint = "i8084ClearCnt")]
+        public static extern void i8084ClearCnt(short slot, short ch);
+
+        [DllImport(lib, EntryPoint = "i8084GetConfig")]
+        public static extern int i8084GetConfig(short slot, short ch, ref short mode, ref short xor);
+
+        [DllImport(lib, EntryPoint = "i8084SetConfig")]
+        public static extern int i8084SetConfig(short slot, short ch, short mode, short xor);
+
         public static string GetVersion()
         {
             // Get version of executable.
@@ -85,6 +119,10 @@ namespace LANNOTRA
             else if (BID == 125)
             {
                 return "8017D";
+            }
+            else if (BID == 8026 || BID == 8084 || BID == 8172)
+            {
+                return BID.ToString() + "W";    // slot cards with their own window: module.ini [8026W]
             }
             else if (BID > 8000)
             {

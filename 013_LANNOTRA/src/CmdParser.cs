@@ -37,7 +37,8 @@ namespace LANNOTRA
         public static bool LoadSupportCmdName(CIO io, List<string> names)
         {
             CIO model = new CIO();
-            if (!Document.LoadModuleINI(io.module.ID, ref model))
+            // frmTerminal lists 7017Z, 87017Z and 87017D with a channel suffix ("7017Z/10Ch").
+            if (!Document.LoadModuleINI(io.module.ID, ref model) && !Document.LoadModuleINI(io.module.ID.Split('/')[0], ref model))
                 return false;
             string[,] table = Table(io);
             bool[] supported = { true, true, true,

@@ -36,6 +36,7 @@ namespace LANNOTRA
                 return SLOTADDRESSERR;
             }
             CIO cio = new CIO();
+            cio.usePort = port;
             cio.slotLocate = slot;
             cio.netAddress = 0;
             cio.useInterface = 0;

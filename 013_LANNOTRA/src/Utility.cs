@@ -1032,7 +1032,7 @@ namespace LANNOTRA
         /// <summary>
         /// Queries one address with the given framing and adds any found module, expanding the
         /// slots behind RU/ET/USB and 8K hubs. The return value becomes SearchRun, so false stops
-        /// the caller's scan.
+        /// the caller's scan; a Stop during the query (SearchRun cleared) is kept.
         /// </summary>
         private static bool GetIOName(CIO io)
         {
@@ -1077,10 +1077,9 @@ namespace LANNOTRA
 					io.module.Firmware = firm;
 
                     short slotStatus = -1;
-                    // The seventh character of the hub name is the slot count: "RU-87P4" gives 4
-                    // and "USB-87P8" gives 8. ET and RU names carry that digit at index 5, so
-                    // index 6 reads a character past it.
-                    short slotCount = System.Convert.ToInt16(resultID.Substring(6, 1));
+                    // The last character of the hub name is the slot count: "RU-87P4" gives 4
+                    // and "USB-87P8" gives 8.
+                    short slotCount = System.Convert.ToInt16(resultID.Substring(resultID.Length - 1, 1));
                     io.module.slotStatus = new short[slotCount];
                     io.module.slotCount = (short)slotCount;
                     for (int i = 0; i < slotCount; i++)
@@ -1169,9 +1168,9 @@ namespace LANNOTRA
 					io.module.Firmware = firm;
 
 
-					// The second character of the hub name is the slot count: "8430" gives 4 and
-					// "8830" gives 8. For "iP-8411" it is "P", so Convert.ToInt16 throws there.
-					short main = System.Convert.ToInt16(resultID.Substring(1, 1));
+					// The digit after the model's leading 8 is the slot count: "8430" and "iP-8411"
+					// give 4, "8830" gives 8; the 8KE units end in it: "8KE4" gives 4.
+					short main = System.Convert.ToInt16(resultID.StartsWith("8KE") ? resultID.Substring(3, 1) : resultID.Substring(resultID.IndexOf('8') + 1, 1));
 					io.module.slotStatus = new short[main];
 					io.module.slotCount = (short)main;
 
@@ -1393,7 +1392,7 @@ namespace LANNOTRA
 		}
             }
 
-            return result;
+            return result && SearchRun;
         }
 
         private static void ClearIO(short interfaceType, short portIndex)

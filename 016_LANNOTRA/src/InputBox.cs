@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using LANNOTRA.MyIO;
 using Microsoft.Win32;
-using Utility;
 
 namespace LANNOTRA
 {

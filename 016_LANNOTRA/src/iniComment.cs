@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
 using System.IO;
-using LANNOTRA.MyIO;
 using Microsoft.Win32; 
 
 namespace LANNOTRA
@@ -246,15 +245,15 @@ namespace LANNOTRA
                         // Remote configuration commands are checked in entry 0 of AutoConfigCmd.
                         if (OffLineIO.AutoConfigCmd[0].Count > 0)
                         {
-                            // Splits the chosen path into file name and folder. For example,
-                            // "C:\cfg\R0_5.ini" gives "R0_5.ini" and "C:\cfg\", with the trailing
-                            // backslash kept.
-                            string[] tmpStr = saveDlg.FileName.Split('\\');
+                            // Splits the chosen path (\ or / separated) into file name and folder,
+                            // joined again with the system separator. For example, "C:\cfg\R0_5.ini"
+                            // gives "R0_5.ini" and "C:\cfg\", with the trailing backslash kept.
+                            string[] tmpStr = saveDlg.FileName.Split('\\', '/');
                             configFile = tmpStr[tmpStr.Length - 1];
                             strtmpPath = string.Empty;
                             for (int i = 0; i < (tmpStr.Length - 1); i++)
                             {
-                                strtmpPath += tmpStr[i] + "\\";
+                                strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                             }
                             Document.remoteConfigPath = strtmpPath;
 
@@ -284,12 +283,12 @@ namespace LANNOTRA
                             // Local commands are kept per slot, indexed by slotLocate.
                             if (OffLineIO.AutoConfigCmd[gIO.slotLocate].Count > 0)
                             {
-                                string[] tmpStr = saveDlg.FileName.Split('\\');
+                                string[] tmpStr = saveDlg.FileName.Split('\\', '/');
                                 configFile = tmpStr[tmpStr.Length - 1];
                                 strtmpPath = string.Empty;
                                 for (int i = 0; i < (tmpStr.Length - 1); i++)
                                 {
-                                    strtmpPath += tmpStr[i] + "\\";
+                                    strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                                 }
                                 Document.autoConfigPath = strtmpPath + "\\";
 

@@ -24,8 +24,8 @@ namespace LANNOTRA
             catch (Exception ex)
             {
                 // Any failure opening the window is reported as an event keyed by the module ID
-                // rather than thrown back to the caller.
-                EventCenter.Raise(io.module.ID + "Load Form Failed", ex.Message);
+                // (none for the tool's null io) rather than thrown back to the caller.
+                EventCenter.Raise((io == null ? string.Empty : io.module.ID) + "Load Form Failed", ex.Message);
             }
         }
         #endregion

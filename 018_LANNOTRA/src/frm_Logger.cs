@@ -152,7 +152,7 @@ namespace LANNOTRA
             int port = so.portNumber;
 
             //Get all available COM port
-            string[] ports = SerialPort.GetPortNames();
+            string[] ports = IOAPI.GetPortList().ToArray();
 
             foreach (string pt in ports)
             {
@@ -699,6 +699,7 @@ namespace LANNOTRA
             //Save
             if (ckLogToFile.Checked)
             {
+                FileUtil.MKDir(saveFolder);
                 // The report name is fileName followed by the stamp, e.g. "Logger3_7_14.csv". The
                 // stamp has no year, so the same hour a year later gives the same name.
                 path = FileUtil.GetAppPath() + "log_report\\" + fPattern.fileName + fPattern.fileStamp;
@@ -1150,7 +1151,7 @@ namespace LANNOTRA
             if (svDlg.ShowDialog() == DialogResult.OK)
             {
                 string p = svDlg.FileName;
-                string[] dir = p.Split(new char[] { '\\' });
+                string[] dir = p.Split(new char[] { '\\', '/' });
                 string f = dir[dir.Length - 1];
                 files = string.Empty;
                 for (int i = 0; i < (dir.Length - 1); i++)
@@ -1270,7 +1271,7 @@ namespace LANNOTRA
             {
                 string p = opDlg.FileName;
 
-                string[] dir = p.Split(new char[] { '\\' });
+                string[] dir = p.Split(new char[] { '\\', '/' });
                 configFile = dir[dir.Length - 1];
                 //Extract a File Name Only.
                 string[] temp = configFile.Split(new char[] { '.' });
@@ -1284,7 +1285,7 @@ namespace LANNOTRA
                     files += dir[i] + "\\";
                 }
 
-                Log doc = new Log(files, configFile);
+                Log doc = new Log(files, dir[dir.Length - 1]);
                 List<string> Read = doc.ReadAll(-1, ',', 0, true);
 
                 //Reading File_Mode

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Utility;
-
 namespace LANNOTRA
 {
     public class ChCntConfig
@@ -12,7 +10,7 @@ namespace LANNOTRA
     }
     public class DCON_8K84 : IPlugin
     {
-        public void Execute(IOModule.CIO io, bool ifOffline)
+        public void Execute(CIO io, bool ifOffline)
         { 
             try
             {
@@ -29,7 +27,7 @@ namespace LANNOTRA
                 // Any exception thrown while building or showing the dialog ends up here and is
                 // reported as an event, keyed by the module ID, instead of propagating to the
                 // host.
-                Utility.EventCenter.Raise(io.module.ID + "Load Form Failed", e.Message);
+                EventCenter.Raise(io.module.ID + "Load Form Failed", e.Message);
             }
         }       
     }

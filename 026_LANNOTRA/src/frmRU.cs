@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Utility;
 using System.IO;
 using System.Data.OleDb;
 using System.Threading;
 using System.Collections.Generic;
-using IOModule;
 
 namespace LANNOTRA
 {

@@ -4,30 +4,20 @@ using System.Collections;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Utility;
 
-using IOModule;
-using Language;
-using DOCtrl;
-using WDTCtrl;
-using DICtrl;
-using DILatchCtrl;
-using DICntCtrl;
-using iniComment;
-using dipSWCtrl;
 namespace LANNOTRA
 {
 	public partial class UI_DIO : Form
 	{
 		CIO gIO;
 		ConfigCtrl ioConfig;
-		DOCtrl.DOCtrl dotrl;
-		WDTCtrl.WDTCtrl wdt;
-		DICtrl.DICtrl di;
-		DILatchCtrl.DILatchCtrl diLatch;
-		DICntCtrl.DICntCtrl diCnt;
-		iniComment.iniComment iniCtrl;
-		dipSwCtrl.dipSwCtrl dipSW;
+		DOCtrl dotrl;
+		WDTCtrl wdt;
+		DICtrl di;
+		DILatchCtrl diLatch;
+		DICntCtrl diCnt;
+		iniComment iniCtrl;
+		dipSwCtrl dipSW;
 
 		byte useTT = 0,useFF = 0;
 
@@ -317,7 +307,7 @@ namespace LANNOTRA
                         // The dip switch control is placed at the right edge of the configuration
                         // page. It must exist before RunMonitor runs, because the loop calls it
                         // whenever hasDipSW is true.
-                        dipSW = new dipSwCtrl.dipSwCtrl(io, ifOffline, this.tbConfiguration.Height, 8, Color.Black);
+                        dipSW = new dipSwCtrl(io, ifOffline, this.tbConfiguration.Height, 8, Color.Black);
                         this.tbConfiguration.Controls.Add(dipSW);
                         dipSW.Left = this.tbConfiguration.Width - dipSW.Width;
                     }
@@ -329,7 +319,7 @@ namespace LANNOTRA
 				// not remote never touches the null reference there.
 				if(gIO.isRemote == true || gIO.slotLocate >= 0)
 				{
-                    iniCtrl = new iniComment.iniComment(gIO);
+                    iniCtrl = new iniComment(gIO);
 					this.tabDIO.TabPages[0].Controls.Add(iniCtrl);
 					iniCtrl.Location = new Point(this.btnSetting.Left,this.btnSetting.Top-btnSetting.Height-10);
 					this.btnSetting.Width = iniCtrl.Width;
@@ -409,17 +399,17 @@ namespace LANNOTRA
 			try
 			{
 				hasDI = true;
-				di = new DICtrl.DICtrl(gIO,OfflineFlag);
+				di = new DICtrl(gIO,OfflineFlag);
 				tbDI.Controls.Add(di);
 				di.Left = tbDI.Left;
 				di.Width = tbDI.Width;
 			
-				diLatch = new DILatchCtrl.DILatchCtrl(gIO,OfflineFlag);
+				diLatch = new DILatchCtrl(gIO,OfflineFlag);
 				tbDILatch.Controls.Add(diLatch);
 				diLatch.Left = tbDILatch.Left;
 				diLatch.Width = tbDILatch.Width;
 
-				diCnt = new DICntCtrl.DICntCtrl(gIO,OfflineFlag,false);
+				diCnt = new DICntCtrl(gIO,OfflineFlag,false);
 				tbDICnt.Controls.Add(diCnt);
 				diCnt.Left = tbDICnt.Left;
 				diCnt.Width = tbDICnt.Width;
@@ -435,13 +425,13 @@ namespace LANNOTRA
 			try
 			{
 				hasDO = true;
-				dotrl = new DOCtrl.DOCtrl(gIO,OfflineFlag);
+				dotrl = new DOCtrl(gIO,OfflineFlag);
 				dotrl.Width = tbDO.Width;
 				tbDO.Controls.Add(dotrl);
 
 				if(hasWDT)
 				{
-					wdt = new WDTCtrl.WDTCtrl(gIO,OfflineFlag);
+					wdt = new WDTCtrl(gIO,OfflineFlag);
 					wdt.Width = tbWDT.Width;
 					tbWDT.Controls.Add(wdt);
 				}
@@ -571,11 +561,57 @@ namespace LANNOTRA
 					}
 				}
 				// The captions are saved under the module ID.
-				Language.Document.SaveUILanguage(ID, "English", IDs, txts,false);
+				Document.SaveUILanguage(ID, "English", IDs, txts,false);
 			}
 			catch(Exception e)
 			{
 				EventCenter.Raise(e.Message,"Exception at SaveUILanguage");
+			}
+		}
+		/// <summary>
+		/// The mirror of SaveUILanguage: the texts of Utility.Language for this module ID go on
+		/// the same controls, found by name. English is what the designer set, so it loads nothing.
+		/// </summary>
+		private void LoadUILanguage()
+		{
+			System.Collections.ArrayList IDs = new System.Collections.ArrayList();
+			System.Collections.ArrayList txts = new System.Collections.ArrayList();
+			try
+			{
+				if(LANNOTRA.Utility.Language == "English" || !Document.LoadUILanguage(ID, LANNOTRA.Utility.Language, IDs, txts))
+					return;
+				foreach(System.Windows.Forms.Control cntl in this.Controls)
+				{
+					if(cntl is ComboBox || cntl is System.Windows.Forms.TextBox || cntl is System.Windows.Forms.ListBox)
+						continue;
+					if(cntl is System.Windows.Forms.TabControl)
+					{
+						foreach(System.Windows.Forms.TabPage tp in ((System.Windows.Forms.TabControl)cntl).TabPages)
+						{
+							int k = IDs.IndexOf(tp.Name);
+							if(k >= 0)
+								tp.Text = (string)txts[k];
+							foreach(System.Windows.Forms.Control cntl2 in tp.Controls)
+							{
+								if(cntl2 is ComboBox || cntl2 is System.Windows.Forms.TextBox || cntl2 is System.Windows.Forms.ListBox)
+									continue;
+								k = IDs.IndexOf(cntl2.Name);
+								if(k >= 0)
+									cntl2.Text = (string)txts[k];
+							}
+						}
+					}
+					else
+					{
+						int k = IDs.IndexOf(cntl.Name);
+						if(k >= 0)
+							cntl.Text = (string)txts[k];
+					}
+				}
+			}
+			catch(Exception e)
+			{
+				EventCenter.Raise(e.Message,"Exception at LoadUILanguage");
 			}
 		}
 		/// <summary>

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Utility;
-using IOManager;
-using CommuIO;
 
 namespace LANNOTRA
 {

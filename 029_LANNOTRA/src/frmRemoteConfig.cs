@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Resources;
 using System.Configuration;
 using System.Reflection;
-using IOModule;
-using CommuIO;
 using Microsoft.Win32;
 
 namespace LANNOTRA
@@ -335,10 +333,10 @@ namespace LANNOTRA
                 string kpo = Document.remoteConfigPath;
                 if (opDlg.ShowDialog() == DialogResult.OK)
                 {
-                    // The chosen path is split on backslashes into the file name, kept in
-                    // configFile, and its folder, which ends with a backslash and then gets a
-                    // second one added.
-                    string[] jkl = opDlg.FileName.Split('\\');
+                    // The chosen path is split on backslashes (or the slashes of a Linux path)
+                    // into the file name, kept in configFile, and its folder, which ends with a
+                    // backslash and then gets a second one added.
+                    string[] jkl = opDlg.FileName.Split('\\', '/');
                     configFile = jkl[jkl.Length - 1];
                     kpo = string.Empty;
                     for (int afd = 0; afd < jkl.Length - 1; afd++)

@@ -4,17 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
-using Protocol;
-using IOModule;
-using Utility;
-using AICtrl;
-using WDTCtrl;
-using DICtrl;
-using DILatchCtrl;
-using DICntCtrl;
-using AIAlarmCtrl;
-using DOAlarmCtrl;
-using LEDCtrl;
 namespace LANNOTRA
 {
     public class frmAI_VC : System.Windows.Forms.Form
@@ -48,16 +37,17 @@ namespace LANNOTRA
         private System.Windows.Forms.Button btnSetting;
         private System.Windows.Forms.TextBox txtDSub;
         private System.Windows.Forms.Label lbDSub;
-        private static CIO gIO;
+        private CIO gIO;
         private ConfigCtrl ioConfig;
-        private AICtrl.AICtrl ai;
-        private WDTCtrl.WDTCtrl wdt;
-        private DICtrl.DICtrl di;
-        private DILatchCtrl.DILatchCtrl diLatch;
-        private DICntCtrl.DICntCtrl diCnt;
-        private AIAlarmCtrl.aiAlarmCtrl aiAlarm;
-        private DOAlarmCtrl.DOAlarmCtrl doAlarm;
-        private LEDCtrl.LEDCtrl led;
+        private AICtrl ai;
+        private WDTCtrl wdt;
+        private DICtrl di;
+        private DILatchCtrl diLatch;
+        private DICntCtrl diCnt;
+        private aiAlarmCtrl aiAlarm;
+        private DOAlarmCtrl doAlarm;
+        private LEDCtrl led;
+        private LinearCtrl linear;
         private iniComment iniCtrl;
         private System.ComponentModel.IContainer components = null;
 
@@ -630,7 +620,7 @@ namespace LANNOTRA
                 GetSingleMode();
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[1].Controls.Add(ai);
                 ConfigTypeWDT(true, false);
                 // Three removals at index 2 drop Alarm, WDT and DI, leaving Config, AI, Event and
@@ -652,7 +642,7 @@ namespace LANNOTRA
                 supportChannelTypeCode[8] = 0x1a;
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[1].Controls.Add(ai);
                 ConfigTypeWDT(true, false);
                 tabAI.TabPages.RemoveAt(2);
@@ -671,7 +661,7 @@ namespace LANNOTRA
                 supportChannelTypeCode[7] = 0x1a;
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[1].Controls.Add(ai);
                 tabAI.TabPages[1].Text = "AI/DO Alarm";
                 // Removing the Alarm page puts WDT at index 2 and DI at index 3.
@@ -680,23 +670,23 @@ namespace LANNOTRA
                 tabAI.TabPages[2].Controls.Add(wdt);//WDT
 
                 hasDI = true;
-                di = new DICtrl.DICtrl(gIO, OfflineFlag);// Di
+                di = new DICtrl(gIO, OfflineFlag);// Di
                 tabAI.TabPages[3].Controls.Add(di);
                 di.Location = new Point(20, 20);
                 hasDILatch = true;
-                diLatch = new DILatchCtrl.DILatchCtrl(gIO, OfflineFlag);// DI Latch
+                diLatch = new DILatchCtrl(gIO, OfflineFlag);// DI Latch
                 tabAI.TabPages[3].Controls.Add(diLatch);
                 diLatch.Location = new Point(di.Left, ((di.Top + di.Height) + 30));
                 hasCnt = true;
-                diCnt = new DICntCtrl.DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
+                diCnt = new DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
                 tabAI.TabPages[3].Controls.Add(diCnt);
                 diCnt.Location = new Point(diLatch.Left, diLatch.Top + diLatch.Height + 30);
                 //AI Alarm
-                aiAlarm = new AIAlarmCtrl.aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
+                aiAlarm = new aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
                 aiAlarm.Location = new Point((ai.Left + ai.Width - 10), ai.Top - 5);
                 this.tabAI.TabPages[1].Controls.Add(aiAlarm);
                 ai.Top = ai.Top + 20;
-                doAlarm = new DOAlarmCtrl.DOAlarmCtrl(gIO, OfflineFlag, DOCh);
+                doAlarm = new DOAlarmCtrl(gIO, OfflineFlag, DOCh);
                 doAlarm.Location = new Point(ai.Left, ai.Top + ai.Height);
                 this.tabAI.TabPages[1].Controls.Add(doAlarm);
 
@@ -716,7 +706,7 @@ namespace LANNOTRA
                 supportChannelTypeCode[7] = 26;
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[1].Controls.Add(ai);
                 this.tabAI.TabPages[1].Text = "AI/DO Alarm";
                 tabAI.TabPages.RemoveAt(2);
@@ -724,27 +714,27 @@ namespace LANNOTRA
                 tabAI.TabPages[2].Controls.Add(wdt);//WDT
 
                 hasDI = true;
-                di = new DICtrl.DICtrl(gIO, OfflineFlag);// Di
+                di = new DICtrl(gIO, OfflineFlag);// Di
                 tabAI.TabPages[3].Controls.Add(di);
                 di.Location = new Point(20, 10);
                 hasDILatch = true;
-                diLatch = new DILatchCtrl.DILatchCtrl(gIO, OfflineFlag);// DI Latch
+                diLatch = new DILatchCtrl(gIO, OfflineFlag);// DI Latch
                 tabAI.TabPages[3].Controls.Add(diLatch);
                 diLatch.Location = new Point(di.Left, (di.Top + di.Height));
                 hasCnt = true;
-                diCnt = new DICntCtrl.DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
+                diCnt = new DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
                 tabAI.TabPages[3].Controls.Add(diCnt);
                 diCnt.Location = new Point(diLatch.Left, diLatch.Top + diLatch.Height);
                 //AI Alarm
-                aiAlarm = new AIAlarmCtrl.aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
+                aiAlarm = new aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
                 aiAlarm.Location = new Point((ai.Left + ai.Width - 10), ai.Top - 5);
                 this.tabAI.TabPages[1].Controls.Add(aiAlarm);
                 ai.Top = ai.Top + 20;
-                doAlarm = new DOAlarmCtrl.DOAlarmCtrl(gIO, OfflineFlag, DOCh);
+                doAlarm = new DOAlarmCtrl(gIO, OfflineFlag, DOCh);
                 doAlarm.Location = new Point(ai.Left, ai.Top + ai.Height);
                 this.tabAI.TabPages[1].Controls.Add(doAlarm);
             }
-            else if ((ID.IndexOf("7012") >= 0))
+            else if ((ID.IndexOf("7012") >= 0) || ID.StartsWith("7014") || ID.StartsWith("7016"))
             {
                 supportModuleTypeCode = true;
                 supportChannelTypeCode = new byte[6];
@@ -755,33 +745,33 @@ namespace LANNOTRA
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, this.supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
 
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[1].Controls.Add(ai);
 
                 // The 7012 alarm uses a one-entry type code array fixed at 8.
                 useChannelTypeCode = new byte[1];
                 useChannelTypeCode[0] = 8;
-                aiAlarm = new AIAlarmCtrl.aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
+                aiAlarm = new aiAlarmCtrl(gIO, OfflineFlag, useChannelTypeCode);
                 aiAlarm.Location = new Point(ai.Left + ai.Width, 0);
                 this.tabAI.TabPages[1].Controls.Add(aiAlarm);
 
-                doAlarm = new DOAlarmCtrl.DOAlarmCtrl(gIO, OfflineFlag, 1);
+                doAlarm = new DOAlarmCtrl(gIO, OfflineFlag, 1);
                 doAlarm.Location = new Point(ai.Left, aiAlarm.Top + aiAlarm.Height);
                 this.tabAI.TabPages[1].Controls.Add(doAlarm);
 
                 hasDI = true;
-                di = new DICtrl.DICtrl(gIO, OfflineFlag);// Di
+                di = new DICtrl(gIO, OfflineFlag);// Di
                 di.Location = new Point(ai.Left, doAlarm.Height + doAlarm.Top);
                 this.tabAI.TabPages[1].Controls.Add(di);
 
                 hasDILatch = false;
 
                 hasCnt = true;
-                diCnt = new DICntCtrl.DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
+                diCnt = new DICntCtrl(gIO, OfflineFlag, false);//Di Cnt
                 tabAI.TabPages[1].Controls.Add(diCnt);
                 diCnt.Location = new Point(di.Left + di.Width + 10, di.Top);
 
-                led = new LEDCtrl.LEDCtrl(gIO, OfflineFlag);
+                led = new LEDCtrl(gIO, OfflineFlag);
                 this.led.Location = new Point(di.Left, di.Top + di.Height + 10);
                 tabAI.TabPages[1].Controls.Add(led);
 
@@ -792,6 +782,14 @@ namespace LANNOTRA
 
                 ConfigTypeWDT(false, true);
                 tabAI.TabPages[2].Controls.Add(wdt);
+                // 7014/7016 also map their input linearly: the removed Alarm page holds it.
+                if (ID.IndexOf("7012") < 0)
+                {
+                    linear = new LinearCtrl(gIO, OfflineFlag, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat((byte)gIO.TT, AICh)));
+                    tabAlarm.Text = "Linear Mapping";
+                    tabAlarm.Controls.Add(linear);
+                    tabAI.TabPages.Insert(3, tabAlarm);
+                }
 
                 for (i = 8; (i <= 13); i++)
                 {
@@ -851,7 +849,7 @@ namespace LANNOTRA
                 }
                 ioConfig = new ConfigCtrl(gIO, OfflineFlag, supportParity, supportDelay, supportModbusEngineer, supportModuleTypeCode);
                 tabAI.TabPages[0].Controls.Add(ioConfig);
-                ai = new AICtrl.AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
+                ai = new AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
                 tabAI.TabPages[0].Controls.Add(ai);
                 ai.Location = new Point(((ioConfig.Left + ioConfig.Width) + 20), ioConfig.Top);
 
@@ -885,7 +883,7 @@ namespace LANNOTRA
                     this.cboTypeCode.Items.Add("[" + Utility.Hex(0xff, 2) + "] " + Var.gsRangeCode[0xff]);
                     ConfigTypeWDT(true, hasWDT);
 
-                    ai = new AICtrl.AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
+                    ai = new AICtrl(gIO, OfflineFlag, true, supportChannelTypeCode, useChannelTypeCode);
                     tabAI.TabPages[1].Controls.Add(ai);
                 }
                 else
@@ -997,7 +995,7 @@ namespace LANNOTRA
                         }
                     }
                     ConfigTypeWDT(false, false);
-                    ai = new AICtrl.AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
+                    ai = new AICtrl(gIO, OfflineFlag, false, supportChannelTypeCode, useChannelTypeCode);
                     tabAI.TabPages[1].Controls.Add(ai);
                 }
                 if ((ID == "7017R"))
@@ -1252,7 +1250,7 @@ namespace LANNOTRA
             }
             if ((ifWdt))
             {
-                wdt = new WDTCtrl.WDTCtrl(gIO, OfflineFlag);//wdt control
+                wdt = new WDTCtrl(gIO, OfflineFlag);//wdt control
             }
         }
         public int Firmware { get { return Utility.ToFirmware(gIO.module.Firmware); } }
@@ -1325,6 +1323,8 @@ namespace LANNOTRA
                         doAlarm.UpdateAlarmDO(preDOVal);// DI OR AI Alarm result
                         step = 2;
                         preDOVal = aiAlarm.UpdateUseTypeCode(useChannelTypeCode);
+                        if (linear != null)
+                            linear.UpdateLinearMap(useChannelTypeCode);
                     }
                     Thread.Sleep(5);
                     if (hasDI)

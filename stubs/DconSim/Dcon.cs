@@ -178,6 +178,10 @@ namespace DconSim
                 return Ok(m);
             });
 
+            // AI alarms and alarm DO, LED display, linear mapping, 7017Z/D extras (Ai.cs)
+            foreach (char lead in "$@~")
+                Add(lead, "(.*)", (m, g) => Ai.Execute(m, lead, g.Groups[1].Value));
+
             // analog input
             Add('#', "", (m, g) => m.AiCh == 0 ? null : ">" + string.Concat(Enumerable.Range(0, m.AiCh).Select(i => AiText(m, i))));
             Add('#', "(" + X + ")", (m, g) =>
@@ -211,7 +215,7 @@ namespace DconSim
 
             // digital I/O
             Add('@', "", (m, g) => Dio(m) ? ">" + DioData(m, 4) : null);
-            Add('@', "(" + X + "{2}|" + X + "{4})", (m, g) => WriteDo(m, (uint)H(g, 1)));
+            Add('@', "(" + X + "{1,8})", (m, g) => WriteDo(m, (uint)H(g, 1)));   // one hex digit per 4 DO
             Add('#', "00(" + X + "{2}|" + X + "{4})", (m, g) => WriteDo(m, (uint)H(g, 1)));
             Add('#', "1(" + X + ")(0[01])", (m, g) =>
             {
@@ -225,12 +229,43 @@ namespace DconSim
                 m.Counter[H(g, 1)] = 0;
                 return Ok(m);
             });
+            // DI latches: $AAL1 inputs that went high, $AAL0 went low (!(data)00, no AA); $AAC
+            // clears both.  An input that is high at power-on counts as having gone high.
+            Add('$', "L([01])", (m, g) => m.DiCh == 0 ? null
+                : "!" + (H(g, 1) == 1 ? m.HiLatch : m.LoLatch).ToString("X" + Width(m.DiCh)).PadRight(4, '0'));
+            Add('$', "C", (m, g) =>
+            {
+                if (m.DiCh == 0) return null;
+                m.HiLatch = m.LoLatch = 0;
+                return Ok(m);
+            });
+            // ~AA(Si)4PS: 1 when the power-on value is in use; ~AA(Si)5PC stops using it (~5P
+            // starts) - remote 8K cards.
+            // ~AADS (ZT/LC DIP and rotary switches; not in the manuals, the form the program uses):
+            // !AARRSSSS, RR the rotary switch in bits 4-7, SSSS switch i in bit i (table key dip=).
+            Add('~', "DS", (m, g) => m.Dip < 0 ? null : Ok(m) + X2((m.Addr & 0x0F) << 4) + m.Dip.ToString("X4"));
+            Add('~', "4PS", (m, g) => m.DoCh == 0 ? null : Ok(m) + (m.PowerOnUsed ? "1" : "0"));
+            Add('~', "5PC", (m, g) =>
+            {
+                if (m.DoCh == 0) return null;
+                m.PowerOnUsed = false;
+                return Ok(m);
+            });
             Add('~', "4([PS])", (m, g) => m.DoCh == 0 ? null
                 : Ok(m) + (g.Groups[1].Value == "P" ? m.DoPowerOn : m.DoSafe).ToString("X" + Width(m.DoCh)).PadRight(4, '0'));
             Add('~', "5([PS])", (m, g) =>
             {
                 if (m.DoCh == 0) return null;
-                if (g.Groups[1].Value == "P") m.DoPowerOn = m.DO; else m.DoSafe = m.DO;
+                if (g.Groups[1].Value == "P") { m.DoPowerOn = m.DO; m.PowerOnUsed = true; } else m.DoSafe = m.DO;
+                return Ok(m);
+            });
+            // ~AA6P(data) / ~AA6S(data): power-on / safe value written directly (the offline
+            // database's SET_DO_..._EEP entries; not in the manuals, answered here in that form).
+            Add('~', "6([PS])(" + X + "{1,8})", (m, g) =>
+            {
+                if (m.DoCh == 0) return null;
+                uint v = Convert.ToUInt32(g.Groups[2].Value, 16) & m.DoMask;
+                if (g.Groups[1].Value == "P") m.DoPowerOn = v; else m.DoSafe = v;
                 return Ok(m);
             });
 
@@ -260,6 +295,16 @@ namespace DconSim
                 m.AoType[ch] = H(g, 2); m.AoSlew[ch] = H(g, 3);
                 return Ok(m);
             });
+
+            // RU-87Pn hot-swap unit (Hub.cs)
+            Add('$', "H(.*)", (m, g) => Hub.Execute(m, g.Groups[1].Value));
+
+            // DALI gateway (Dali.cs)
+            Add('@', "D(.*)", (m, g) => Dali.Execute(m, g.Groups[1].Value));
+
+            // counter/frequency modules and remote 8K units with their cards (Cf.cs)
+            foreach (char lead in "$#@~")
+                Add(lead, "(.*)", (m, g) => Cf.Execute(m, lead, g.Groups[1].Value));
         }
     }
 }

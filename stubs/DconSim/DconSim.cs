@@ -24,7 +24,12 @@ namespace DconSim
         public int Sp = -1, ProtoSet, Init = 1, Board = -1, RespDelay;
         public int DiCh, DoCh, AiCh, AoCh;
         public uint DI, DO, DoPowerOn, DoSafe;
+        public uint HiLatch, LoLatch;           // DI latches ($AAL1 / $AAL0)
+        public bool PowerOnUsed;                // remote 8K card: power-on value in use (~AASi4PS)
+        public int Dip = -1;                    // ZT/LC DIP switches (~AADS), -1 none
         public int[] Counter = new int[0];
+        public Hub Hub;                         // RU-87Pn hot-swap unit (Hub.cs)
+        public string Lamps;                    // DALI gateway: its lamps (Dali.cs)
         public double[] AI = new double[0];
         public int[] AiType = new int[0];
         public int ChEnable;
@@ -34,8 +39,11 @@ namespace DconSim
         public int WdtTime = 0x64;              // 0.1 s units
         public DateTime LastHost = DateTime.Now;
 
-        public string AA { get { return (Slot >= 0 ? 0 : Addr).ToString("X2"); } }
-        public bool Checksum { get { return (FF & 0x40) != 0; } }
+        public string AA { get { return (Slot >= 0 || Init == 0 ? 0 : Addr).ToString("X2"); } }
+        public bool Checksum { get { return Init != 0 && (FF & 0x40) != 0; } }
+        // INIT* shorted (init=0): the module answers at address 00 without checksum, on the line
+        // the program opens for remote configuration (9600 N81 for 7K/tM models, else 115200 N81).
+        public int LineCC { get { return Init != 0 ? CC : Model.StartsWith("7") || Model.ToLower().StartsWith("t") ? 0x06 : 0x0A; } }
         public bool TalksDcon { get { return Proto == "DCON" || Proto == "BOTH"; } }
         public bool TalksRtu { get { return Proto == "RTU" || Proto == "BOTH"; } }
         public uint DoMask { get { return DoCh >= 32 ? 0xFFFFFFFF : (1u << DoCh) - 1; } }
@@ -97,6 +105,7 @@ namespace DconSim
                 if (t.Length == 0 || t[0].StartsWith("#") || t[0] == "slots") continue;
                 if (t.Length < 6) { Program.Log("table: skipped line: " + raw); continue; }
                 var m = new Module { Bus = t[0], Model = t[2], Fw = t[3], Proto = t[5].ToUpperInvariant() };
+                if (m.Model.Contains("-87P")) m.Hub = new Hub(m);
                 int a = Convert.ToInt32(t[1], 16);
                 if (m.Bus == "COM0") m.Slot = a; else m.Addr = a;
                 if (t[4] != "-")
@@ -125,11 +134,20 @@ namespace DconSim
                         case "init": m.Init = int.Parse(v); break;
                         case "rd": m.RespDelay = Convert.ToInt32(v, 16); break;
                         case "board": m.Board = int.Parse(v); break;
+                        case "dip": m.Dip = Convert.ToInt32(v, 16); break;
+                        case "reset": m.Hub.ResetTime = Convert.ToInt32(v, 16); break;
+                        case "lamps": m.Lamps = v; break;
+                        case "frdi": break;             // the platform library's (CE5_PlatFormBase.c)
+                        case "cf": case "cfval": case "slot": Cf.Key(m, k, v); break;
+                        case "alarm": case "led": case "lin": Ai.Key(m, k, v); break;
                         default: Program.Log("table: unknown key " + k); break;
                     }
                 }
                 m.ProtoSet = m.ProtoCode;
                 m.Counter = new int[m.DiCh];
+                // inputs high at power-on: a rising edge each (counted, high latch); low: low latch
+                for (int i = 0; i < m.DiCh; i++) { m.Counter[i] = (int)(m.DI >> i & 1); if ((m.DI >> i & 1) == 0) m.LoLatch |= 1u << i; }
+                m.HiLatch = m.DI;
                 m.AI = Values(aival, m.AiCh);
                 m.AiType = new int[m.AiCh];
                 for (int i = 0; i < m.AiCh; i++) m.AiType[i] = m.TT;
@@ -140,6 +158,8 @@ namespace DconSim
                 for (int i = 0; i < m.AoCh; i++) m.AoType[i] = m.TT >= 0x30 && m.TT <= 0x35 ? m.TT - 0x30 : 2;
                 list.Add(m);
             }
+            Hub.Link(list);
+            Cf.Link(list);
             return list;
         }
 
@@ -226,7 +246,7 @@ namespace DconSim
 
         bool Addressed(Module m, int aa)
         {
-            return m.Slot >= 0 ? aa == 0 && m.Slot == SelectedSlot() : m.Addr == aa;
+            return m.Slot >= 0 ? aa == 0 && m.Slot == SelectedSlot() : (m.Init == 0 ? 0 : m.Addr) == aa;
         }
 
         public void Run()
@@ -299,12 +319,12 @@ namespace DconSim
                     why = m.Model + " at " + m.AA + " wants a valid checksum";
                 if (body == "~**")
                 {
-                    if (line == m.CC) m.LastHost = DateTime.Now;   // host OK, no reply
+                    if (line == m.LineCC) m.LastHost = DateTime.Now;   // host OK, no reply
                     continue;
                 }
                 if (body == null || body.Length < 3 || !int.TryParse(body.Substring(1, 2), NumberStyles.HexNumber, null, out aa)
                     || !Addressed(m, aa)) continue;
-                if (line != m.CC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
+                if (line != m.LineCC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
                 bool chk = m.Checksum;
                 int delay = m.RespDelay;
                 string reply = Dcon.Execute(m, body[0], body.Substring(3));
@@ -325,7 +345,7 @@ namespace DconSim
             foreach (Module m in mods)
             {
                 if (!m.TalksRtu || !Addressed(m, f[0])) continue;
-                if (line != m.CC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
+                if (line != m.LineCC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
                 int delay = m.RespDelay;
                 byte[] pdu = new byte[f.Length - 3];
                 Array.Copy(f, 1, pdu, 0, pdu.Length);
@@ -357,7 +377,7 @@ namespace DconSim
             foreach (Module m in mods)
             {
                 if (m.Proto != "ASCII" || !Addressed(m, f[0])) continue;
-                if (line != m.CC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
+                if (line != m.LineCC) { Program.Log(head + "  (no answer: " + m.Model + " at " + m.AA + " is " + Describe(m.CC) + ")"); return; }
                 int delay = m.RespDelay;
                 byte[] pdu = new byte[f.Length - 2];
                 Array.Copy(f, 1, pdu, 0, pdu.Length);

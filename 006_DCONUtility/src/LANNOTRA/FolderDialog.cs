@@ -25,7 +25,7 @@ namespace LANNOTRA
             return m_dialog.ShowDialog();
         }
 
-        public void Reset()
+        public override void Reset()
         {
             m_dialog.Reset();
         }

@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LANNOTRA.Tests
+{
+    /// <summary>
+    /// The digital I/O windows (UI_DIO, frmRemote8KDIO) opened through their plug-ins on the
+    /// simulated 7060 (COM1 address 01) and the 8055 card in slot 1 of the remote 8K unit at 04,
+    /// and offline on the command database.
+    /// </summary>
+    [Collection("Sim")]
+    public class DigitalTests
+    {
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        private static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        private static CIO Bus(short address, string id, string firmware)
+        {
+            CIO io = new CIO();
+            io.module.ID = id;
+            io.module.Firmware = firmware;
+            io.usePort = 1;
+            io.netAddress = address;
+            io.useBaudrate = (int)BAUD.B_9600;
+            Assert.True(Document.LoadModuleINI(id, ref io));
+            return io;
+        }
+
+        /// <summary>
+        /// Opens the module's window through Utility.LoadIO (modal) while a timer runs the steps,
+        /// one a tick, each until it returns true (at most 40 ticks), then closes the window. Any
+        /// other window that opens meanwhile is recorded and closed. Returns the log.
+        /// </summary>
+        private static List<string> RunWindow<TForm>(CIO io, bool offline, params Func<TForm, bool>[] steps) where TForm : Form
+        {
+            List<string> log = new List<string>();
+            int step = 0, tries = 0;
+            bool busy = false, activated = false;
+            Timer t = new Timer();
+            t.Interval = 250;
+            t.Tick += (s, e) =>
+            {
+                // a step that opens a modal window runs nested ticks: they wait
+                if (busy)
+                    return;
+                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
+                    if (!(o is TForm) && !(o is InputBox) && o.Visible && o.GetType().Name.IndexOf("Dialog") < 0)
+                    {
+                        log.Add("unexpected window: " + o.Text);
+                        o.Close();
+                    }
+                TForm f = Application.OpenForms.OfType<TForm>().FirstOrDefault();
+                if (f == null || !f.Visible)
+                    return;
+                // Under Xvfb without a window manager the window never gets the focus, so
+                // Activated (which starts the window's RunMonitor loop) is raised here, from the
+                // message loop rather than inside this tick.
+                if (!activated)
+                {
+                    activated = true;
+                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
+                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
+                    return;
+                }
+                busy = true;
+                try
+                {
+                    if (step < steps.Length && steps[step](f))
+                    {
+                        step++;
+                        tries = 0;
+                    }
+                    else if (++tries > 40)
+                    {
+                        log.Add("step " + step + " never done");
+                        step = steps.Length;
+                    }
+                }
+                catch (Exception x)
+                {
+                    log.Add("step " + step + ": " + x);
+                    step = steps.Length;
+                }
+                busy = false;
+                if (step >= steps.Length)
+                    f.Close();
+            };
+            t.Start();
+            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, offline);
+            t.Stop();
+            if (!loaded || step < steps.Length)
+                log.Add("window ended at step " + step);
+            return log;
+        }
+
+        private static uint SimDO(CIO io)
+        {
+            uint value = 0;
+            CmdDebug cmd = new CmdDebug("ReadDO");
+            Assert.Equal(0, DIOProtocol.ReadDO(io, ref cmd, ref value, new byte[io.module.doCh]));
+            return value;
+        }
+
+        [Fact]
+        public void UIDIO_On7060_ShowsDIWritesDOAndClearsCounterAndLatch()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CIO io = Bus(1, "7060", "A1.06");
+                CIO probe = Bus(1, "7060", "A1.06");
+                uint before = SimDO(probe);
+                List<string> log = RunWindow<UI_DIO>(io, false,
+                    f => Find<Label>(f, "DI0").BackColor == Color.Lime,
+                    f =>
+                    {
+                        Assert.Equal(Color.Lime, Find<Label>(f, "DI2").BackColor);
+                        Assert.NotEqual(Color.Lime, Find<Label>(f, "DI1").BackColor);
+                        Assert.Equal(1, (int)Find<NumericUpDown>(f, "txtAddress").Value);
+                        Assert.Equal("9600", Find<ComboBox>(f, "cboBaudrate").Text);
+                        CheckBox do1 = Find<CheckBox>(f, "DO1");
+                        Assert.Equal((before & 2) != 0, do1.Checked);
+                        Click(do1);
+                        Assert.Equal(before ^ 2u, SimDO(probe));
+                        return true;
+                    },
+                    // input 0 was high at power-on: counted once and latched high
+                    f => Find<Label>(f, "DICnt0").Text == "1" && Find<Label>(f, "HiLatch0").BackColor == Color.Lime,
+                    f =>
+                    {
+                        Click(Find<Button>(f, "Clr0"));
+                        Click(Find<Button>(f, "btnClearLatch"));
+                        return true;
+                    },
+                    f => Find<Label>(f, "DICnt0").Text == "0" && Find<Label>(f, "HiLatch0").BackColor != Color.Lime
+                         && Find<Label>(f, "lbFlagState").Text == "OK");
+                Assert.Empty(log);
+                Assert.Equal(before ^ 2u, SimDO(probe));
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void Remote8KDIO_On8055Card_ShowsDIWritesDOInTheChosenLanguage()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string langFile = FileUtil.GetAppPath() + "document/language/DigitalTest.ini";
+            Document.SaveUILanguage("8055", "DigitalTest", new System.Collections.ArrayList { "tbDI", "btnExit" },
+                new System.Collections.ArrayList { "Eingaenge", "Ende" }, true);
+            Utility.Language = "DigitalTest";
+            try
+            {
+                CIO io = Bus(4, "8055", "A3.50");
+                io.slotLocate = 1;
+                io.module.remote8K = true;
+                io.module.moduleType = (short)MODULE_TYPE.Type_8kd;
+                CIO probe = Bus(4, "8055", "A3.50");
+                probe.slotLocate = 1;
+                probe.module.remote8K = true;
+                uint before = SimDO(probe);
+                List<string> log = RunWindow<frmRemote8KDIO>(io, false,
+                    f => Find<Label>(f, "DI0").BackColor == Color.Lime,
+                    f =>
+                    {
+                        Assert.Equal("Eingaenge", Find<TabPage>(f, "tbDI").Text);
+                        Assert.Equal("Ende", Find<Button>(f, "btnExit").Text);
+                        Assert.Equal("DO", Find<TabPage>(f, "tbDO").Text);
+                        // dival A5: inputs 0, 2, 5, 7 on
+                        Assert.Equal("10100101", string.Concat(Enumerable.Range(0, 8).Reverse().Select(i => Find<Label>(f, "DI" + i).BackColor == Color.Lime ? "1" : "0")));
+                        Click(Find<CheckBox>(f, "DO3"));
+                        Assert.Equal(before ^ 8u, SimDO(probe));
+                        return true;
+                    },
+                    f => Find<CheckBox>(f, "DO3").Checked == ((before & 8) == 0));
+                Assert.Empty(log);
+            }
+            finally
+            {
+                Utility.Language = "English";
+                File.Delete(langFile);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void UIDIO_Offline87057_ChangesTheDatabaseAndSavesTheSlotIni()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lannotra_dio") + "/";
+            Directory.CreateDirectory(dir);
+            File.Delete(dir + "S3_87057.INI");
+            File.Delete(dir + "S3_87057.ini");
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = dir;
+            CIO io = new CIO();
+            io.module.ID = "87057";
+            // the saved file records the firmware (OffLineIO.IOConfigComment parses it)
+            io.module.Firmware = "A1.01";
+            io.isOffline = true;
+            io.slotLocate = 3;
+            io.usePort = 0;
+            Assert.True(Document.LoadModuleINI("87057", ref io));
+            OffLineIO.AutoConfigCmd[3] = new List<string>();
+            Assert.True(OffLineIO.GetOffLineIO(io));
+            // answers the comment box and the save dialog that iniComment opens
+            Timer answer = new Timer();
+            answer.Interval = 300;
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (o is InputBox && o.Visible)
+                    {
+                        Find<TextBox>(o, "txtComment").Text = "Date Time=today\r\nDescription=digital test";
+                        Find<Button>(o, "btnSaveAs").PerformClick();
+                    }
+                    else if (o.Visible && o.AcceptButton != null && o.GetType().Name.IndexOf("Dialog") >= 0)
+                        o.AcceptButton.PerformClick();
+                }
+            };
+            answer.Start();
+            try
+            {
+                List<string> log = RunWindow<UI_DIO>(io, true,
+                    f =>
+                    {
+                        Click(Find<CheckBox>(f, "DO0"));
+                        Click(Find<CheckBox>(f, "DO2"));
+                        Click(Find<Button>(f, "btnPowerOn"));
+                        Find<CheckBox>(f, "ckEnable").Checked = true;
+                        Find<NumericUpDown>(f, "txtTimeout").Value = 100;
+                        Click(Find<Button>(f, "btnSetWDT"));
+                        // the InputBox and then the save dialog open inside this click
+                        Click(Find<Button>(f, "btnSaveAs"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                string ini = File.ReadAllText(dir + "S3_87057.INI");
+                Assert.Contains("[COMMENTS]", ini);
+                Assert.Contains("Description=digital test", ini);
+                Assert.Contains("[Slot3]\nID=87057", ini.Replace("\r", ""));
+                // power-on value 0005 (DO0, DO2) and the host watchdog enabled at 10.0 s
+                Assert.Contains("C07=4000053EF", ini);
+                Assert.Contains("C08=7E6P000521P", ini);
+                Assert.Contains("C09=4000053EF", ini);
+                Assert.Contains("C0B=7E316421F", ini);
+            }
+            finally
+            {
+                answer.Stop();
+                Document.autoConfigPath = oldPath;
+            }
+        }
+
+        [Fact]
+        public void OfflineProtocol_ReadsAndWritesTheCommandDatabase()
+        {
+            CIO io = new CIO();
+            io.module.ID = "7060";
+            io.isOffline = true;
+            io.slotLocate = 5;
+            Assert.True(Document.LoadModuleINI("7060", ref io));
+            OffLineIO.AutoConfigCmd[5] = new List<string>();
+            Assert.True(OffLineIO.GetOffLineIO(io));
+
+            CmdDebug cmd = new CmdDebug("SetModuleConfig");
+            Assert.Equal(0, Protocol.SetModuleConfig(io, ref cmd, 0x12, 0x40, 0x0A, 0x40));
+            byte tt = 0, cc = 0, ff = 0;
+            Assert.Equal(0, Protocol.GetModuleConfig(io, ref cmd, ref tt, ref cc, ref ff));
+            Assert.Equal("!1240" + "0A40", cmd.rec);
+            Assert.Equal(0x0A, cc);
+
+            Assert.Equal(0, DIOProtocol.SetSafeValue(io, ref cmd, 0x9));
+            uint value = 0;
+            byte[] bits = new byte[4];
+            Assert.Equal(0, DIOProtocol.GetDOSafeValue(io, ref cmd, ref value, bits));
+            Assert.Equal(9u, value);
+            Assert.Equal(new byte[] { 1, 0, 0, 1 }, bits);
+
+            // the 7060 has no DI_REVERSE entry: the database refuses it
+            Assert.NotEqual(0, DIOProtocol.SetDIReverseFlag(io, ref cmd, 1));
+        }
+
+        [Fact]
+        public void HostWatchdog_TimesOutFlagsAndClears()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            CIO io = Bus(1, "7060", "A1.06");
+            CmdDebug cmd = new CmdDebug("WDT");
+            try
+            {
+                short enable = 0, timeout = 0, status = 0;
+                Assert.Equal(0, Protocol.SetHostWDT(io, ref cmd, 1, 2));
+                Assert.Equal(0, Protocol.GetHostWDT(io, ref cmd, ref enable, ref timeout));
+                Assert.Equal(1, enable);
+                Assert.Equal(2, timeout);
+                System.Threading.Thread.Sleep(400);
+                Assert.Equal(0, Protocol.GetModuleStatus(io, ref cmd, ref status));
+                Assert.Equal(0x84, status);
+                Assert.NotEqual(0, DIOProtocol.WriteDO(io, ref cmd, 1));
+                Assert.Equal(0, Protocol.ClearWDTFlag(io, ref cmd));
+            }
+            finally
+            {
+                Protocol.SetHostWDT(io, ref cmd, 0, 0x64);
+                IOAPI.uart_Close(1);
+            }
+        }
+    }
+}
