@@ -3,9 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using Utility;
-using IOModule;
-using Protocol;
 
 namespace LANNOTRA
 {
@@ -1056,7 +1053,7 @@ namespace LANNOTRA
 		{
 			get
 			{
-				return Utility.Utility.ToFirmware(gIO.module.Firmware);
+				return Utility.ToFirmware(gIO.module.Firmware);
 			}
 		}
 		public short CFCh
@@ -1371,8 +1368,8 @@ namespace LANNOTRA
 		private void LoadVer()
 		{
 			lstAbout.Items.Add(assemName + ".dll Version :" + assemVer);
-			lstAbout.Items.Add(IOModule.IOModule.assemName + ".dll Version :" + IOModule.IOModule.assemVer);
-			lstAbout.Items.Add(Utility.Utility.assemName + ".dll Version :" + Utility.Utility.assemVer);
+			lstAbout.Items.Add(IOModule.assemName + ".dll Version :" + IOModule.assemVer);
+			lstAbout.Items.Add(Utility.assemName + ".dll Version :" + Utility.assemVer);
 		}
 
 		#endregion
@@ -1413,7 +1410,7 @@ namespace LANNOTRA
 				// All 16 channel modes are sent together as one value, so uioBit must already hold
 				// the other channels' current modes. After a successful set, the modes are read
 				// back so the display follows the module.
-				ChNumber = Convert.ToUInt16(Utility.Utility.BitToLong (uioBit,16));
+				ChNumber = Convert.ToUInt16(Utility.BitToLong (uioBit,16));
 
 				CmdDebug cmdDbg = new CmdDebug ("SetUIOConfig");
 

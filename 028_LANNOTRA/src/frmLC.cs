@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Utility;
-using Protocol;
 
 namespace LANNOTRA
 {

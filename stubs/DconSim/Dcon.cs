@@ -73,6 +73,7 @@ namespace DconSim
             { 0x0C, Tuple.Create(-150.0, 150.0, "000.00") }, // +-150 mV
             { 0x0D, Tuple.Create(-20.0, 20.0, "00.000") },   // +-20 mA
             { 0x1A, Tuple.Create(0.0, 20.0, "00.000") },     // 0 ~ +20 mA
+            { 0x20, Tuple.Create(-100.0, 100.0, "000.00") }, // Pt100 -100 ~ +100 degC (LC504)
         };
 
         /// <summary>AO output ranges by AO type (TT - 0x30): 0-20 mA, 4-20 mA, 0-10 V, +-10 V, 0-5 V, +-5 V.</summary>
@@ -181,6 +182,9 @@ namespace DconSim
             // AI alarms and alarm DO, LED display, linear mapping, 7017Z/D extras (Ai.cs)
             foreach (char lead in "$@~")
                 Add(lead, "(.*)", (m, g) => Ai.Execute(m, lead, g.Groups[1].Value));
+            // LC lighting modules and the 8K universal I/O card (Lc.cs)
+            foreach (char lead in "$#~")
+                Add(lead, "(.*)", (m, g) => Lc.Execute(m, lead, g.Groups[1].Value));
 
             // analog input
             Add('#', "", (m, g) => m.AiCh == 0 ? null : ">" + string.Concat(Enumerable.Range(0, m.AiCh).Select(i => AiText(m, i))));

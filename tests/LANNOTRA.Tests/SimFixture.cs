@@ -4,6 +4,10 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
+// The program keeps its state in static classes (Var, OffLineIO's command database, the ports),
+// so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LANNOTRA.Tests
 {
     /// <summary>
