@@ -50,7 +50,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// $AA6 -> !AAVV (VVVV above 8 channels): bit i set = channel i enabled. Offline:
+        /// $AA6 ($AASi6 on a remote 8K card) -> !AAVV (VVVV above 8 channels): bit i set = channel i
+        /// enabled. Offline:
         /// CHANNEL_ENABLE_STATUS.
         /// </summary>
         public static short GetChannelEnable(CIO io, ref CmdDebug dbg, ref uint mask)
@@ -66,7 +67,7 @@ namespace LANNOTRA
             else
             {
                 reply = string.Empty;
-                short ret = Protocol.Send(io, ref dbg, "$" + Protocol.AA(io) + "6", '!', ref reply);
+                short ret = Protocol.Send(io, ref dbg, "$" + Protocol.AA(io) + (io.module.remote8K ? "S" + io.slotLocate.ToString() : "") + "6", '!', ref reply);
                 if (ret != (short)IOSTATUS.IO_OK)
                     return ret;
                 if (reply.Length < 5)
@@ -77,7 +78,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// $AA5VV (VVVV above 8 channels) -> !AA. Offline: CHANNEL_ENABLE_STATUS.
+        /// $AA5VV ($AASi5VV on a remote 8K card; VVVV above 8 channels) -> !AA. Offline:
+        /// CHANNEL_ENABLE_STATUS.
         /// </summary>
         public static short SetChannelEnable(CIO io, ref CmdDebug dbg, uint mask)
         {
@@ -85,7 +87,7 @@ namespace LANNOTRA
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", "CHANNEL_ENABLE_STATUS", body);
             string reply = string.Empty;
-            return Protocol.Send(io, ref dbg, "$" + Protocol.AA(io) + body, '!', ref reply);
+            return Protocol.Send(io, ref dbg, "$" + Protocol.AA(io) + (io.module.remote8K ? "S" + io.slotLocate.ToString() : "") + body, '!', ref reply);
         }
 
         /// <summary>

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Utility;
-using IOModule;
 
 namespace LANNOTRA
 {
@@ -23,6 +21,7 @@ namespace LANNOTRA
 		private mCJCCtrl moduleCJC;
 		private TemperOffsetCtrl temper;
 		private ChCJCCtrl chCJC;
+		private AOCtrl ao;
 
 		private short useDataFormat = 0;
 		private bool multiTypeCode = false;
@@ -225,7 +224,7 @@ namespace LANNOTRA
 					// supportChannelTypeCode[0..10] below.
 					for(j=(byte)0x20;j<=0x2a;j++) 
 					{
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 					}
 					if(Firmware >= 45317)
 					{
@@ -242,11 +241,11 @@ namespace LANNOTRA
 						supportChannelTypeCode[14] = 0x81;
 						supportChannelTypeCode[15] = 0x82;
 
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)46,2)+"] "+Var.gsRangeCode[46]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)47,2)+"] "+Var.gsRangeCode[47]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)128,2)+"] "+Var.gsRangeCode[128]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)129,2)+"] "+Var.gsRangeCode[129]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)130,2)+"] "+Var.gsRangeCode[130]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)46,2)+"] "+Var.gsRangeCode[46]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)47,2)+"] "+Var.gsRangeCode[47]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)128,2)+"] "+Var.gsRangeCode[128]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)129,2)+"] "+Var.gsRangeCode[129]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)130,2)+"] "+Var.gsRangeCode[130]);
 					}
 					else if((Firmware >= 45315)&&(Firmware < 45317))
 					{
@@ -260,10 +259,10 @@ namespace LANNOTRA
 						supportChannelTypeCode[13] = 0x80;
 						supportChannelTypeCode[14] = 0x81;
 
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)46,2)+"] "+Var.gsRangeCode[46]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)47,2)+"] "+Var.gsRangeCode[47]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)128,2)+"] "+Var.gsRangeCode[128]);
-						this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)129,2)+"] "+Var.gsRangeCode[129]);					
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)46,2)+"] "+Var.gsRangeCode[46]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)47,2)+"] "+Var.gsRangeCode[47]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)128,2)+"] "+Var.gsRangeCode[128]);
+						this.cboTypeCode.Items.Add("["+Utility.Hex((int)129,2)+"] "+Var.gsRangeCode[129]);					
 					}
 					else
 					{
@@ -340,15 +339,15 @@ namespace LANNOTRA
 								supportChannelTypeCode[1] = 13;
 								supportChannelTypeCode[2] = 26;
 
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)7,2)+"] "+Var.gsRangeCode[7]);
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)13,2)+"] "+Var.gsRangeCode[13]);
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)26,2)+"] "+Var.gsRangeCode[26]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)7,2)+"] "+Var.gsRangeCode[7]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)13,2)+"] "+Var.gsRangeCode[13]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)26,2)+"] "+Var.gsRangeCode[26]);
 							}
 							else
 							{
 								supportChannelTypeCode = new byte[1];
 								supportChannelTypeCode[0] = 13;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)13,2)+"] "+Var.gsRangeCode[13]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)13,2)+"] "+Var.gsRangeCode[13]);
 							}
 						}
 						else if((ID.IndexOf("ML") >= 0) || (ID.IndexOf("E5") >= 0))
@@ -358,8 +357,8 @@ namespace LANNOTRA
 								supportChannelTypeCode = new byte[2];
 								supportChannelTypeCode[0] = 0x8;
 								supportChannelTypeCode[1] = 0x1B;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)8,2)+"] "+Var.gsRangeCode[8]);
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)27,2)+"] "+Var.gsRangeCode[27]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)8,2)+"] "+Var.gsRangeCode[8]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)27,2)+"] "+Var.gsRangeCode[27]);
 							}
 							else
 							{
@@ -368,7 +367,7 @@ namespace LANNOTRA
 								supportChannelTypeCode[1] = 28;
 								for(j=27;j<=28;j++) 
 								{
-									this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+									this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 								}
 							}
 						}
@@ -379,7 +378,7 @@ namespace LANNOTRA
 							supportChannelTypeCode[1] = 0x1C;
 							for(j=27;j<=28;j++) 
 							{
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 							}
 						}
 						else
@@ -396,10 +395,10 @@ namespace LANNOTRA
 								supportChannelTypeCode[7] = 0x1A;
 								for(j=7;j<=13;j++) 
 								{
-									this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+									this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 								}
 								// 0x1A is 26, the same code stored at supportChannelTypeCode[7].
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)0x1A,2)+"] "+Var.gsRangeCode[26]);					
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)0x1A,2)+"] "+Var.gsRangeCode[26]);					
 					
 							}
 							else
@@ -411,7 +410,7 @@ namespace LANNOTRA
 								}
 								for(j=8;j<=13;j++) 
 								{
-									this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+									this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 								}
 							}
 						}
@@ -547,17 +546,17 @@ namespace LANNOTRA
 							for(j=0;j<=7;j++)
 							{
 								supportChannelTypeCode[j] = j;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 							}
 							for(j=14;j<=22;j++)
 							{
 								supportChannelTypeCode[j-6] = j;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 							}
 							// The last slot (index 17) holds 0x1A after 0..7 (indexes 0..7) and
 							// 14..22 (indexes 8..16).
 							supportChannelTypeCode[17] = 0x1A;
-							this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)0x1A,2)+"] "+Var.gsRangeCode[26]);					
+							this.cboTypeCode.Items.Add("["+Utility.Hex((int)0x1A,2)+"] "+Var.gsRangeCode[26]);					
 						}
 						else
 						{
@@ -565,12 +564,12 @@ namespace LANNOTRA
 							for(j=0;j<=6;j++)
 							{
 								supportChannelTypeCode[j] = j;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 							}
 							for(j=14;j<=22;j++)
 							{
 								supportChannelTypeCode[j-7] = j;
-								this.cboTypeCode.Items.Add("["+Utility.Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
+								this.cboTypeCode.Items.Add("["+Utility.Hex((int)j,2)+"] "+Var.gsRangeCode[j]);
 							}
 						}
 						ai = new AICtrl(gIO,OfflineFlag,multiTypeCode,supportChannelTypeCode,useChannelTypeCode);
@@ -593,6 +592,21 @@ namespace LANNOTRA
 
 					alarm = new alarm8KCtrl(gIO);
 					tabAI.TabPages[2].Controls.Add(alarm);
+				}
+				else if(gIO.module.aoCh > 0)	// AO card (8024...): AOCtrl with a type code per channel, no AI or alarm
+				{
+					multiTypeCode = true;
+					hasFilter = false;
+					lbFilter.Visible = false;
+					cboInputFilter.Visible = false;
+					for(j=0;j<2;j++) 
+					{
+						this.cboDataFormat.Items.Add(Var.formatString[j]);
+					}
+					supportChannelTypeCode = new byte[] { 0x30, 0x31, 0x32, 0x33 };
+					ao = new AOCtrl(gIO,OfflineFlag,true,supportChannelTypeCode);
+					tabAI.TabPages[1].Controls.Add(ao);
+					tabAI.TabPages.RemoveAt(2);
 				}
 			}
 			// Remote or slot-mounted modules get a label saying settings go to the I/O module.
@@ -638,7 +652,7 @@ namespace LANNOTRA
                 //斷線可能取值異常，所以加上邏輯判斷式(因取值異常而影響斷線狀態導致無法開啟設定視窗)
                 if (diff == 0xFF)
                 {
-                    Utility.Document.TLog("GetSingleMode", string.Format("Return error Diff value:{0:X2}", diff));
+                    Document.TLog("GetSingleMode", string.Format("Return error Diff value:{0:X2}", diff));
                     diff = 0x0F;
                 }
 
@@ -780,6 +794,13 @@ namespace LANNOTRA
 			{
 				try
 				{
+					if(ao != null)
+					{
+						ao.UpdateAO();
+						System.Threading.Thread.Sleep(2);
+						System.Windows.Forms.Application.DoEvents();
+						continue;
+					}
 					useChannelTypeCode = ai.UpdateAI();
 					if(ID.IndexOf("18") >= 0 || ID.IndexOf("19") >= 0)
 					{
@@ -859,7 +880,7 @@ namespace LANNOTRA
 						// setting
 					case 2:// communication setting wrong
 						if(ckLogOption.Checked) this.lstEvent.Items.Add(title+"==>"+message);
-						System.Windows.Forms.MessageBox.Show(Utility.Var.communicationConfigInfo,message);
+						System.Windows.Forms.MessageBox.Show(Var.communicationConfigInfo,message);
 						// A communication-setting error stops the monitor loop and closes the
 						// dialog.
 						runFlag = false;
@@ -867,7 +888,7 @@ namespace LANNOTRA
 						break;
 					case 3:// communication setting wrong
 						this.lstEvent.Items.Add(title+"==>"+message);
-						System.Windows.Forms.MessageBox.Show(Utility.Var.communicationConfigError,message);
+						System.Windows.Forms.MessageBox.Show(Var.communicationConfigError,message);
 						break;
 					case 5:
 						System.Windows.Forms.MessageBox.Show(Var.possibleInitConfigInfo,title);
@@ -964,6 +985,52 @@ namespace LANNOTRA
 			}
 		}
 
+		private void LoadUILanguage()
+		{
+			ArrayList arryKeyTemp = new ArrayList();
+			ArrayList arryValueTemp = new ArrayList();
+			int k;
+
+			try
+			{
+				// The mirror of SaveUILanguage: the same controls, their texts in the chosen
+				// language; English is the designer's own.
+				if(Utility.Language == "English" || !Document.LoadUILanguage(ID, Utility.Language, arryKeyTemp, arryValueTemp))
+					return;
+				foreach(Control item_Control in this.Controls)
+				{
+					if(item_Control is System.Windows.Forms.ComboBox || item_Control is System.Windows.Forms.TextBox || item_Control is System.Windows.Forms.ListBox)
+					{
+						continue;
+					}
+					else if(item_Control is System.Windows.Forms.TabControl)
+					{
+						foreach(TabPage page in ((System.Windows.Forms.TabControl)item_Control).TabPages)
+						{
+							k = arryKeyTemp.IndexOf(page.Name);
+							if(k >= 0) page.Text = (string)arryValueTemp[k];
+							foreach(Control item_TabControl in page.Controls)
+							{
+								if(item_TabControl is System.Windows.Forms.ComboBox || item_TabControl is System.Windows.Forms.TextBox || item_TabControl is System.Windows.Forms.ListBox)
+									continue;
+								k = arryKeyTemp.IndexOf(item_TabControl.Name);
+								if(k >= 0) item_TabControl.Text = (string)arryValueTemp[k];
+							}
+						}
+					}
+					else
+					{
+						k = arryKeyTemp.IndexOf(item_Control.Name);
+						if(k >= 0) item_Control.Text = (string)arryValueTemp[k];
+					}
+				}
+			}
+			catch(Exception exc)
+			{
+				EventCenter.Raise(exc.Message,"Exception at LoadUILanguage");
+			}
+		}
+
 
 		private void frmRemote8KAI_Click(object sender, System.EventArgs e)
 		{
@@ -1001,14 +1068,14 @@ namespace LANNOTRA
 		{
 			get
 			{
-				return Utility.Utility.ToFirmware(gIO.module.Firmware);
+				return Utility.ToFirmware(gIO.module.Firmware);
 			}
 		}
 		private void LoadVer()
 		{
 			lstAbout.Items.Add(assemName + ".dll Version :" + assemVer);
-			lstAbout.Items.Add(IOModule.Var.assemName + ".dll Version :" + IOModule.Var.assemVer);
-			lstAbout.Items.Add(Utility.Var.assemName + ".dll Version :" + Utility.Var.assemVer);
+			lstAbout.Items.Add(Var.assemName + ".dll Version :" + Var.assemVer);
+			lstAbout.Items.Add(Var.assemName + ".dll Version :" + Var.assemVer);
 		}
 		public string ID
 		{

@@ -74,6 +74,7 @@ namespace LANNOTRA
         private dipSwCtrl dipSW;
         private iniComment iniCtrl;
         private TemperOffsetCtrl temper;
+        private AOCtrl ao;
         private System.ComponentModel.IContainer components = null;
         private CIO gIO;
         private byte useTT = 0;
@@ -637,6 +638,14 @@ namespace LANNOTRA
                 tabAI.TabPages[1].Controls.Add(doCtl);
                 doCtl.Top = di.Top + di.Height + 5;
 
+                // LC221: its analog outputs (AOCtrl sends the fourth type, index 3, as code 4)
+                if (gIO.module.aoCh > 0)
+                {
+                    ao = new AOCtrl(gIO, OfflineFlag, true, new byte[] { 0, 1, 2, 4 });
+                    tabAI.TabPages[1].Controls.Add(ao);
+                    ao.Top = doCtl.Top + doCtl.Height + 5;
+                }
+
                 hasWDT = true;
                 wdt = new WDTCtrl(gIO, OfflineFlag);
                 tabAI.TabPages[2].Controls.Add(wdt);
@@ -692,6 +701,7 @@ namespace LANNOTRA
 
                 }
                 useChannelTypeCode = ai.UpdateAI();
+                if (ao != null) ao.UpdateAO();
 
                 if (hasWDT)
                 {

@@ -174,7 +174,8 @@ namespace LANNOTRA
         {
             if (!ifMultiTypeCode)
                 useChTypeCode[0] = (byte)gIO.TT;
-            if (OffLineFlag)
+            // offline there is no value; an AO module in this window has no inputs to read
+            if (OffLineFlag || AICh == 0)
                 return useChTypeCode;
             CmdDebug cd = new CmdDebug("ReadAIData");
             short readOK = AIProtocol.ReadAIData(gIO, ref cd, aiText);
@@ -256,7 +257,8 @@ namespace LANNOTRA
         {
             if (AICh < 2)
             {
-                chEnable[0] = 1;
+                if (AICh == 1)
+                    chEnable[0] = 1;
                 return;
             }
             uint mask = 0;

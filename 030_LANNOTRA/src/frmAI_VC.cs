@@ -48,6 +48,7 @@ namespace LANNOTRA
         private DOAlarmCtrl doAlarm;
         private LEDCtrl led;
         private LinearCtrl linear;
+        private AOCtrl ao;
         private iniComment iniCtrl;
         private System.ComponentModel.IContainer components = null;
 
@@ -1011,6 +1012,21 @@ namespace LANNOTRA
                 tabAI.TabPages.RemoveAt(2);
                 useChannelTypeCode = new byte[gIO.module.aiCh];
             }
+            if (gIO.module.aoCh > 0)
+            {
+                // The analog outputs (87024, 7021, 87026...) on the AI tab; a module with outputs
+                // only has the AO type codes (0x30-0x35) as its module type code.
+                if (AICh == 0)
+                {
+                    useChannelTypeCode = new byte[1];
+                    cboTypeCode.Items.Clear();
+                    for (k = 0x30; k <= 0x35; k++)
+                        cboTypeCode.Items.Add("[" + Utility.Hex(k, 2) + "] " + Var.gsRangeCode[k]);
+                }
+                ao = new AOCtrl(gIO, OfflineFlag, ID.IndexOf("28") >= 0 || ID.IndexOf("22") >= 0 || ID.IndexOf("26") >= 0 || ID.IndexOf("24C") >= 0 || ID.IndexOf("24U") >= 0 || ID == "tDA1P1R1", new byte[] { 0, 1, 2, 3, 4, 5 });
+                tabAI.TabPages[1].Controls.Add(ao);
+                ao.Top = ai.Top + ai.Height;
+            }
             if ((gIO.isRemote || (gIO.slotLocate >= 0)))
             {
                 this.iniCtrl = new iniComment(gIO);
@@ -1312,6 +1328,8 @@ namespace LANNOTRA
                     // array shared with the alarm controls, so the alarm range handling follows
                     // any range change made on the AI tab.
                     useChannelTypeCode = ai.UpdateAI();
+                    if (ao != null)
+                        ao.UpdateAO();
                     if (hasWDT)
                     {
                         step = 0;

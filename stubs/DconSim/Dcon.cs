@@ -72,6 +72,8 @@ namespace DconSim
             { 0x0B, Tuple.Create(-500.0, 500.0, "000.00") }, // +-500 mV
             { 0x0C, Tuple.Create(-150.0, 150.0, "000.00") }, // +-150 mV
             { 0x0D, Tuple.Create(-20.0, 20.0, "00.000") },   // +-20 mA
+            { 0x0E, Tuple.Create(-210.0, 760.0, "0000.0") }, // J thermocouple degC
+            { 0x0F, Tuple.Create(-270.0, 1372.0, "0000.0") },// K thermocouple degC
             { 0x1A, Tuple.Create(0.0, 20.0, "00.000") },     // 0 ~ +20 mA
             { 0x20, Tuple.Create(-100.0, 100.0, "000.00") }, // Pt100 -100 ~ +100 degC (LC504)
         };
@@ -183,8 +185,11 @@ namespace DconSim
             foreach (char lead in "$@~")
                 Add(lead, "(.*)", (m, g) => Ai.Execute(m, lead, g.Groups[1].Value));
             // LC lighting modules and the 8K universal I/O card (Lc.cs)
-            foreach (char lead in "$#~")
+            foreach (char lead in "$#~%@")
                 Add(lead, "(.*)", (m, g) => Lc.Execute(m, lead, g.Groups[1].Value));
+            // analog cards of a remote 8K unit (Ai8K.cs)
+            foreach (char lead in "$#@~")
+                Add(lead, "(.*)", (m, g) => Ai8K.Execute(m, lead, g.Groups[1].Value));
 
             // analog input
             Add('#', "", (m, g) => m.AiCh == 0 ? null : ">" + string.Concat(Enumerable.Range(0, m.AiCh).Select(i => AiText(m, i))));

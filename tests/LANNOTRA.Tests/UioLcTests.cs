@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -11,7 +12,7 @@ namespace LANNOTRA.Tests
     /// <summary>
     /// The universal I/O window (frmRemote_8KUIO) on the simulated I-8050 card in slot 0 of the
     /// remote 8K unit at COM1 address 3C, and the LC window (frmLC) on the simulated LC504 at 3D,
-    /// both opened through Utility.LoadIO.
+    /// both found by a search and opened through Utility.LoadIO; the LC temperature unit offline.
     /// </summary>
     [Collection("Sim")]
     public class UioLcTests
@@ -130,11 +131,15 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
-        public void UIOWindow_On8050Card_SetsDirectionsWritesDOAndReadsDI()
+        public void UIOWindow_On8050Card_SetsDirectionsWritesDOAndReadsDIInTheChosenLanguage()
         {
             CIO card = Search(0x3C, "8050");
             Assert.Equal("DCON_8KUIO", card.module.moduleClass);
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string langFile = FileUtil.GetAppPath() + "document/language/UioTest.ini";
+            Document.SaveUILanguage("8050", "UioTest", new System.Collections.ArrayList { "tbPWM", "btnExit" },
+                new System.Collections.ArrayList { "Kanaele", "Ende" }, true);
+            Utility.Language = "UioTest";
             try
             {
                 CIO probe = Bus(0x3C, "8050", 0);
@@ -143,6 +148,9 @@ namespace LANNOTRA.Tests
                 List<string> log = RunWindow<frmRemote_8KUIO>(card,
                     f =>
                     {
+                        Assert.Equal("Kanaele", Find<TabPage>(f, "tbPWM").Text);
+                        Assert.Equal("Ende", Find<Button>(f, "btnExit").Text);
+                        Assert.Equal("Event", Find<TabPage>(f, "tbEvent").Text);
                         // channels 0-7 inputs, 8-15 outputs, chosen in the window
                         for (int i = 0; i < 16; i++)
                             Find<ComboBox>(f, "cboMode" + i).SelectedIndex = i < 8 ? 1 : 0;
@@ -189,6 +197,117 @@ namespace LANNOTRA.Tests
             }
             finally
             {
+                Utility.Language = "English";
+                File.Delete(langFile);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void TemperatureUnit_Offline_WorksOnTheCommandDatabase()
+        {
+            CIO io = new CIO();
+            io.module.ID = "87005";
+            io.slotLocate = 6;
+            io.netAddress = 2;
+            io.isOffline = true;
+            Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
+            OffLineIO.AutoConfigCmd[6] = new List<string>();
+            Assert.True(OffLineIO.GetOffLineIO(io));
+            CmdDebug cmd = new CmdDebug("Offline");
+            short unit = -1;
+            Assert.Equal(0, AIProtocol.GetDisplayFormat(io, ref cmd, ref unit));
+            Assert.Equal(0, unit);
+            Assert.Equal(0, AIProtocol.SetDisplayFormat(io, ref cmd, "F"));
+            Assert.Equal("~02DF", cmd.cmd);
+            Assert.Equal(0, AIProtocol.GetDisplayFormat(io, ref cmd, ref unit));
+            Assert.Equal(1, unit);
+            int idx = 0;
+            Assert.Equal("7EDF21F", OffLineIO.GetCmd(6, "TEMPERATURE_FORMAT", ref idx));
+        }
+
+        [Fact]
+        public void LCWindow_OnLC504_ReadsAndWritesRelayDIConnectionOnDelayWatchdogAndConfig()
+        {
+            CIO lc = Search(0x3D, "LC504");
+            Assert.Equal("LC_IO", lc.module.moduleClass);
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            CIO probe = Bus(0x3D, "LC504", -1);
+            CmdDebug cmd = new CmdDebug("probe");
+            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            uint relays = 0;
+            try
+            {
+                List<string> log = RunWindow<frmLC>(lc,
+                    f =>
+                    {
+                        // dival 5: DI 0 and 2 on; DIP switches 0 and 1 on; the AI; the settings read
+                        if (Find<Label>(f, "DI0").BackColor != Color.Lime || Find<Label>(f, "lbBit3").Text == "")
+                            return false;
+                        Assert.Equal(Color.Lime, Find<Label>(f, "DI2").BackColor);
+                        Assert.NotEqual(Color.Lime, Find<Label>(f, "DI1").BackColor);
+                        Assert.Equal(new[] { "DCON", "Software Configure", "AA = Rotoary", "INIT False" },
+                            Enumerable.Range(0, 4).Select(i => Find<Label>(f, "lbBit" + i).Text));
+                        Assert.Equal("+025.50", Find<Label>(f, "AIVal0").Text);
+                        Assert.Equal(0x3D, (int)Find<NumericUpDown>(f, "txtAddress").Value);
+                        Assert.Equal("0", Find<TextBox>(f, "txtOnDelay").Text);
+                        Assert.False(Find<CheckBox>(f, "cKDIConnection").Checked);
+                        Assert.True(Find<RadioButton>(f, "rdoC").Checked);
+                        // temperature offset of the AI, one step up
+                        Assert.Equal("+00.0", Find<TextBox>(f, "TO0").Text);
+                        click.Invoke(Find<Button>(f, "TP0"), new object[] { EventArgs.Empty });
+                        Assert.Equal("+00.1", Find<TextBox>(f, "TO0").Text);
+                        // relay 1 switched from the window
+                        Assert.Equal(0, DIOProtocol.ReadDO(probe, ref cmd, ref relays, new byte[4]));
+                        click.Invoke(Find<CheckBox>(f, "DO1"), new object[] { EventArgs.Empty });
+                        uint now = 0;
+                        Assert.Equal(0, DIOProtocol.ReadDO(probe, ref cmd, ref now, new byte[4]));
+                        Assert.Equal(relays ^ 2u, now);
+                        return true;
+                    },
+                    f =>
+                    {
+                        Find<CheckBox>(f, "cKDIConnection").Checked = true;
+                        Find<TextBox>(f, "txtOnDelay").Text = "300";
+                        Find<RadioButton>(f, "rdoF").Checked = true;
+                        Find<TextBox>(f, "txtDelayTime").Text = "5";
+                        Find<Button>(f, "btnSetting").PerformClick();
+                        short v = 0;
+                        Assert.Equal(0, DIOProtocol.GetDIConnection(probe, ref cmd, ref v));
+                        Assert.Equal(1, v);
+                        Assert.Equal(0, DIOProtocol.GetONDelayTime(probe, ref cmd, ref v));
+                        Assert.Equal(300, v);
+                        Assert.Equal(0, AIProtocol.GetDisplayFormat(probe, ref cmd, ref v));
+                        Assert.Equal(1, v);
+                        Assert.Equal(0, Protocol.GetResponseDelayTime(probe, ref cmd, ref v));
+                        Assert.Equal(5, v);
+                        Assert.Equal("300", Find<TextBox>(f, "txtOnDelay").Text);
+                        f.Controls.OfType<TabControl>().First().SelectedIndex = 2;
+                        return true;
+                    },
+                    // the DI now drive the relays, after the ON delay
+                    f => Enumerable.Range(0, 4).All(i => Find<CheckBox>(f, "DO" + i).Checked == (i == 0 || i == 2)),
+                    f =>
+                    {
+                        Find<CheckBox>(f, "ckEnable").Checked = false;
+                        Find<NumericUpDown>(f, "txtTimeout").Value = 50;
+                        Find<Button>(f, "btnSetWDT").PerformClick();
+                        short on = 1, timeout = 0;
+                        Assert.Equal(0, Protocol.GetHostWDT(probe, ref cmd, ref on, ref timeout));
+                        Assert.Equal(0, on);
+                        Assert.Equal(50, timeout);
+                        return true;
+                    });
+                Assert.Empty(log);
+            }
+            finally
+            {
+                DIOProtocol.SetDIConnection(probe, ref cmd, 0);
+                AIProtocol.SetTemperOffset(probe, ref cmd, 0, 0);
+                DIOProtocol.SetONDelayTime(probe, ref cmd, 0);
+                AIProtocol.SetDisplayFormat(probe, ref cmd, "C");
+                Protocol.SetResponseDelayTime(probe, ref cmd, 0);
+                DIOProtocol.WriteDO(probe, ref cmd, relays);
                 IOAPI.uart_Close(1);
             }
         }

@@ -1,0 +1,486 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LANNOTRA.Tests
+{
+    /// <summary>
+    /// The analog cards of the simulated remote 8K unit at COM1 0C (an 8017 in slot 0, an 8024 AO
+    /// card in slot 1, an 8019 thermocouple card in slot 2) in frmRemote8KAI through DCON_8KAI, and
+    /// the 87024 AO module (COM1 03) in frmAI_VC with its AOCtrl, online and offline.
+    /// </summary>
+    [Collection("Sim")]
+    public class Remote8KAnalogTests
+    {
+        private static T Find<T>(Control root, string name, int which = 0) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[which];
+        }
+
+        private static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        private static void Select(ComboBox c, string start)
+        {
+            c.SelectedIndex = c.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith(start));
+        }
+
+        private static CIO Card(string id, short slot)
+        {
+            CIO io = new CIO();
+            io.usePort = 1;
+            io.netAddress = 0x0C;
+            io.useBaudrate = (int)BAUD.B_9600;
+            io.slotLocate = slot;
+            io.module.remote8K = true;
+            io.module.ID = id;
+            io.module.Firmware = "A3.50";
+            io.module.moduleType = (short)MODULE_TYPE.Type_8kp;
+            Assert.True(Document.LoadModuleINI(id, ref io));
+            return io;
+        }
+
+        /// <summary>
+        /// Opens the module's window through Utility.LoadIO while a timer runs the steps, one a
+        /// tick, each until it returns true (at most 40 ticks), then closes it. Message boxes are
+        /// closed and their captions kept in boxes; other windows are logged.
+        /// </summary>
+        private static List<string> RunWindow<TForm>(CIO io, bool offline, List<string> boxes, params Func<TForm, bool>[] steps) where TForm : Form
+        {
+            List<string> log = new List<string>();
+            int step = 0, tries = 0;
+            bool busy = false, activated = false;
+            Timer t = new Timer();
+            t.Interval = 250;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
+                    if (!(o is TForm) && !(o is InputBox) && o.Visible && o.GetType().Name.IndexOf("Dialog") < 0)
+                    {
+                        if (o.GetType().Name.IndexOf("MessageBox") >= 0)
+                            boxes.Add(o.Text);
+                        else
+                            log.Add("unexpected window: " + o.Text);
+                        o.Close();
+                    }
+                if (busy)
+                    return;
+                TForm f = Application.OpenForms.OfType<TForm>().FirstOrDefault();
+                if (f == null || !f.Visible)
+                    return;
+                if (!activated)
+                {
+                    activated = true;
+                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
+                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
+                    return;
+                }
+                busy = true;
+                try
+                {
+                    if (step < steps.Length && steps[step](f))
+                    {
+                        step++;
+                        tries = 0;
+                    }
+                    else if (++tries > 40)
+                    {
+                        log.Add("step " + step + " never done");
+                        step = steps.Length;
+                    }
+                }
+                catch (Exception x)
+                {
+                    log.Add("step " + step + ": " + x);
+                    step = steps.Length;
+                }
+                busy = false;
+                if (step >= steps.Length)
+                    f.Close();
+            };
+            t.Start();
+            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, offline);
+            t.Stop();
+            if (!loaded || step < steps.Length)
+                log.Add("window ended at step " + step);
+            return log;
+        }
+
+        [Fact]
+        public void Remote8KAIWindow_On8019Card_ShowsValuesSetsTypeCJCOffsetsAndAlarms()
+        {
+            SearchComportOption saved = Utility.sOption;
+            List<CIO> found = new List<CIO>();
+            EventCenter.IOFoundEventHandler h = x => found.Add(x);
+            EventCenter.FindIOEvent += h;
+            try
+            {
+                Utility.sOption = new SearchComportOption();
+                Utility.sOption.startAddress = 0x0C;
+                Utility.sOption.endAddress = 0x0C;
+                Utility.sOption.baudrate.Remove(10);
+                Assert.True(Utility.OpenCom(1));
+                Utility.SearchComport();
+            }
+            finally
+            {
+                EventCenter.FindIOEvent -= h;
+                Utility.CloseCom(1);
+                Utility.sOption = saved;
+            }
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                Assert.Equal(new[] { "8410", "8017", "8024", "8019" }, found.Select(x => x.module.ID).ToArray());
+                Assert.All(found.Skip(1), x => Assert.Equal("DCON_8KAI", x.module.moduleClass));
+                CIO io = found[3];
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmRemote8KAI>(io, false, boxes,
+                    // type K thermocouple, degC
+                    f => Find<Label>(f, "AIVal1").Text == "+0100.0",
+                    f =>
+                    {
+                        Assert.Equal("+0025.5", Find<Label>(f, "AIVal0").Text);
+                        Select(Find<ComboBox>(f, "CT1"), "[0E]");
+                        Click(Find<Button>(f, "TS1"));
+                        Assert.StartsWith("[0E]", (string)Find<ComboBox>(f, "CT1").SelectedItem);
+                        return true;
+                    },
+                    // the CJC temperature is read while a thermocouple channel exists
+                    f => Find<TextBox>(f, "txtCJCTemper").Text == "25.3",
+                    f =>
+                    {
+                        Click(Find<Button>(f, "btnUp"));
+                        Assert.Equal("0.10", Find<TextBox>(f, "txtCJCOffset").Text);
+                        Click(Find<Button>(f, "CN0"));
+                        Assert.Equal("-0.10", Find<TextBox>(f, "CJC0").Text);
+                        Click(Find<Button>(f, "TP2"));
+                        Click(Find<Button>(f, "TP2"));
+                        Assert.Equal("+00.2", Find<TextBox>(f, "TO2").Text);
+                        Assert.True(Find<Button>(f, "TP2").Enabled);
+                        return true;
+                    },
+                    f => Find<TextBox>(f, "txtCJCTemper").Text == "25.4",
+                    f =>
+                    {
+                        // high alarm of channel 0 (25.5 degC): latch above 30, to DO slot 1 ch 3
+                        Find<CheckBox>(f, "ckEnHiDOMap").Checked = true;
+                        Find<ComboBox>(f, "cboHiDOSlot").SelectedIndex = 1;
+                        Find<ComboBox>(f, "cboHiDOCh").SelectedIndex = 3;
+                        Find<ComboBox>(f, "cboHiAlarmType").SelectedIndex = 2;
+                        Find<TextBox>(f, "txtHiLimit").Text = "30";
+                        f.BeginInvoke(new Action(() => Click(Find<Button>(f, "btnSetHiAlarm"))));
+                        return true;
+                    },
+                    f => boxes.Count == 1,
+                    f =>
+                    {
+                        // low alarm below 50, momentary, no DO
+                        Find<CheckBox>(f, "ckEnLoDOMap").Checked = true;
+                        Find<ComboBox>(f, "cboLoDOSlot").SelectedIndex = 0;
+                        Find<ComboBox>(f, "cboLoDOCh").SelectedIndex = 0;
+                        Find<ComboBox>(f, "cboLoAlarmType").SelectedIndex = 1;
+                        Find<TextBox>(f, "txtLoLimit").Text = "50";
+                        f.BeginInvoke(new Action(() => Click(Find<Button>(f, "btnSetLoAlarm"))));
+                        return true;
+                    },
+                    f => boxes.Count == 2 && Find<Label>(f, "lbLoStatus").BackColor == Color.Red,
+                    f =>
+                    {
+                        Assert.Equal(Color.White, Find<Label>(f, "lbHiStatus").BackColor);
+                        Assert.Equal("30", Find<TextBox>(f, "txtHiLimit").Text);
+                        Assert.Equal(2, Find<ComboBox>(f, "cboHiAlarmType").SelectedIndex);
+                        Assert.Equal(1, Find<ComboBox>(f, "cboHiDOSlot").SelectedIndex);
+                        Assert.Equal(3, Find<ComboBox>(f, "cboHiDOCh").SelectedIndex);
+                        Assert.True(Find<CheckBox>(f, "ckEnHiDOMap").Checked);
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Equal(new[] { "Cofigure OK", "Cofigure OK" }, boxes);
+
+                CIO probe = Card("8019", 2);
+                CmdDebug cmd = new CmdDebug("probe");
+                byte tt = 0;
+                Assert.Equal(0, Protocol.GetChTypeCode(probe, ref cmd, 1, ref tt));
+                Assert.Equal(0x0E, tt);
+                float v = 0;
+                Assert.Equal(0, AIProtocol.GetTemperOffset(probe, ref cmd, 2, ref v));
+                Assert.Equal(0.2f, v, 3);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void Remote8KAIWindow_On8024Card_InTheChosenLanguage_WritesAndReadsBackOutputPowerOnAndType()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string langFile = FileUtil.GetAppPath() + "document/language/AnalogTest8K.ini";
+            Document.SaveUILanguage("8024", "AnalogTest8K", new System.Collections.ArrayList { "tbAI", "btnExit" },
+                new System.Collections.ArrayList { "Ausgaenge", "Ende" }, true);
+            Utility.Language = "AnalogTest8K";
+            try
+            {
+                CIO io = Card("8024", 1);
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmRemote8KAI>(io, false, boxes,
+                    f => Find<Label>(f, "AOVal2").Text == "-02.500",
+                    f =>
+                    {
+                        Assert.Equal("Ausgaenge", Find<TabPage>(f, "tbAI").Text);
+                        Assert.Equal("Ende", Find<Button>(f, "btnExit").Text);
+                        Assert.Equal("Configuration", Find<TabPage>(f, "tbConfiguration").Text);
+                        Assert.Equal("05.000", Find<Label>(f, "AOVal1").Text);
+                        Assert.StartsWith("[33]", (string)Find<ComboBox>(f, "CT0").SelectedItem);
+                        Find<TextBox>(f, "txtAO0").Text = "7.5";
+                        Click(Find<Button>(f, "AO0"));
+                        return true;
+                    },
+                    f => Find<Label>(f, "AOVal0").Text == "07.500",
+                    f =>
+                    {
+                        Click(Find<Button>(f, "btnSetPowerOn"));
+                        Select(Find<ComboBox>(f, "CT3"), "[32]");
+                        Assert.StartsWith("[32]", (string)Find<ComboBox>(f, "CT3").SelectedItem);
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Empty(boxes);
+
+                CmdDebug cmd = new CmdDebug("probe");
+                float v = 0;
+                int hex = 0;
+                Assert.Equal(0, AOProtocol.GetPowerOn_AO(io, ref cmd, 0, 0, ref v, ref hex));
+                Assert.Equal(7.5f, v);
+                Assert.Equal("$0CS1C07", cmd.cmd);
+                byte tt = 0;
+                Assert.Equal(0, Protocol.GetChTypeCode(io, ref cmd, 3, ref tt));
+                Assert.Equal(0x32, tt);
+            }
+            finally
+            {
+                Utility.Language = "English";
+                File.Delete(langFile);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void AIWindow_On87024_WritesReadsBackAndSetsPowerOnAndSafeValues()
+        {
+            IOAPI.uart_Open(1, 115200, 8, 0, 1);
+            try
+            {
+                CIO io = new CIO();
+                io.module.ID = "87024";
+                io.module.Firmware = "A1.02";
+                io.usePort = 1;
+                io.netAddress = 3;
+                io.useBaudrate = (int)BAUD.B_115200;
+                Assert.True(Document.LoadModuleINI("87024", ref io));
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmAI_VC>(io, false, boxes,
+                    // the read-back is the second AOVal label of a channel
+                    f => Find<Label>(f, "AOVal2", 1).Text == "10.000",
+                    f =>
+                    {
+                        Find<TextBox>(f, "txtAO3").Text = "3.25";
+                        Click(Find<Button>(f, "AO3"));
+                        return true;
+                    },
+                    f => Find<Label>(f, "AOVal3", 1).Text == "03.250" && Find<Label>(f, "AOVal3").Text == "03.250",
+                    f =>
+                    {
+                        Click(Find<Button>(f, "btnSetPowerOn"));
+                        Click(Find<Button>(f, "btnSetSafeValue"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Empty(boxes);
+
+                CmdDebug cmd = new CmdDebug("probe");
+                float v = 0;
+                int hex = 0;
+                Assert.Equal(0, AOProtocol.GetPowerOn_AO(io, ref cmd, 0, 3, ref v, ref hex));
+                Assert.Equal(3.25f, v);
+                Assert.Equal(0, AOProtocol.GetSafeValue_AO(io, ref cmd, 0, 3, ref v, ref hex));
+                Assert.Equal(3.25f, v);
+                Assert.Equal("~034" + "3", cmd.cmd);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void AIWindow_Offline87024_SetsPowerOnAndSafeValuesInTheDatabaseAndSaves()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
+            Directory.CreateDirectory(dir);
+            File.Delete(dir + "S5_87024.INI");
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = dir;
+            CIO io = new CIO();
+            io.module.ID = "87024";
+            io.module.Firmware = "0";
+            io.isOffline = true;
+            io.slotLocate = 5;
+            io.usePort = 0;
+            Assert.True(Document.LoadModuleINI("87024", ref io));
+            OffLineIO.AutoConfigCmd[5] = new List<string>();
+            Assert.True(OffLineIO.GetOffLineIO(io));
+            Timer answer = new Timer();
+            answer.Interval = 300;
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (o is InputBox && o.Visible)
+                    {
+                        Find<TextBox>(o, "txtComment").Text = "Date Time=today\r\nDescription=ao test";
+                        Find<Button>(o, "btnSaveAs").PerformClick();
+                    }
+                    else if (o.Visible && o.AcceptButton != null && o.GetType().Name.IndexOf("Dialog") >= 0)
+                        o.AcceptButton.PerformClick();
+                }
+            };
+            answer.Start();
+            try
+            {
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmAI_VC>(io, true, boxes,
+                    f => Find<TextBox>(f, "txtAO1").Text == "0.000",
+                    f =>
+                    {
+                        Find<TextBox>(f, "txtAO1").Text = "4.5";
+                        Click(Find<Button>(f, "AO1"));
+                        Click(Find<Button>(f, "btnSetPowerOn"));
+                        Find<TextBox>(f, "txtAO1").Text = "2";
+                        Click(Find<Button>(f, "AO1"));
+                        Click(Find<Button>(f, "btnSetSafeValue"));
+                        Click(Find<Button>(f, "btnSaveAs"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Empty(boxes);
+                CmdDebug cmd = new CmdDebug("offline");
+                float v = 0;
+                int hex = 0;
+                Assert.Equal(0, AOProtocol.GetPowerOn_AO(io, ref cmd, 0, 1, ref v, ref hex));
+                Assert.Equal(4.5f, v);
+                string ini = File.ReadAllText(dir + "S5_87024.INI");
+                Assert.Contains("Description=ao test", ini);
+                Assert.Contains("7E6P1+04.50021P", ini);
+                Assert.Contains("231+04.5003EF", ini);
+                Assert.Contains("7E6S1+02.00021P", ini);
+            }
+            finally
+            {
+                answer.Stop();
+                Document.autoConfigPath = oldPath;
+            }
+        }
+
+        [Fact]
+        public void Remote8KAIWindow_On8017Card_SetsTheCardsTypeAndDataFormat()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CIO io = Card("8017", 0);
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmRemote8KAI>(io, false, boxes,
+                    f => Find<Label>(f, "AIVal0").Text == "+05.123",
+                    f =>
+                    {
+                        Assert.StartsWith("[08]", (string)Find<ComboBox>(f, "cboTypeCode").SelectedItem);
+                        Assert.Equal(0, Find<ComboBox>(f, "cboDataFormat").SelectedIndex);
+                        // +-5 V in % of FSR
+                        Select(Find<ComboBox>(f, "cboTypeCode"), "[09]");
+                        Find<ComboBox>(f, "cboDataFormat").SelectedIndex = 1;
+                        Click(Find<Button>(f, "btnSetting"));
+                        return true;
+                    },
+                    f => Find<Label>(f, "AIVal0").Text == "+100.00" && Find<Label>(f, "AIVal1").Text == "-025.00");
+                Assert.Empty(log);
+                Assert.Empty(boxes);
+            }
+            finally
+            {
+                CmdDebug cmd = new CmdDebug("restore");
+                i8KProtocol.Set8KConfig(Card("8017", 0), ref cmd, -1, 0x08, 0x00);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void CardAlarm_StatusFollowsTheValueAndNoDOReadsBackAsNone()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CIO io = Card("8017", 0);      // channel 0 reads +5.123 V
+                CmdDebug cmd = new CmdDebug("alarm");
+                short hi = -1, lo = -1, slot = 0, ch = 0, mode = -1;
+                Assert.Equal(0, i8KProtocol.Set_8K_AlarmMode(io, ref cmd, 0, 1, 1));
+                Assert.Equal(0, i8KProtocol.Set_8K_AlarmLimit(io, ref cmd, 0, 0x08, 1, 6f));
+                Assert.Equal("$0CS0C0AHU+06.000", cmd.cmd);
+                Assert.Equal(0, i8KProtocol.Get_8K_AlarmStatus(io, ref cmd, 0, ref hi, ref lo));
+                Assert.Equal(0, hi);
+                Assert.Equal(0, i8KProtocol.Set_8K_AlarmLimit(io, ref cmd, 0, 0x08, 1, 5f));
+                Assert.Equal(0, i8KProtocol.Get_8K_AlarmStatus(io, ref cmd, 0, ref hi, ref lo));
+                Assert.Equal(1, hi);
+                Assert.Equal(0, i8KProtocol.Set_8K_AlarmConnection(io, ref cmd, 0, 1, -1, -1));
+                Assert.Equal(0, i8KProtocol.Get_8K_AlarmConnection(io, ref cmd, 0, 1, ref slot, ref ch));
+                Assert.Equal(-1, slot);
+                Assert.Equal(-1, ch);
+                Assert.Equal(0, i8KProtocol.Set_8K_AlarmMode(io, ref cmd, 0, 1, 0));
+                Assert.Equal(0, i8KProtocol.Get_8K_AlarmMode(io, ref cmd, 0, 1, ref mode));
+                Assert.Equal(0, mode);
+                Assert.Equal(0, i8KProtocol.Get_8K_AlarmStatus(io, ref cmd, 0, ref hi, ref lo));
+                Assert.Equal(0, hi);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void TemperatureAndCJCOffsets_Offline_AreCodedAsTheCommandsGiveThem()
+        {
+            CIO io = new CIO();
+            io.module.ID = "87019R";
+            io.module.Firmware = "0";
+            io.isOffline = true;
+            io.slotLocate = 6;
+            io.netAddress = 1;
+            Assert.True(Document.LoadModuleINI("87019R", ref io));
+            OffLineIO.AutoConfigCmd[6] = new List<string>();
+            Assert.True(OffLineIO.GetOffLineIO(io));
+            CmdDebug cmd = new CmdDebug("offline");
+            float v = 0;
+            // 0.1 degC steps as a signed byte
+            Assert.Equal(0, AIProtocol.SetTemperOffset(io, ref cmd, 2, -0.5f));
+            Assert.Equal("@01A2C2TFB", cmd.cmd);
+            Assert.Equal(0, AIProtocol.GetTemperOffset(io, ref cmd, 2, ref v));
+            Assert.Equal(-0.5f, v, 3);
+            Assert.Equal(Protocol.ERR_REJECTED, AIProtocol.SetTemperOffset(io, ref cmd, 2, 13f));
+            // a "19" model counts the CJC offset in hundredths of a degree
+            Assert.Equal(0, AIProtocol.SetCJCOffset(io, ref cmd, -1, -25));
+            Assert.Equal("$019-0019", cmd.cmd);
+            Assert.Equal(0, AIProtocol.GetCJCOffset(io, ref cmd, -1, ref v));
+            Assert.Equal(-0.25f, v, 3);
+        }
+    }
+}
