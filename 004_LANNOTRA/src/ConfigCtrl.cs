@@ -1125,44 +1125,14 @@ namespace LANNOTRA
         /// </summary>
         public void LoadUILanguage(Control.ControlCollection parentControls)
         {
-            ArrayList TagArray = new ArrayList();
-            ArrayList LanArray = new ArrayList();
             try
             {
-                if (Utility.Language == "English" || !Document.LoadUILanguage(gIO.module.ID, Utility.Language, TagArray, LanArray))
-                    return;
-                for (int i = 0; i < parentControls.Count; i++)
-                {
-                    Control TControl = parentControls[i];
-                    if (TControl is ComboBox || TControl is TextBox || TControl is ListBox)
-                        continue;
-                    if (TControl is TabControl)
-                    {
-                        TabControl tabControl1 = (TabControl)TControl;
-                        for (int j = 0; j < tabControl1.TabPages.Count; j++)
-                        {
-                            int k = TagArray.IndexOf(tabControl1.TabPages[j].Name);
-                            if (k >= 0)
-                                tabControl1.TabPages[j].Text = (string)LanArray[k];
-                            foreach (Control ctrl in tabControl1.TabPages[j].Controls)
-                            {
-                                if (ctrl is ComboBox || ctrl is TextBox || ctrl is NumericUpDown || ctrl is ListBox)
-                                    continue;
-                                k = TagArray.IndexOf(ctrl.Name);
-                                if (k >= 0)
-                                    ctrl.Text = (string)LanArray[k];
-                            }
-                        }
-                    }
-                    else
-                    {
-                        int k = TagArray.IndexOf(TControl.Name);
-                        if (k >= 0)
-                            TControl.Text = (string)LanArray[k];
-                    }
-                }
+                Document.ApplyUILanguage(gIO.module.ID, parentControls);
             }
-            catch (System.Exception e) { EventCenter.Raise(e.Message, "Exception at LoadUILanguage"); }
+            catch (Exception ex)
+            {
+                EventCenter.Raise(ex.Message, "Exception at LoadUILanguage");
+            }
         }
 		#endregion
         public Int16 SlotLocate

@@ -349,44 +349,13 @@ namespace LANNOTRA
         /// </summary>
         private void LoadUILanguage()
         {
-            System.Collections.ArrayList ctrlID = new System.Collections.ArrayList();
-            System.Collections.ArrayList ctrlMsg = new System.Collections.ArrayList();
             try
             {
-                if (Utility.Language == "English" || !Document.LoadUILanguage(this.ID, Utility.Language, ctrlID, ctrlMsg))
-                    return;
-                foreach (Control ctrl in this.Controls)
-                {
-                    if (ctrl is ComboBox || ctrl is TextBox || ctrl is ListBox)
-                        continue;
-                    if (ctrl is TabControl)
-                    {
-                        foreach (TabPage page in ((TabControl)ctrl).TabPages)
-                        {
-                            int k = ctrlID.IndexOf(page.Name);
-                            if (k >= 0)
-                                page.Text = (string)ctrlMsg[k];
-                            foreach (Control ctrl2 in page.Controls)
-                            {
-                                if (ctrl2 is ComboBox || ctrl2 is TextBox || ctrl2 is ListBox)
-                                    continue;
-                                k = ctrlID.IndexOf(ctrl2.Name);
-                                if (k >= 0)
-                                    ctrl2.Text = (string)ctrlMsg[k];
-                            }
-                        }
-                    }
-                    else
-                    {
-                        int k = ctrlID.IndexOf(ctrl.Name);
-                        if (k >= 0)
-                            ctrl.Text = (string)ctrlMsg[k];
-                    }
-                }
+                Document.ApplyUILanguage(ID, this.Controls);
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                EventCenter.Raise(exc.Message, "Exception at LoadUILanguage");
+                EventCenter.Raise(ex.Message, "Exception at LoadUILanguage");
             }
         }
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace LANNOTRA
@@ -193,6 +194,37 @@ namespace LANNOTRA
                 }
             }
             return names.Count > 0;
+        }
+
+        /// <summary>
+        /// Sets the texts of a module window in Utility.Language by control name, on the controls
+        /// its SaveUILanguage collects: the top-level ones, the tab pages and their children, not
+        /// the combo, text, list and number boxes. English is the designer's own text.
+        /// </summary>
+        public static void ApplyUILanguage(string moduleId, Control.ControlCollection controls)
+        {
+            ArrayList names = new ArrayList();
+            ArrayList texts = new ArrayList();
+            if (Utility.Language == "English" || !LoadUILanguage(moduleId, Utility.Language, names, texts))
+                return;
+            List<Control> targets = new List<Control>();
+            foreach (Control ctl in controls)
+            {
+                targets.Add(ctl);
+                if (ctl is TabControl)
+                    foreach (TabPage page in ((TabControl)ctl).TabPages)
+                    {
+                        targets.Add(page);
+                        foreach (Control child in page.Controls)
+                            targets.Add(child);
+                    }
+            }
+            foreach (Control ctl in targets)
+            {
+                int k = names.IndexOf(ctl.Name);
+                if (k >= 0 && !(ctl is ComboBox || ctl is TextBox || ctl is ListBox || ctl is NumericUpDown || ctl is TabControl))
+                    ctl.Text = (string)texts[k];
+            }
         }
 
         /// <summary>

@@ -987,47 +987,13 @@ namespace LANNOTRA
 
 		private void LoadUILanguage()
 		{
-			ArrayList arryKeyTemp = new ArrayList();
-			ArrayList arryValueTemp = new ArrayList();
-			int k;
-
 			try
 			{
-				// The mirror of SaveUILanguage: the same controls, their texts in the chosen
-				// language; English is the designer's own.
-				if(Utility.Language == "English" || !Document.LoadUILanguage(ID, Utility.Language, arryKeyTemp, arryValueTemp))
-					return;
-				foreach(Control item_Control in this.Controls)
-				{
-					if(item_Control is System.Windows.Forms.ComboBox || item_Control is System.Windows.Forms.TextBox || item_Control is System.Windows.Forms.ListBox)
-					{
-						continue;
-					}
-					else if(item_Control is System.Windows.Forms.TabControl)
-					{
-						foreach(TabPage page in ((System.Windows.Forms.TabControl)item_Control).TabPages)
-						{
-							k = arryKeyTemp.IndexOf(page.Name);
-							if(k >= 0) page.Text = (string)arryValueTemp[k];
-							foreach(Control item_TabControl in page.Controls)
-							{
-								if(item_TabControl is System.Windows.Forms.ComboBox || item_TabControl is System.Windows.Forms.TextBox || item_TabControl is System.Windows.Forms.ListBox)
-									continue;
-								k = arryKeyTemp.IndexOf(item_TabControl.Name);
-								if(k >= 0) item_TabControl.Text = (string)arryValueTemp[k];
-							}
-						}
-					}
-					else
-					{
-						k = arryKeyTemp.IndexOf(item_Control.Name);
-						if(k >= 0) item_Control.Text = (string)arryValueTemp[k];
-					}
-				}
+				Document.ApplyUILanguage(ID, this.Controls);
 			}
-			catch(Exception exc)
+			catch (Exception ex)
 			{
-				EventCenter.Raise(exc.Message,"Exception at LoadUILanguage");
+				EventCenter.Raise(ex.Message, "Exception at LoadUILanguage");
 			}
 		}
 

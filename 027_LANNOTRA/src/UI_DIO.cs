@@ -574,44 +574,13 @@ namespace LANNOTRA
 		/// </summary>
 		private void LoadUILanguage()
 		{
-			System.Collections.ArrayList IDs = new System.Collections.ArrayList();
-			System.Collections.ArrayList txts = new System.Collections.ArrayList();
 			try
 			{
-				if(LANNOTRA.Utility.Language == "English" || !Document.LoadUILanguage(ID, LANNOTRA.Utility.Language, IDs, txts))
-					return;
-				foreach(System.Windows.Forms.Control cntl in this.Controls)
-				{
-					if(cntl is ComboBox || cntl is System.Windows.Forms.TextBox || cntl is System.Windows.Forms.ListBox)
-						continue;
-					if(cntl is System.Windows.Forms.TabControl)
-					{
-						foreach(System.Windows.Forms.TabPage tp in ((System.Windows.Forms.TabControl)cntl).TabPages)
-						{
-							int k = IDs.IndexOf(tp.Name);
-							if(k >= 0)
-								tp.Text = (string)txts[k];
-							foreach(System.Windows.Forms.Control cntl2 in tp.Controls)
-							{
-								if(cntl2 is ComboBox || cntl2 is System.Windows.Forms.TextBox || cntl2 is System.Windows.Forms.ListBox)
-									continue;
-								k = IDs.IndexOf(cntl2.Name);
-								if(k >= 0)
-									cntl2.Text = (string)txts[k];
-							}
-						}
-					}
-					else
-					{
-						int k = IDs.IndexOf(cntl.Name);
-						if(k >= 0)
-							cntl.Text = (string)txts[k];
-					}
-				}
+				Document.ApplyUILanguage(ID, this.Controls);
 			}
-			catch(Exception e)
+			catch (Exception ex)
 			{
-				EventCenter.Raise(e.Message,"Exception at LoadUILanguage");
+				EventCenter.Raise(ex.Message, "Exception at LoadUILanguage");
 			}
 		}
 		/// <summary>
