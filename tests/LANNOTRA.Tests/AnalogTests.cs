@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -15,90 +14,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class AnalogTests
     {
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        private static CIO Bus(short address, string id, string firmware)
-        {
-            CIO io = new CIO();
-            io.module.ID = id;
-            io.module.Firmware = firmware;
-            io.usePort = 1;
-            io.netAddress = address;
-            io.useBaudrate = (int)BAUD.B_9600;
-            Assert.True(Document.LoadModuleINI(id, ref io));
-            return io;
-        }
-
-        /// <summary>
-        /// Opens the window through Utility.LoadIO while a timer runs the steps, one a tick, each
-        /// until it returns true (at most 40 ticks), then closes it; other windows are logged.
-        /// </summary>
-        private static List<string> RunWindow(CIO io, bool offline, params Func<frmAI_VC, bool>[] steps)
-        {
-            List<string> log = new List<string>();
-            int step = 0, tries = 0;
-            bool busy = false, activated = false;
-            Timer t = new Timer();
-            t.Interval = 250;
-            t.Tick += (s, e) =>
-            {
-                if (busy)
-                    return;
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                    if (!(o is frmAI_VC) && !(o is InputBox) && o.Visible && o.GetType().Name.IndexOf("Dialog") < 0)
-                    {
-                        log.Add("unexpected window: " + o.Text);
-                        o.Close();
-                    }
-                frmAI_VC f = Application.OpenForms.OfType<frmAI_VC>().FirstOrDefault();
-                if (f == null || !f.Visible)
-                    return;
-                if (!activated)
-                {
-                    activated = true;
-                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
-                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
-                    return;
-                }
-                busy = true;
-                try
-                {
-                    if (step < steps.Length && steps[step](f))
-                    {
-                        step++;
-                        tries = 0;
-                    }
-                    else if (++tries > 40)
-                    {
-                        log.Add("step " + step + " never done");
-                        step = steps.Length;
-                    }
-                }
-                catch (Exception x)
-                {
-                    log.Add("step " + step + ": " + x);
-                    step = steps.Length;
-                }
-                busy = false;
-                if (step >= steps.Length)
-                    f.Close();
-            };
-            t.Start();
-            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, offline);
-            t.Stop();
-            if (!loaded || step < steps.Length)
-                log.Add("window ended at step " + step);
-            return log;
-        }
-
         [Fact]
         public void AIWindow_On7017R_ShowsValuesSetsTypeCodeEnableAndDataFormat()
         {
@@ -108,7 +23,7 @@ namespace LANNOTRA.Tests
                 CIO io = Bus(0x0B, "7017R", "B3.10");
                 CIO probe = Bus(0x0B, "7017R", "B3.10");
                 CmdDebug cmd = new CmdDebug("probe");
-                List<string> log = RunWindow(io, false,
+                List<string> log = RunWindow<frmAI_VC>(io, false,
                     // type 08 (+-10 V) in engineering units
                     f => Find<Label>(f, "AIVal5").Text == "+06.500",
                     f =>
@@ -116,7 +31,7 @@ namespace LANNOTRA.Tests
                         Assert.Equal("-08.000", Find<Label>(f, "AIVal7").Text);
                         ComboBox ct = Find<ComboBox>(f, "CT3");
                         Assert.StartsWith("[08]", (string)ct.SelectedItem);
-                        ct.SelectedIndex = ct.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("[09]"));
+                        Select(ct, "[09]");
                         Click(Find<Button>(f, "TS3"));
                         Click(Find<CheckBox>(f, "En1"));
                         return true;
@@ -163,7 +78,7 @@ namespace LANNOTRA.Tests
                 CIO probe = Bus(8, "7012D", "B1.02");
                 CmdDebug cmd = new CmdDebug("probe");
                 short mode = 0, doVal = 0, diVal = 0;
-                List<string> log = RunWindow(io, false,
+                List<string> log = RunWindow<frmAI_VC>(io, false,
                     // the first pass writes the full range of type 08 as the limits
                     f => Find<TextBox>(f, "txtHiLimit0").Text == "10" && Find<Label>(f, "AIVal0").Text == "+04.250",
                     f =>
@@ -221,7 +136,7 @@ namespace LANNOTRA.Tests
                 CIO io = Bus(9, "7014D", "B1.03");
                 CIO probe = Bus(9, "7014D", "B1.03");
                 CmdDebug cmd = new CmdDebug("probe");
-                List<string> log = RunWindow(io, false,
+                List<string> log = RunWindow<frmAI_VC>(io, false,
                     f => Find<TextBox>(f, "txtSourceLow0").Text == "-010.000",
                     f =>
                     {
@@ -233,8 +148,7 @@ namespace LANNOTRA.Tests
                     {
                         if (!Find<Button>(f, "btnConfigLinear").Enabled)
                             return false;
-                        ComboBox tc = Find<ComboBox>(f, "cboTypeCode");
-                        tc.SelectedIndex = tc.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith("[09]"));
+                        Select(Find<ComboBox>(f, "cboTypeCode"), "[09]");
                         Click(Find<Button>(f, "btnSetting"));
                         return true;
                     },
@@ -271,34 +185,11 @@ namespace LANNOTRA.Tests
             File.Delete(dir + "S4_7012D.INI");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
-            CIO io = new CIO();
-            io.module.ID = "7012D";
-            io.module.Firmware = "B1.02";
-            io.isOffline = true;
-            io.slotLocate = 4;
-            io.usePort = 0;
-            Assert.True(Document.LoadModuleINI("7012D", ref io));
-            OffLineIO.AutoConfigCmd[4] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
-            Timer answer = new Timer();
-            answer.Interval = 300;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (o is InputBox && o.Visible)
-                    {
-                        Find<TextBox>(o, "txtComment").Text = "Date Time=today\r\nDescription=analog test";
-                        Find<Button>(o, "btnSaveAs").PerformClick();
-                    }
-                    else if (o.Visible && o.AcceptButton != null && o.GetType().Name.IndexOf("Dialog") >= 0)
-                        o.AcceptButton.PerformClick();
-                }
-            };
-            answer.Start();
+            CIO io = Offline("7012D", 4, "B1.02", port: 0);
+            Timer answer = AnswerSave("analog test");
             try
             {
-                List<string> log = RunWindow(io, true,
+                List<string> log = RunWindow<frmAI_VC>(io, true,
                     f => Find<TextBox>(f, "txtHiLimit0").Text == "10",
                     f =>
                     {
@@ -338,14 +229,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void AlarmLimit_IsWrittenInTheFormatOfItsRange()
         {
-            CIO io = new CIO();
-            io.module.ID = "7011D";
-            io.module.Firmware = "B1.00";
-            io.isOffline = true;
-            io.slotLocate = 6;
-            Assert.True(Document.LoadModuleINI("7011D", ref io));
-            OffLineIO.AutoConfigCmd[6] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
+            CIO io = Offline("7011D", 6, "B1.00");
             CmdDebug cmd = new CmdDebug("limit");
             int idx = 0;
             // +-2.5 V: four decimals; +-150 mV: two

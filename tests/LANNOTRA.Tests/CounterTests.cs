@@ -1,9 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -15,66 +14,10 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class CounterTests
     {
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         private static long Value(Form f, int ch)
         {
             string s = Find<TextBox>(f, "txtCnt" + ch.ToString()).Text;
             return s == string.Empty ? -1 : long.Parse(s);
-        }
-
-        /// <summary>
-        /// Opens the module's window with Utility.LoadIO; a timer activates it, then calls step
-        /// with the window and the step number until it returns true or 20 s pass, then closes it.
-        /// </summary>
-        private static bool Open(CIO io, Func<Form, int, bool> step)
-        {
-            bool done = false, busy = false;
-            int n = 0;
-            DateTime end = DateTime.Now.AddSeconds(20);
-            Timer activate = new Timer(), t = new Timer();
-            activate.Interval = 100;
-            activate.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (f == null || !f.Visible)
-                    return;
-                // The activation a window manager gives a new window (bare Xvfb has none): the
-                // window's monitor loop runs in it; the other timer's ticks run inside.
-                activate.Stop();
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
-            };
-            t.Interval = 100;
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (busy || f == null || !f.Visible || activate.Enabled)
-                    return;
-                busy = true;
-                if (DateTime.Now > end || (done = step(f, n++)))
-                {
-                    t.Stop();
-                    f.Close();
-                }
-                busy = false;
-            };
-            activate.Start();
-            t.Start();
-            IOAPI.uart_Open(io.usePort, 9600, 8, 0, 1);
-            try
-            {
-                Assert.True(Utility.LoadIO("none.dll", io, false));
-            }
-            finally
-            {
-                t.Stop();
-                activate.Stop();
-                IOAPI.uart_Close(io.usePort);
-            }
-            return done;
         }
 
         private static CIO RemoteCard(string id, short slot)
@@ -96,7 +39,7 @@ namespace LANNOTRA.Tests
             CIO io = RemoteCard("8093", 0);
             long before = -1, after = -1;
             short mode = -1, xor = -1;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, true, (f, n) =>
             {
                 if (before < 0)
                 {
@@ -123,7 +66,7 @@ namespace LANNOTRA.Tests
             CIO io = RemoteCard("8084", 2);
             long before = -1;
             int step = 0;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, true, (f, n) =>
             {
                 switch (step)
                 {
@@ -131,8 +74,7 @@ namespace LANNOTRA.Tests
                         if (Enumerable.Range(0, 8).Any(ch => Value(f, ch) < 0))
                             return false;
                         Find<ComboBox>(f, "cboMode3").SelectedIndex = 1;       // Frequency
-                        typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(Find<CheckBox>(f, "ckXor5"), new object[] { EventArgs.Empty });
+                        Click(Find<CheckBox>(f, "ckXor5"));
                         before = Value(f, 0);
                         Find<Button>(f, "btnClr0").PerformClick();
                         step = 1;
@@ -169,7 +111,7 @@ namespace LANNOTRA.Tests
             Assert.Equal("I8084W", io.module.moduleClass);
             long before = -1;
             string title = string.Empty;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, true, (f, n) =>
             {
                 if (before < 0)
                 {
@@ -198,7 +140,7 @@ namespace LANNOTRA.Tests
             Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
             int step = 0;
             string do0 = string.Empty;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, true, (f, n) =>
             {
                 switch (step)
                 {
@@ -217,8 +159,7 @@ namespace LANNOTRA.Tests
                         do0 = Find<CheckBox>(f, "ckDO0").Text;
                         if (do0 != "Ch 0 Hi-Alarm ON")
                             return false;
-                        typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(Find<CheckBox>(f, "ckDO1"), new object[] { EventArgs.Empty });
+                        Click(Find<CheckBox>(f, "ckDO1"));
                         step = 2;
                         return false;
                     default:
@@ -254,25 +195,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void Search_ListsTheCounterCardsOfTheRemoteUnitWithTheirWindows()
         {
-            SearchComportOption saved = Utility.sOption;
-            List<CIO> found = new List<CIO>();
-            EventCenter.IOFoundEventHandler h = io => found.Add(io);
-            EventCenter.FindIOEvent += h;
-            try
-            {
-                Utility.sOption = new SearchComportOption();
-                Utility.sOption.startAddress = 4;
-                Utility.sOption.endAddress = 4;
-                Utility.sOption.baudrate.Remove(10);
-                Assert.True(Utility.OpenCom(1));
-                Utility.SearchComport();
-            }
-            finally
-            {
-                EventCenter.FindIOEvent -= h;
-                Utility.CloseCom(1);
-                Utility.sOption = saved;
-            }
+            List<CIO> found = SearchBus(4);
             CIO i8093 = found.Single(io => io.module.ID == "8093"), i8084 = found.Single(io => io.module.ID == "8084");
             Assert.Equal("8410", found[0].module.ID);
             Assert.True(i8093.module.remote8K);
@@ -311,14 +234,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void CounterSettings_Offline_WorkOnTheCommandDatabase()
         {
-            CIO io = new CIO();
-            io.module.ID = "7080";
-            io.slotLocate = 3;
-            io.netAddress = 1;
-            io.isOffline = true;
-            Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
-            OffLineIO.AutoConfigCmd[3] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
+            CIO io = Offline("7080", 3, address: 1);
             CmdDebug cmd = new CmdDebug("Offline");
             uint limit = 0;
             short state = -1;

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -17,95 +17,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class DigitalTests
     {
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        private static CIO Bus(short address, string id, string firmware)
-        {
-            CIO io = new CIO();
-            io.module.ID = id;
-            io.module.Firmware = firmware;
-            io.usePort = 1;
-            io.netAddress = address;
-            io.useBaudrate = (int)BAUD.B_9600;
-            Assert.True(Document.LoadModuleINI(id, ref io));
-            return io;
-        }
-
-        /// <summary>
-        /// Opens the module's window through Utility.LoadIO (modal) while a timer runs the steps,
-        /// one a tick, each until it returns true (at most 40 ticks), then closes the window. Any
-        /// other window that opens meanwhile is recorded and closed. Returns the log.
-        /// </summary>
-        private static List<string> RunWindow<TForm>(CIO io, bool offline, params Func<TForm, bool>[] steps) where TForm : Form
-        {
-            List<string> log = new List<string>();
-            int step = 0, tries = 0;
-            bool busy = false, activated = false;
-            Timer t = new Timer();
-            t.Interval = 250;
-            t.Tick += (s, e) =>
-            {
-                // a step that opens a modal window runs nested ticks: they wait
-                if (busy)
-                    return;
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                    if (!(o is TForm) && !(o is InputBox) && o.Visible && o.GetType().Name.IndexOf("Dialog") < 0)
-                    {
-                        log.Add("unexpected window: " + o.Text);
-                        o.Close();
-                    }
-                TForm f = Application.OpenForms.OfType<TForm>().FirstOrDefault();
-                if (f == null || !f.Visible)
-                    return;
-                // Under Xvfb without a window manager the window never gets the focus, so
-                // Activated (which starts the window's RunMonitor loop) is raised here, from the
-                // message loop rather than inside this tick.
-                if (!activated)
-                {
-                    activated = true;
-                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
-                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
-                    return;
-                }
-                busy = true;
-                try
-                {
-                    if (step < steps.Length && steps[step](f))
-                    {
-                        step++;
-                        tries = 0;
-                    }
-                    else if (++tries > 40)
-                    {
-                        log.Add("step " + step + " never done");
-                        step = steps.Length;
-                    }
-                }
-                catch (Exception x)
-                {
-                    log.Add("step " + step + ": " + x);
-                    step = steps.Length;
-                }
-                busy = false;
-                if (step >= steps.Length)
-                    f.Close();
-            };
-            t.Start();
-            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, offline);
-            t.Stop();
-            if (!loaded || step < steps.Length)
-                log.Add("window ended at step " + step);
-            return log;
-        }
-
         private static uint SimDO(CIO io)
         {
             uint value = 0;
@@ -160,10 +71,7 @@ namespace LANNOTRA.Tests
         public void Remote8KDIO_On8055Card_ShowsDIWritesDOInTheChosenLanguage()
         {
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
-            string langFile = FileUtil.GetAppPath() + "document/language/DigitalTest.ini";
-            Document.SaveUILanguage("8055", "DigitalTest", new System.Collections.ArrayList { "tbDI", "btnExit" },
-                new System.Collections.ArrayList { "Eingaenge", "Ende" }, true);
-            Utility.Language = "DigitalTest";
+            string langFile = UseLanguage("8055", "DigitalTest", new[] { "tbDI", "btnExit" }, new[] { "Eingaenge", "Ende" });
             try
             {
                 CIO io = Bus(4, "8055", "A3.50");
@@ -192,8 +100,7 @@ namespace LANNOTRA.Tests
             }
             finally
             {
-                Utility.Language = "English";
-                File.Delete(langFile);
+                EndLanguage(langFile);
                 IOAPI.uart_Close(1);
             }
         }
@@ -207,33 +114,9 @@ namespace LANNOTRA.Tests
             File.Delete(dir + "S3_87057.ini");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
-            CIO io = new CIO();
-            io.module.ID = "87057";
             // the saved file records the firmware (OffLineIO.IOConfigComment parses it)
-            io.module.Firmware = "A1.01";
-            io.isOffline = true;
-            io.slotLocate = 3;
-            io.usePort = 0;
-            Assert.True(Document.LoadModuleINI("87057", ref io));
-            OffLineIO.AutoConfigCmd[3] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
-            // answers the comment box and the save dialog that iniComment opens
-            Timer answer = new Timer();
-            answer.Interval = 300;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (o is InputBox && o.Visible)
-                    {
-                        Find<TextBox>(o, "txtComment").Text = "Date Time=today\r\nDescription=digital test";
-                        Find<Button>(o, "btnSaveAs").PerformClick();
-                    }
-                    else if (o.Visible && o.AcceptButton != null && o.GetType().Name.IndexOf("Dialog") >= 0)
-                        o.AcceptButton.PerformClick();
-                }
-            };
-            answer.Start();
+            CIO io = Offline("87057", 3, "A1.01", port: 0);
+            Timer answer = AnswerSave("digital test");
             try
             {
                 List<string> log = RunWindow<UI_DIO>(io, true,
@@ -270,13 +153,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void OfflineProtocol_ReadsAndWritesTheCommandDatabase()
         {
-            CIO io = new CIO();
-            io.module.ID = "7060";
-            io.isOffline = true;
-            io.slotLocate = 5;
-            Assert.True(Document.LoadModuleINI("7060", ref io));
-            OffLineIO.AutoConfigCmd[5] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
+            CIO io = Offline("7060", 5);
 
             CmdDebug cmd = new CmdDebug("SetModuleConfig");
             Assert.Equal(0, Protocol.SetModuleConfig(io, ref cmd, 0x12, 0x40, 0x0A, 0x40));

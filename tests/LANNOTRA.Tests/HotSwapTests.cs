@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -15,11 +15,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class HotSwapTests
     {
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         private static CIO Unit()
         {
             CIO io = new CIO();
@@ -174,7 +169,7 @@ namespace LANNOTRA.Tests
                 if (Window() == null)
                     return false;
                 t.Stop();
-                typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window(), new object[] { EventArgs.Empty });
+                RaiseActivated(Window());
                 return true;
             });
             // Once the monitor has read the slots: choose an 87053 for the empty slot 1, open its
@@ -207,7 +202,7 @@ namespace LANNOTRA.Tests
                     return false;
                 t.Stop();
                 shown["after1"] = Find<ComboBox>(ru, "IOList1").Text + "|" + Find<Label>(ru, "SlotStatus1").Text;
-                ListBox data = (ListBox)typeof(frmRU).GetField("lstConfigData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ru);
+                ListBox data = Field<ListBox>(ru, "lstConfigData");
                 shown["data"] = string.Join("\n", data.Items.Cast<object>());
                 shown["result"] = string.Join("\n", Find<ListBox>(ru, "lstConfigResult").Items.Cast<object>());
                 ru.Close();

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -16,15 +16,10 @@ namespace LANNOTRA.Tests
     {
         private static readonly string dir = Path.GetDirectoryName(typeof(frm_Logger).Assembly.Location);
 
-        private static T C<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         private static void Click(Form f, string button)
         {
-            Button b = C<Button>(f, button);
-            C<TabControl>(f, "tbDataLogger").SelectedTab = (TabPage)b.Parent;
+            Button b = Find<Button>(f, button);
+            Find<TabControl>(f, "tbDataLogger").SelectedTab = (TabPage)b.Parent;
             Application.DoEvents();
             b.PerformClick();
             Application.DoEvents();
@@ -36,16 +31,16 @@ namespace LANNOTRA.Tests
         /// </summary>
         private static void Add(Form f, string cmd, int cmpMode, string compared, int spanIndex)
         {
-            ComboBox port = C<ComboBox>(f, "cboComport");
+            ComboBox port = Find<ComboBox>(f, "cboComport");
             port.SelectedIndex = port.Items.IndexOf("COM1");
-            C<ComboBox>(f, "cboBaudrate").SelectedIndex = 4;
-            C<ComboBox>(f, "cboChecksum").SelectedIndex = 0;
-            C<ComboBox>(f, "cboFormat").SelectedIndex = 0;
-            C<ComboBox>(f, "cboTimeout").SelectedIndex = 0;
-            C<ComboBox>(f, "cboSpan").SelectedIndex = spanIndex;
-            C<ComboBox>(f, "cboCmpMode").SelectedIndex = cmpMode;
-            C<TextBox>(f, "txtSendCmd").Text = cmd;
-            C<TextBox>(f, "txtCmpResponse").Text = compared;
+            Find<ComboBox>(f, "cboBaudrate").SelectedIndex = 4;
+            Find<ComboBox>(f, "cboChecksum").SelectedIndex = 0;
+            Find<ComboBox>(f, "cboFormat").SelectedIndex = 0;
+            Find<ComboBox>(f, "cboTimeout").SelectedIndex = 0;
+            Find<ComboBox>(f, "cboSpan").SelectedIndex = spanIndex;
+            Find<ComboBox>(f, "cboCmpMode").SelectedIndex = cmpMode;
+            Find<TextBox>(f, "txtSendCmd").Text = cmd;
+            Find<TextBox>(f, "txtCmpResponse").Text = compared;
             Click(f, "btnAdd");
         }
 
@@ -64,7 +59,7 @@ namespace LANNOTRA.Tests
 
         private static string Cell(Form f, int row, int col)
         {
-            return C<ListView>(f, "LV").Items[row].SubItems[col].Text;
+            return Find<ListView>(f, "LV").Items[row].SubItems[col].Text;
         }
 
         private static string Stamp()
@@ -124,7 +119,7 @@ namespace LANNOTRA.Tests
             f.Dispose();
             // A closed logger keeps its static 'activated' set and stays subscribed to EventCenter;
             // cleared so later tests' events open none of its message boxes.
-            typeof(frm_Logger).GetField("activated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            SetStatic(typeof(frm_Logger), "activated", false);
         }
 
         [Fact]
@@ -152,10 +147,10 @@ namespace LANNOTRA.Tests
                 drive.Stop();
                 try
                 {
-                    ComboBox client = C<ComboBox>(f, "cboClientPort");
+                    ComboBox client = Find<ComboBox>(f, "cboClientPort");
                     client.SelectedIndex = client.Items.IndexOf("COM1");
                     Click(f, "btnSearch");
-                    ListBox ids = C<ListBox>(f, "lstID");
+                    ListBox ids = Find<ListBox>(f, "lstID");
                     Assert.Equal(new[] { "AA[1],7060", "AA[3],87024" }, ids.Items.Cast<string>());
                     Click(f, "btnSearch");
                     Assert.Equal(new[] { "AA[1],7060", "AA[3],87024" }, ids.Items.Cast<string>());
@@ -163,24 +158,24 @@ namespace LANNOTRA.Tests
                     // The 7060's name query with its searched reply, then its firmware compared
                     // with a wrong one, then an address nobody has.
                     ids.SelectedIndex = 0;
-                    TextBox send = C<TextBox>(f, "txtSendCmd"), cmp = C<TextBox>(f, "txtCmpResponse");
+                    TextBox send = Find<TextBox>(f, "txtSendCmd"), cmp = Find<TextBox>(f, "txtCmpResponse");
                     Assert.Equal("$01M", send.Text);
                     Assert.Equal("!017060", cmp.Text);
-                    C<ComboBox>(f, "cboSpan").SelectedIndex = 1;
+                    Find<ComboBox>(f, "cboSpan").SelectedIndex = 1;
                     Click(f, "btnAdd");
-                    ComboBox cmds = C<ComboBox>(f, "cboCmdSelector");
+                    ComboBox cmds = Find<ComboBox>(f, "cboCmdSelector");
                     cmds.SelectedIndex = cmds.Items.IndexOf("Read Firmware Version");
                     Assert.Equal("$01F", send.Text);
                     cmp.Text = "!01A9.99";
                     Click(f, "btnAdd");
-                    C<ComboBox>(f, "cboSlotList").SelectedIndex = 0x30;
+                    Find<ComboBox>(f, "cboSlotList").SelectedIndex = 0x30;
                     send.Text = "$30M";
                     cmp.Text = "!307060";
                     Click(f, "btnAdd");
 
                     Run(f, 1000);
 
-                    Assert.True(C<Button>(f, "btnStart").Enabled);
+                    Assert.True(Find<Button>(f, "btnStart").Enabled);
                     int sent = int.Parse(Cell(f, 0, 6));
                     Assert.True(sent >= 1);
                     Assert.Equal(new[] { "!017060", "True", "0", "0" }, new[] { Cell(f, 0, 2), Cell(f, 0, 5), Cell(f, 0, 7), Cell(f, 0, 8) });
@@ -213,7 +208,7 @@ namespace LANNOTRA.Tests
             finally
             {
                 drive.Dispose();
-                typeof(frm_Logger).GetField("activated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+                SetStatic(typeof(frm_Logger), "activated", false);
                 Utility.sOption = saved;
                 if (settingText == null)
                     File.Delete(setting);
@@ -283,13 +278,13 @@ namespace LANNOTRA.Tests
             try
             {
                 Add(f, "$01M", 0, "!017060", 12);
-                C<CheckBox>(f, "ckFileName").Checked = false;
-                C<TextBox>(f, "txtFileName").Text = "Run";
-                C<ComboBox>(f, "cboFileMode").SelectedIndex = 1;
+                Find<CheckBox>(f, "ckFileName").Checked = false;
+                Find<TextBox>(f, "txtFileName").Text = "Run";
+                Find<ComboBox>(f, "cboFileMode").SelectedIndex = 1;
                 Run(f, 200);
                 Run(f, 200);
 
-                Assert.Contains("Run" + stamp, C<ComboBox>(f, "cboReportList").Items.Cast<string>());
+                Assert.Contains("Run" + stamp, Find<ComboBox>(f, "cboReportList").Items.Cast<string>());
                 Assert.Equal(2, File.ReadAllLines(report).Count(l => l.StartsWith("Time,")));
                 Assert.Equal("False,Run,Append,1,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "cmd_config.txt_FileConfig.csv"))[1]);
             }
@@ -309,7 +304,7 @@ namespace LANNOTRA.Tests
                 Add(f, "$01F", 2, "A1", 4);
                 AnswerFileDialog(Path.Combine(dir, "cmd_config", "Pair"));
                 Click(f, "btnSave");
-                ListBox list = C<ListBox>(f, "lstCmd");
+                ListBox list = Find<ListBox>(f, "lstCmd");
                 list.SelectedIndex = 0;
                 Click(f, "btnRemove");
                 Assert.Equal(1, list.Items.Count);
@@ -318,7 +313,7 @@ namespace LANNOTRA.Tests
                 Click(f, "btnLoad");
                 Assert.Equal(new[] { "[0]$01M==>!017060", "[1]$01F==>A1" }, list.Items.Cast<string>());
                 list.SelectedIndex = 1;
-                Assert.Equal("1000(ms)", C<ComboBox>(f, "cboSpan").Text);
+                Assert.Equal("1000(ms)", Find<ComboBox>(f, "cboSpan").Text);
                 Assert.Equal("True,Logger,Overwrite,1,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Pair_FileConfig.csv"))[1]);
             }
             finally

@@ -6,22 +6,13 @@ using System.Linq;
 using System.Windows.Forms;
 using DCON_Utility;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
     [Collection("Sim")]
     public class MainWindowTests
     {
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static MenuItem Menu(Form form, string name)
-        {
-            return (MenuItem)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-        }
-
         private static frmMain ShowMain()
         {
             frmMain f = new frmMain();
@@ -188,7 +179,7 @@ namespace LANNOTRA.Tests
                 Document.autoConfigPath = dir;
                 slot1.Selected = true;
                 Find<ListBox>(f, "lstEvent").Items.Clear();
-                Menu(f, "mnuSlotConfig").PerformClick();
+                Field<MenuItem>(f, "mnuSlotConfig").PerformClick();
                 string events = string.Join("\n", Find<ListBox>(f, "lstEvent").Items.Cast<object>());
                 Assert.Contains("S1_87057.INI ==> OK", events);
                 Assert.Contains("Command 0: OK", events);
@@ -240,15 +231,15 @@ namespace LANNOTRA.Tests
                 Find<Button>(f, "btnSearch").PerformClick();
                 Find<ListView>(f, "lvIO").Items[0].Selected = true;
                 Console.SetOut(output);
-                Menu(f, "mnuPolling").PerformClick();
-                Assert.True(Menu(f, "mnuPolling").Checked);
+                Field<MenuItem>(f, "mnuPolling").PerformClick();
+                Assert.True(Field<MenuItem>(f, "mnuPolling").Checked);
                 for (int i = 0; i < 100; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(10);
                 }
-                Menu(f, "mnuPolling").PerformClick();
-                Assert.False(Menu(f, "mnuPolling").Checked);
+                Field<MenuItem>(f, "mnuPolling").PerformClick();
+                Assert.False(Field<MenuItem>(f, "mnuPolling").Checked);
                 Assert.Contains("LANNOTRA.CIO", output.ToString());
             }
             finally

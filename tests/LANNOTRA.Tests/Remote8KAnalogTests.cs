@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -17,21 +17,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class Remote8KAnalogTests
     {
-        private static T Find<T>(Control root, string name, int which = 0) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[which];
-        }
-
-        private static void Click(Control c)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
-        }
-
-        private static void Select(ComboBox c, string start)
-        {
-            c.SelectedIndex = c.Items.Cast<string>().ToList().FindIndex(x => x.StartsWith(start));
-        }
-
         private static CIO Card(string id, short slot)
         {
             CIO io = new CIO();
@@ -47,94 +32,10 @@ namespace LANNOTRA.Tests
             return io;
         }
 
-        /// <summary>
-        /// Opens the module's window through Utility.LoadIO while a timer runs the steps, one a
-        /// tick, each until it returns true (at most 40 ticks), then closes it. Message boxes are
-        /// closed and their captions kept in boxes; other windows are logged.
-        /// </summary>
-        private static List<string> RunWindow<TForm>(CIO io, bool offline, List<string> boxes, params Func<TForm, bool>[] steps) where TForm : Form
-        {
-            List<string> log = new List<string>();
-            int step = 0, tries = 0;
-            bool busy = false, activated = false;
-            Timer t = new Timer();
-            t.Interval = 250;
-            t.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                    if (!(o is TForm) && !(o is InputBox) && o.Visible && o.GetType().Name.IndexOf("Dialog") < 0)
-                    {
-                        if (o.GetType().Name.IndexOf("MessageBox") >= 0)
-                            boxes.Add(o.Text);
-                        else
-                            log.Add("unexpected window: " + o.Text);
-                        o.Close();
-                    }
-                if (busy)
-                    return;
-                TForm f = Application.OpenForms.OfType<TForm>().FirstOrDefault();
-                if (f == null || !f.Visible)
-                    return;
-                if (!activated)
-                {
-                    activated = true;
-                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
-                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
-                    return;
-                }
-                busy = true;
-                try
-                {
-                    if (step < steps.Length && steps[step](f))
-                    {
-                        step++;
-                        tries = 0;
-                    }
-                    else if (++tries > 40)
-                    {
-                        log.Add("step " + step + " never done");
-                        step = steps.Length;
-                    }
-                }
-                catch (Exception x)
-                {
-                    log.Add("step " + step + ": " + x);
-                    step = steps.Length;
-                }
-                busy = false;
-                if (step >= steps.Length)
-                    f.Close();
-            };
-            t.Start();
-            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, offline);
-            t.Stop();
-            if (!loaded || step < steps.Length)
-                log.Add("window ended at step " + step);
-            return log;
-        }
-
         [Fact]
         public void Remote8KAIWindow_On8019Card_ShowsValuesSetsTypeCJCOffsetsAndAlarms()
         {
-            SearchComportOption saved = Utility.sOption;
-            List<CIO> found = new List<CIO>();
-            EventCenter.IOFoundEventHandler h = x => found.Add(x);
-            EventCenter.FindIOEvent += h;
-            try
-            {
-                Utility.sOption = new SearchComportOption();
-                Utility.sOption.startAddress = 0x0C;
-                Utility.sOption.endAddress = 0x0C;
-                Utility.sOption.baudrate.Remove(10);
-                Assert.True(Utility.OpenCom(1));
-                Utility.SearchComport();
-            }
-            finally
-            {
-                EventCenter.FindIOEvent -= h;
-                Utility.CloseCom(1);
-                Utility.sOption = saved;
-            }
+            List<CIO> found = SearchBus(0x0C);
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
             try
             {
@@ -224,10 +125,7 @@ namespace LANNOTRA.Tests
         public void Remote8KAIWindow_On8024Card_InTheChosenLanguage_WritesAndReadsBackOutputPowerOnAndType()
         {
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
-            string langFile = FileUtil.GetAppPath() + "document/language/AnalogTest8K.ini";
-            Document.SaveUILanguage("8024", "AnalogTest8K", new System.Collections.ArrayList { "tbAI", "btnExit" },
-                new System.Collections.ArrayList { "Ausgaenge", "Ende" }, true);
-            Utility.Language = "AnalogTest8K";
+            string langFile = UseLanguage("8024", "AnalogTest8K", new[] { "tbAI", "btnExit" }, new[] { "Ausgaenge", "Ende" });
             try
             {
                 CIO io = Card("8024", 1);
@@ -268,8 +166,7 @@ namespace LANNOTRA.Tests
             }
             finally
             {
-                Utility.Language = "English";
-                File.Delete(langFile);
+                EndLanguage(langFile);
                 IOAPI.uart_Close(1);
             }
         }
@@ -330,31 +227,8 @@ namespace LANNOTRA.Tests
             File.Delete(dir + "S5_87024.INI");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
-            CIO io = new CIO();
-            io.module.ID = "87024";
-            io.module.Firmware = "0";
-            io.isOffline = true;
-            io.slotLocate = 5;
-            io.usePort = 0;
-            Assert.True(Document.LoadModuleINI("87024", ref io));
-            OffLineIO.AutoConfigCmd[5] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
-            Timer answer = new Timer();
-            answer.Interval = 300;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (o is InputBox && o.Visible)
-                    {
-                        Find<TextBox>(o, "txtComment").Text = "Date Time=today\r\nDescription=ao test";
-                        Find<Button>(o, "btnSaveAs").PerformClick();
-                    }
-                    else if (o.Visible && o.AcceptButton != null && o.GetType().Name.IndexOf("Dialog") >= 0)
-                        o.AcceptButton.PerformClick();
-                }
-            };
-            answer.Start();
+            CIO io = Offline("87024", 5, "0", port: 0);
+            Timer answer = AnswerSave("ao test");
             try
             {
                 List<string> boxes = new List<string>();
@@ -459,15 +333,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void TemperatureAndCJCOffsets_Offline_AreCodedAsTheCommandsGiveThem()
         {
-            CIO io = new CIO();
-            io.module.ID = "87019R";
-            io.module.Firmware = "0";
-            io.isOffline = true;
-            io.slotLocate = 6;
-            io.netAddress = 1;
-            Assert.True(Document.LoadModuleINI("87019R", ref io));
-            OffLineIO.AutoConfigCmd[6] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
+            CIO io = Offline("87019R", 6, "0", 1);
             CmdDebug cmd = new CmdDebug("offline");
             float v = 0;
             // 0.1 degC steps as a signed byte

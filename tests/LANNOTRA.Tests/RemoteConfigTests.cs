@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -71,14 +72,14 @@ namespace LANNOTRA.Tests
             frmRemoteConfig form = new frmRemoteConfig();
             form.Show();
             Application.DoEvents();
-            ComboBox ports = (ComboBox)form.Controls.Find("cboComport", true)[0];
-            ComboBox models = (ComboBox)form.Controls.Find("cboRemoteID", true)[0];
+            ComboBox ports = Find<ComboBox>(form, "cboComport");
+            ComboBox models = Find<ComboBox>(form, "cboRemoteID");
             Assert.Contains("COM1", ports.Items.Cast<object>());
             Assert.Equal("Select I/O", models.Items[0]);
             Assert.Contains("7050", models.Items.Cast<object>());
-            ((Button)form.Controls.Find("btnConfig", true)[0]).PerformClick();
+            Find<Button>(form, "btnConfig").PerformClick();
             Assert.True(models.Visible);
-            ((Button)form.Controls.Find("btnExit", true)[0]).PerformClick();
+            Find<Button>(form, "btnExit").PerformClick();
             Application.DoEvents();
             Assert.True(form.IsDisposed);
         }

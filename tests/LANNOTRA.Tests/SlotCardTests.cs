@@ -1,9 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -14,57 +13,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class SlotCardTests
     {
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>A user's click on a check box: it toggles, then raises Click.</summary>
-        private static void Click(CheckBox ck)
-        {
-            typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ck, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Opens the module's window with Utility.LoadIO; a timer activates it, then calls step with
-        /// the window (and the step number from 0) until it returns true or 20 s pass, then closes
-        /// the window.
-        /// </summary>
-        private static bool Open(CIO io, Func<Form, int, bool> step)
-        {
-            bool done = false, busy = false;
-            int n = 0;
-            DateTime end = DateTime.Now.AddSeconds(20);
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault();
-                if (busy || f == null || !f.Visible)
-                    return;
-                if (n++ == 0)
-                {
-                    // The activation a window manager gives a new window (bare Xvfb has none):
-                    // the window's monitor loop runs in it (not inside this tick, which would hold
-                    // the timer back), and the later ticks run inside the loop.
-                    MethodInfo activated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
-                    f.BeginInvoke((Action)(() => activated.Invoke(f, new object[] { EventArgs.Empty })));
-                    return;
-                }
-                busy = true;
-                if (DateTime.Now > end || (done = step(f, n - 2)))
-                {
-                    t.Stop();
-                    f.Close();
-                }
-                busy = false;
-            };
-            t.Start();
-            Assert.True(Utility.LoadIO("none.dll", io, false));
-            t.Stop();
-            return done;
-        }
-
         private static CIO SlotCard(byte slot)
         {
             CIO io = new CIO();
@@ -112,7 +60,7 @@ namespace LANNOTRA.Tests
             {
                 int searched = -1;
                 List<string> rows = new List<string>();
-                bool done = Open(io, (f, n) =>
+                bool done = Open(io, false, (f, n) =>
                 {
                     ListView lv = Find<ListView>(f, "lvLamp");
                     bool ready = Find<Label>(f, "lbWait").Text == "Ready";
@@ -190,7 +138,7 @@ namespace LANNOTRA.Tests
             Platform.i8KWriteAO(5, 1, 0f);
             uint before = Platform.i8KReadDO(5);
             string ai = null, di = null, ao = null;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, false, (f, n) =>
             {
                 if (n == 0)
                     return false;
@@ -221,7 +169,7 @@ namespace LANNOTRA.Tests
             CIO io = SlotCard(6);
             ushort before = Platform.FRnetReadDO(6, 0, 1);
             string di = null, port1 = null;
-            bool done = Open(io, (f, n) =>
+            bool done = Open(io, false, (f, n) =>
             {
                 ListView lv = Find<ListView>(f, "lvGroup");
                 if (n == 0)

@@ -1,11 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static LANNOTRA.Tests.TestUtil;
 
 namespace LANNOTRA.Tests
 {
@@ -17,11 +15,6 @@ namespace LANNOTRA.Tests
     [Collection("Sim")]
     public class UioLcTests
     {
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
         private static CIO Bus(short address, string id, short slot)
         {
             CIO io = new CIO();
@@ -34,88 +27,6 @@ namespace LANNOTRA.Tests
             io.module.remote8K = slot >= 0;
             Assert.True(Document.LoadModuleINI(id, ref io));
             return io;
-        }
-
-        /// <summary>
-        /// The module of that ID that a search of one COM1 address finds, as the main window lists it.
-        /// </summary>
-        private static CIO Search(short address, string id)
-        {
-            SearchComportOption saved = Utility.sOption;
-            List<CIO> found = new List<CIO>();
-            EventCenter.IOFoundEventHandler h = io => found.Add(io);
-            EventCenter.FindIOEvent += h;
-            try
-            {
-                Utility.sOption = new SearchComportOption();
-                Utility.sOption.startAddress = address;
-                Utility.sOption.endAddress = address;
-                Utility.sOption.baudrate.Remove(10);
-                Assert.True(Utility.OpenCom(1));
-                Utility.SearchComport();
-            }
-            finally
-            {
-                EventCenter.FindIOEvent -= h;
-                Utility.CloseCom(1);
-                Utility.sOption = saved;
-            }
-            return found.Single(io => io.module.ID == id);
-        }
-
-        /// <summary>
-        /// Opens the module's window through Utility.LoadIO (modal), starts its monitor (Activated
-        /// never comes without a window manager), runs the steps one a timer tick, each until it
-        /// returns true (at most 40 ticks), then closes it. Returns what went wrong.
-        /// </summary>
-        private static List<string> RunWindow<TForm>(CIO io, params Func<TForm, bool>[] steps) where TForm : Form
-        {
-            List<string> log = new List<string>();
-            int step = 0, tries = 0;
-            bool busy = false, activated = false;
-            Timer t = new Timer();
-            t.Interval = 250;
-            t.Tick += (s, e) =>
-            {
-                TForm f = Application.OpenForms.OfType<TForm>().FirstOrDefault();
-                if (busy || f == null || !f.Visible)
-                    return;
-                if (!activated)
-                {
-                    activated = true;
-                    MethodInfo onActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance);
-                    f.BeginInvoke(new Action(() => onActivated.Invoke(f, new object[] { EventArgs.Empty })));
-                    return;
-                }
-                busy = true;
-                try
-                {
-                    if (step < steps.Length && steps[step](f))
-                    {
-                        step++;
-                        tries = 0;
-                    }
-                    else if (++tries > 40)
-                    {
-                        log.Add("step " + step + " never done");
-                        step = steps.Length;
-                    }
-                }
-                catch (Exception x)
-                {
-                    log.Add("step " + step + ": " + x);
-                    step = steps.Length;
-                }
-                busy = false;
-                if (step >= steps.Length)
-                    f.Close();
-            };
-            t.Start();
-            bool loaded = Utility.LoadIO("/no/such/ioLib/" + io.module.moduleDLL + ".dll", io, false);
-            t.Stop();
-            if (!loaded || step < steps.Length)
-                log.Add("window ended at step " + step);
-            return log;
         }
 
         /// <summary>
@@ -133,19 +44,16 @@ namespace LANNOTRA.Tests
         [Fact]
         public void UIOWindow_On8050Card_SetsDirectionsWritesDOAndReadsDIInTheChosenLanguage()
         {
-            CIO card = Search(0x3C, "8050");
+            CIO card = SearchBus(0x3C).Single(io => io.module.ID == "8050");
             Assert.Equal("DCON_8KUIO", card.module.moduleClass);
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
-            string langFile = FileUtil.GetAppPath() + "document/language/UioTest.ini";
-            Document.SaveUILanguage("8050", "UioTest", new System.Collections.ArrayList { "tbPWM", "btnExit" },
-                new System.Collections.ArrayList { "Kanaele", "Ende" }, true);
-            Utility.Language = "UioTest";
+            string langFile = UseLanguage("8050", "UioTest", new[] { "tbPWM", "btnExit" }, new[] { "Kanaele", "Ende" });
             try
             {
                 CIO probe = Bus(0x3C, "8050", 0);
                 ushort dirs;
                 uint states;
-                List<string> log = RunWindow<frmRemote_8KUIO>(card,
+                List<string> log = RunWindow<frmRemote_8KUIO>(card, false,
                     f =>
                     {
                         Assert.Equal("Kanaele", Find<TabPage>(f, "tbPWM").Text);
@@ -166,7 +74,7 @@ namespace LANNOTRA.Tests
                         {
                             CheckBox box = Find<CheckBox>(f, "ckDO" + i);
                             Assert.True(box.Visible);
-                            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+                            Click(box);
                         }
                         uint before = states;
                         ReadCard(probe, out dirs, out states);
@@ -197,8 +105,7 @@ namespace LANNOTRA.Tests
             }
             finally
             {
-                Utility.Language = "English";
-                File.Delete(langFile);
+                EndLanguage(langFile);
                 IOAPI.uart_Close(1);
             }
         }
@@ -206,14 +113,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void TemperatureUnit_Offline_WorksOnTheCommandDatabase()
         {
-            CIO io = new CIO();
-            io.module.ID = "87005";
-            io.slotLocate = 6;
-            io.netAddress = 2;
-            io.isOffline = true;
-            Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
-            OffLineIO.AutoConfigCmd[6] = new List<string>();
-            Assert.True(OffLineIO.GetOffLineIO(io));
+            CIO io = Offline("87005", 6, address: 2);
             CmdDebug cmd = new CmdDebug("Offline");
             short unit = -1;
             Assert.Equal(0, AIProtocol.GetDisplayFormat(io, ref cmd, ref unit));
@@ -229,16 +129,15 @@ namespace LANNOTRA.Tests
         [Fact]
         public void LCWindow_OnLC504_ReadsAndWritesRelayDIConnectionOnDelayWatchdogAndConfig()
         {
-            CIO lc = Search(0x3D, "LC504");
+            CIO lc = SearchBus(0x3D).Single(io => io.module.ID == "LC504");
             Assert.Equal("LC_IO", lc.module.moduleClass);
             IOAPI.uart_Open(1, 9600, 8, 0, 1);
             CIO probe = Bus(0x3D, "LC504", -1);
             CmdDebug cmd = new CmdDebug("probe");
-            MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
             uint relays = 0;
             try
             {
-                List<string> log = RunWindow<frmLC>(lc,
+                List<string> log = RunWindow<frmLC>(lc, false,
                     f =>
                     {
                         // dival 5: DI 0 and 2 on; DIP switches 0 and 1 on; the AI; the settings read
@@ -255,11 +154,11 @@ namespace LANNOTRA.Tests
                         Assert.True(Find<RadioButton>(f, "rdoC").Checked);
                         // temperature offset of the AI, one step up
                         Assert.Equal("+00.0", Find<TextBox>(f, "TO0").Text);
-                        click.Invoke(Find<Button>(f, "TP0"), new object[] { EventArgs.Empty });
+                        Click(Find<Button>(f, "TP0"));
                         Assert.Equal("+00.1", Find<TextBox>(f, "TO0").Text);
                         // relay 1 switched from the window
                         Assert.Equal(0, DIOProtocol.ReadDO(probe, ref cmd, ref relays, new byte[4]));
-                        click.Invoke(Find<CheckBox>(f, "DO1"), new object[] { EventArgs.Empty });
+                        Click(Find<CheckBox>(f, "DO1"));
                         uint now = 0;
                         Assert.Equal(0, DIOProtocol.ReadDO(probe, ref cmd, ref now, new byte[4]));
                         Assert.Equal(relays ^ 2u, now);
