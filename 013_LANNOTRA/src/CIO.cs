@@ -56,7 +56,7 @@ namespace LANNOTRA
         public short netAddress = 0;
         public short usePort = 1;
         public short useInterface = 0;
-        public int useBaudrate = (int)BAUD.B_9600;
+        public int useBaudrate = (int)BAUD.B_115200;
         public short useDataBit = (short)DATALEN.LEN_8;
         public short useParity = (short)PARITY.NONE;
         public short useStopBit = (short)STOPBIT._1;
