@@ -63,6 +63,15 @@ namespace LANNOTRA
             else
                 this.Text = ID + " Firmware[" + string.Format("{0:X4}", Utility.ToFirmware(gIO.module.Firmware)) + "]";
             ShowWait();
+            try
+            {
+                Document.SaveUILanguage(ID, Controls);
+                Document.ApplyUILanguage(ID, Controls);
+            }
+            catch (Exception ex)
+            {
+                EventCenter.Raise(ex.Message, "Exception at UILanguage");
+            }
             EventCenter.ActivatedEvent(ID);
         }
 

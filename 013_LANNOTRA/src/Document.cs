@@ -197,16 +197,11 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Sets the texts of a module window in Utility.Language by control name, on the controls
-        /// its SaveUILanguage collects: the top-level ones, the tab pages and their children, not
-        /// the combo, text, list and number boxes. English is the designer's own text.
+        /// The controls of a module window whose texts are kept per language: the top-level ones,
+        /// the tab pages and their children, not the combo, text, list and number boxes.
         /// </summary>
-        public static void ApplyUILanguage(string moduleId, Control.ControlCollection controls)
+        private static List<Control> UITargets(Control.ControlCollection controls)
         {
-            ArrayList names = new ArrayList();
-            ArrayList texts = new ArrayList();
-            if (Utility.Language == "English" || !LoadUILanguage(moduleId, Utility.Language, names, texts))
-                return;
             List<Control> targets = new List<Control>();
             foreach (Control ctl in controls)
             {
@@ -219,10 +214,41 @@ namespace LANNOTRA
                             targets.Add(child);
                     }
             }
-            foreach (Control ctl in targets)
+            targets.RemoveAll(c => c is ComboBox || c is TextBox || c is ListBox || c is NumericUpDown || c is TabControl);
+            return targets;
+        }
+
+        /// <summary>
+        /// Stores the English (designer) texts of a module window, as the windows' own
+        /// SaveUILanguage methods do.
+        /// </summary>
+        public static void SaveUILanguage(string moduleId, Control.ControlCollection controls)
+        {
+            ArrayList names = new ArrayList();
+            ArrayList texts = new ArrayList();
+            foreach (Control ctl in UITargets(controls))
+                if (ctl.Text != string.Empty)
+                {
+                    names.Add(ctl.Name);
+                    texts.Add(ctl.Text);
+                }
+            SaveUILanguage(moduleId, "English", names, texts, false);
+        }
+
+        /// <summary>
+        /// Sets the texts of a module window in Utility.Language by control name, on the controls
+        /// its SaveUILanguage collects. English is the designer's own text.
+        /// </summary>
+        public static void ApplyUILanguage(string moduleId, Control.ControlCollection controls)
+        {
+            ArrayList names = new ArrayList();
+            ArrayList texts = new ArrayList();
+            if (Utility.Language == "English" || !LoadUILanguage(moduleId, Utility.Language, names, texts))
+                return;
+            foreach (Control ctl in UITargets(controls))
             {
                 int k = names.IndexOf(ctl.Name);
-                if (k >= 0 && !(ctl is ComboBox || ctl is TextBox || ctl is ListBox || ctl is NumericUpDown || ctl is TabControl))
+                if (k >= 0)
                     ctl.Text = (string)texts[k];
             }
         }

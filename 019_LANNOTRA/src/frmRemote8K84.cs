@@ -286,48 +286,11 @@ namespace LANNOTRA
             }
         }
 
-        /// <summary>
-        /// The controls whose texts are saved and loaded by language: the top level, the tab pages
-        /// and their children, without the boxes that hold data.
-        /// </summary>
-        private ArrayList UIControls()
-        {
-            ArrayList list = new ArrayList();
-            foreach (Control ctl in Controls)
-            {
-                if (ctl is ComboBox || ctl is TextBox || ctl is ListBox)
-                    continue;
-                if (ctl is TabControl)
-                {
-                    foreach (TabPage page in ((TabControl)ctl).TabPages)
-                    {
-                        list.Add(page);
-                        foreach (Control ctl2 in page.Controls)
-                            if (!(ctl2 is ComboBox || ctl2 is TextBox || ctl2 is ListBox || ctl2 is UserControl))
-                                list.Add(ctl2);
-                    }
-                }
-                else
-                    list.Add(ctl);
-            }
-            return list;
-        }
-
         private void SaveUILanguage()
         {
-            ArrayList names = new ArrayList();
-            ArrayList texts = new ArrayList();
             try
             {
-                foreach (Control ctl in UIControls())
-                {
-                    if (ctl is TabPage || (ctl.Text != null && ctl.Text != ""))
-                    {
-                        names.Add(ctl.Name);
-                        texts.Add(ctl.Text);
-                    }
-                }
-                Document.SaveUILanguage(ID, "English", names, texts, false);
+                Document.SaveUILanguage(ID, Controls);
             }
             catch (Exception ex)
             {
@@ -337,20 +300,9 @@ namespace LANNOTRA
 
         private void LoadUILanguage()
         {
-            ArrayList names = new ArrayList();
-            ArrayList texts = new ArrayList();
             try
             {
-                if (Utility.Language == "English")
-                    return;
-                if (!Document.LoadUILanguage(ID, Utility.Language, names, texts))
-                    return;
-                foreach (Control ctl in UIControls())
-                {
-                    int idx = names.IndexOf(ctl.Name);
-                    if (idx >= 0 && (string)texts[idx] != "")
-                        ctl.Text = (string)texts[idx];
-                }
+                Document.ApplyUILanguage(ID, Controls);
             }
             catch (Exception ex)
             {

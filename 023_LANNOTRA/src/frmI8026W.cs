@@ -121,6 +121,15 @@ namespace LANNOTRA
             lstAbout.Items.Add(IOModule.assemName + ".dll Version :" + IOModule.assemVer);
             this.Text = ID + "====Slot[" + gIO.slotLocate + "]";
             tab8026.SelectedIndex = 0;
+            try
+            {
+                Document.SaveUILanguage(ID, Controls);
+                Document.ApplyUILanguage(ID, Controls);
+            }
+            catch (Exception ex)
+            {
+                EventCenter.Raise(ex.Message, "Exception at UILanguage");
+            }
             EventCenter.ActivatedEvent(ID);
         }
 
