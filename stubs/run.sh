@@ -3,7 +3,8 @@
 # in the run folder run/ (stubs/start.sh: COM0 the backplane, COM1 a bus, from stubs/modules.txt)
 # and runs LANNOTRA.exe there under Mono with the null-modem shim, the stand-in platform library
 # and MONO_IOMAP=all. When the program ends, the simulator is stopped.
-# Usage: stubs/run.sh     (needs a display; without one: xvfb-run -a stubs/run.sh)
+# Usage: stubs/run.sh     (needs a display and a window manager; without a screen:
+#        xvfb-run -a sh -c 'openbox & stubs/run.sh')
 set -e
 top=$(cd "$(dirname "$0")/.." && pwd)
 run=$top/run

@@ -4,7 +4,7 @@ namespace LANNOTRA
 {
     /// <summary>
     /// The DALI gateway's (DGW-521) DCON commands, all @AAD...: search, its status, the presence
-    /// map and the short-address allocation as documented (notes/commands.md section 11). Setting
+    /// map and the short-address allocation as the gateway's manual documents them. Setting
     /// and querying a level (@AADLaavv, @AADLaa) and a lamp's groups (@AADGaammmm, @AADGaa) are not
     /// documented: chosen in the same form. Offline there is no DALI bus: nothing is sent.
     /// </summary>

@@ -1,6 +1,6 @@
 // Stand-in DALI gateway (DGW-521) of the DconSim simulator; not the gateway's firmware.  A module
 // line with lamps=AA:GGGG,... has lamps on its DALI bus: AA the short address (hex, -- for none),
-// GGGG the group mask (bit n = group n).  Commands after @AAD (notes/commands.md section 11):
+// GGGG the group mask (bit n = group n).  Commands after @AAD (F, P, N as the manual gives them):
 //   F1 start a search; F status (1 busy, 0 finished); P presence map (16 hex digits, bit n = short
 //   address n, as found by the last search or allocation);
 //   Nddff allocate short addresses: ff 00 all lamps from dd up, FF the lamps without an address

@@ -44,7 +44,7 @@ namespace LANNOTRA.Tests
             Find<CheckBox>(f, "chkASCII").Checked = false;
             Find<CheckBox>(f, "chkNoChecksum").Checked = true;
             Find<CheckBox>(f, "chkChecksum").Checked = true;
-            Find<CheckBox>(f, "chkN81").Checked = true;
+            Find<RadioButton>(f, "chkN81").Checked = true;
         }
 
         private static List<string> Rows(frmMain f)
@@ -107,6 +107,27 @@ namespace LANNOTRA.Tests
             finally
             {
                 EventCenter.FindIOEvent -= h;
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void Search_UsesTheTypedEndAddress()
+        {
+            frmMain f = ShowMain();
+            try
+            {
+                SetBusOptions(f, 1, 3);
+                // Typing changes the field's text; the next Search must use it.
+                Find<NumericUpDown>(f, "nudEnd").Text = "2";
+                Find<Button>(f, "btnSearch").PerformClick();
+                Find<NumericUpDown>(f, "nudEnd").Text = "1";
+                Find<Button>(f, "btnSearch").PerformClick();
+                Assert.Equal(1, Utility.sOption.endAddress);
+                Assert.Equal(new List<string> { "COM1|1 [01h]|7060|A1.06|9600|DCON|Disable|N81" }, Rows(f));
+            }
+            finally
+            {
                 f.Close();
             }
         }

@@ -17,6 +17,7 @@ namespace DCON_Utility
         short backplanePort = -1;
         byte slotOffset;
         bool searching;
+        bool closeAfterSearch;
         int pollIndex = -1;
 
         static readonly string[] slotStatusStr = { "OK", "Slot Empty", "Firmware", "Command Error", "Command Format Error",
@@ -102,6 +103,9 @@ namespace DCON_Utility
             SearchComportOption co = Utility.sOption;
             if (cboPort.SelectedIndex != -1)
                 co.portNumber = SelectedPort();
+            // Mono's NumericUpDown does not always take typed text into Value: what the fields show is used.
+            nudStart.Value = Convert.ToDecimal(nudStart.Text);
+            nudEnd.Value = Convert.ToDecimal(nudEnd.Text);
             co.startAddress = (short)nudStart.Value;
             co.endAddress = (short)nudEnd.Value;
             co.useTimeout = Convert.ToInt16(cboTimeout.Text);
@@ -176,9 +180,12 @@ namespace DCON_Utility
                 EventCenter.Raise(ex.Message, "Search COM" + p.ToString());
             }
             Document.SaveSearchOption();
-            if (IsDisposed)
-                return;
             SetSearching(false);
+            if (closeAfterSearch)
+            {
+                Close();
+                return;
+            }
             int n = 0;
             foreach (ListViewItem item in lvIO.Items)
                 if (((CIO)item.Tag).usePort == p)
@@ -504,8 +511,14 @@ namespace DCON_Utility
 
         private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // Closed inside the search's DoEvents, the window would leave Application.Run waiting:
+            // the search is stopped and the window closes when it has ended.
             if (searching)
+            {
                 Utility.StopSearch();
+                e.Cancel = closeAfterSearch = true;
+                return;
+            }
             StopPolling();
             foreach (object s in cboPort.Items)
                 IOAPI.uart_Close(Convert.ToInt16(((string)s).Replace("[Backplane]", "").Substring(3)));

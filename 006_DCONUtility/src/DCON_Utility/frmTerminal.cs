@@ -589,7 +589,9 @@ namespace DCON_Utility
 
         private void txtCmd_TextChanged(object sender, EventArgs e)
         {
+            int caret = txtCmd.SelectionStart;
             txtCmd.Text = txtCmd.Text.ToUpper();
+            txtCmd.SelectionStart = caret;
         }
 
         private void cboModel_SelectedIndexChanged(object sender, EventArgs e)
