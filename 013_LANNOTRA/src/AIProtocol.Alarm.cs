@@ -44,6 +44,7 @@ namespace LANNOTRA
         /// </summary>
         public static short DisableAI_Alarm(CIO io, ref CmdDebug dbg, short hiLo, short ch)
         {
+            Protocol.ToDatabase(io, dbg, d => DisableAI_Alarm(io, ref d, hiLo, ch));
             string body = ch < 0 ? "DA" : "D" + (hiLo == 1 ? "H" : "L") + Ch(io, ch);
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", ch < 0 ? "SET_ALARM_STATUS" : "CH" + ch + (hiLo == 1 ? "_HIGH_ALARM" : "_LOW_ALARM"), body);
@@ -56,6 +57,7 @@ namespace LANNOTRA
         /// </summary>
         public static short EnableSimpleAI_Alarm(CIO io, ref CmdDebug dbg, string mode)
         {
+            Protocol.ToDatabase(io, dbg, d => EnableSimpleAI_Alarm(io, ref d, mode));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "SET_ALARM_STATUS", "EA" + mode);
             string reply = string.Empty;
@@ -67,6 +69,7 @@ namespace LANNOTRA
         /// </summary>
         public static short DisableAI_ChAlarm(CIO io, ref CmdDebug dbg, short ch)
         {
+            Protocol.ToDatabase(io, dbg, d => DisableAI_ChAlarm(io, ref d, ch));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "CH" + ch + "_ALARM_MODE", "DA" + Ch(io, ch));
             string reply = string.Empty;
@@ -78,6 +81,7 @@ namespace LANNOTRA
         /// </summary>
         public static short EnableAI_ChAlarmMode(CIO io, ref CmdDebug dbg, short ch, string mode)
         {
+            Protocol.ToDatabase(io, dbg, d => EnableAI_ChAlarmMode(io, ref d, ch, mode));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "CH" + ch + "_ALARM_MODE", "EA" + mode + Ch(io, ch));
             string reply = string.Empty;
@@ -116,6 +120,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetSimpleAI_AlarmLimit(CIO io, ref CmdDebug dbg, short ch, byte tt, short hiLo, float limit)
         {
+            Protocol.ToDatabase(io, dbg, d => SetSimpleAI_AlarmLimit(io, ref d, ch, tt, hiLo, limit));
             string body = (hiLo == 1 ? "HI" : "LO") + EngText(tt, limit) + Ch(io, ch);
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", (ch < 0 ? "SET_" : "CH" + ch + "_") + (hiLo == 1 ? "HIGH" : "LOW") + "_ALARM_LIMIT", body);
@@ -213,6 +218,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetPower_Safe_AI(CIO io, ref CmdDebug dbg, ushort powerOn, ushort safe)
         {
+            Protocol.ToDatabase(io, dbg, d => SetPower_Safe_AI(io, ref d, powerOn, safe));
             string body = "5" + powerOn.ToString("X2") + safe.ToString("X2");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "7E", "DO_POWER_ON_SAFE_VALUE", body);
@@ -265,6 +271,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetLinearModeStatus(CIO io, ref CmdDebug dbg, short enable)
         {
+            Protocol.ToDatabase(io, dbg, d => SetLinearModeStatus(io, ref d, enable));
             int v = enable == 0 ? 0 : Is87016(io) ? (1 << io.module.aiCh) - 1 : 1;
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, Is7014(io) ? "24" : "40", Is7014(io) ? "7014_LINEAR_MAPPING_STATUS" : "LINEAR_MAPPING_STATUS", "A" + v.ToString("X"));
@@ -304,6 +311,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetLinearMapConfig(CIO io, ref CmdDebug dbg, short tt, short ch, float srcLo, float srcHi, float tgtLo, float tgtHi)
         {
+            Protocol.ToDatabase(io, dbg, d => SetLinearMapConfig(io, ref d, tt, ch, srcLo, srcHi, tgtLo, tgtHi));
             byte t = (byte)tt;
             string[] title, body;
             if (Is87016(io))

@@ -32,6 +32,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetCJCOffset(CIO io, ref CmdDebug dbg, short ch, short offset)
         {
+            Protocol.ToDatabase(io, dbg, d => SetCJCOffset(io, ref d, ch, offset));
             string body = "9" + (offset < 0 ? "-" : "+") + Math.Abs((int)offset).ToString("X4") + (ch < 0 ? "" : "C" + ch.ToString("X"));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", ch < 0 ? "MODULE_CJC_OFFSET" : "CH" + ch.ToString() + "_CJC_OFFSET", body);
@@ -118,6 +119,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetCJCEnable(CIO io, ref CmdDebug dbg, short enable)
         {
+            Protocol.ToDatabase(io, dbg, d => SetCJCEnable(io, ref d, enable));
             string body = "C" + (enable != 0 ? "1" : "0");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "7E", "CJC_ENABLE_STATUS", body);
@@ -131,6 +133,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetTemperOffset(CIO io, ref CmdDebug dbg, short ch, float offset)
         {
+            Protocol.ToDatabase(io, dbg, d => SetTemperOffset(io, ref d, ch, offset));
             int steps = (int)Math.Round(offset * 10);
             if (steps > 127 || steps < -128)
                 return Protocol.ERR_REJECTED;

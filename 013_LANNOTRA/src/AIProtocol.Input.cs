@@ -83,6 +83,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetChannelEnable(CIO io, ref CmdDebug dbg, uint mask)
         {
+            Protocol.ToDatabase(io, dbg, d => SetChannelEnable(io, ref d, mask));
             string body = "5" + mask.ToString(io.module.aiCh > 8 ? "X4" : "X2");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", "CHANNEL_ENABLE_STATUS", body);
@@ -121,6 +122,7 @@ namespace LANNOTRA
         /// </summary>
         public static short Set17ZSingleEnded(CIO io, ref CmdDebug dbg, byte single)
         {
+            Protocol.ToDatabase(io, dbg, d => Set17ZSingleEnded(io, ref d, single));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "SINGLEENDED_DIFFERENTIAL", "S" + single.ToString());
             string reply = string.Empty;

@@ -12,6 +12,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetDisplayFormat(CIO io, ref CmdDebug dbg, string format)
         {
+            Protocol.ToDatabase(io, dbg, d => SetDisplayFormat(io, ref d, format));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "7E", "TEMPERATURE_FORMAT", "D" + format);
             string reply = string.Empty;

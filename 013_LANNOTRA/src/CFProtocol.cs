@@ -48,6 +48,7 @@ namespace LANNOTRA
         /// </summary>
         public static short ClearCounter_CF(CIO io, ref CmdDebug dbg, short ch)
         {
+            Protocol.ToDatabase(io, dbg, d => ClearCounter_CF(io, ref d, ch));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", "CH" + ch.ToString() + "_RESET_COUNTER", "6" + ch.ToString("X"));
             string reply = string.Empty;
@@ -79,6 +80,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetModuleMode_CF(CIO io, ref CmdDebug dbg, short mode)
         {
+            Protocol.ToDatabase(io, dbg, d => SetModuleMode_CF(io, ref d, mode));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "7E", "CF_ALARM_MODE", "A" + mode.ToString());
             string reply = string.Empty;
@@ -181,6 +183,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetAlarmHiLimit_CF(CIO io, ref CmdDebug dbg, short ch, uint limit)
         {
+            Protocol.ToDatabase(io, dbg, d => SetAlarmHiLimit_CF(io, ref d, ch, limit));
             string body = (ch == 0 ? "PA" : "SA") + limit.ToString("X8");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "CH" + ch.ToString() + "_CF_ALARM_VALUE", body);
@@ -195,6 +198,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetAlarmStatus_CF(CIO io, ref CmdDebug dbg, byte alarmMode, byte setting)
         {
+            Protocol.ToDatabase(io, dbg, d => SetAlarmStatus_CF(io, ref d, alarmMode, setting));
             string[] bodies;
             if (alarmMode == 0)
                 bodies = new string[] { ((setting & 1) != 0 ? "EA0" : "DA0"), ((setting & 2) != 0 ? "EA1" : "DA1") };
@@ -219,6 +223,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetDOOutput_CF(CIO io, ref CmdDebug dbg, byte value)
         {
+            Protocol.ToDatabase(io, dbg, d => SetDOOutput_CF(io, ref d, value));
             string body = "DO" + value.ToString("X2");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "40", "CF_DO_OUTPUT", body);
@@ -243,6 +248,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetLEDMode_CF(CIO io, ref CmdDebug dbg, short mode)
         {
+            Protocol.ToDatabase(io, dbg, d => SetLEDMode_CF(io, ref d, mode));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", "SET_LED_MODE", "8" + mode.ToString());
             string reply = string.Empty;

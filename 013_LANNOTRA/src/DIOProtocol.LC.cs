@@ -74,6 +74,7 @@ namespace LANNOTRA
 
         private static short SetLC(CIO io, ref CmdDebug dbg, string title, string data)
         {
+            Protocol.ToDatabase(io, dbg, d => SetLC(io, ref d, title, data));
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", title, "LC" + data);
             string reply = string.Empty;

@@ -19,6 +19,15 @@ namespace LANNOTRA
         }
 
         /// <summary>
+        /// A parallel 8K card in a backplane slot (ChangeSlot gives its board ID): COM0 does not
+        /// reach it, the platform library's i8KDI / i8KReadDO / i8KWriteDO do.
+        /// </summary>
+        private static bool Parallel(CIO io)
+        {
+            return io.slotLocate >= 0 && !io.isRemote && !io.module.remote8K && !io.module.ru87K && Platform.ChangeToSlot((byte)io.slotLocate) != string.Empty;
+        }
+
+        /// <summary>
         /// Hex digits of a DI or DO field in a read reply: 2 up to 8 channels, 4 up to 16, else 8.
         /// </summary>
         private static int FieldWidth(int ch)
@@ -70,6 +79,12 @@ namespace LANNOTRA
         {
             if (io.isOffline)
                 return (short)IOSTATUS.IO_ERROR;
+            if (Parallel(io))
+            {
+                value = Platform.i8KReadDO(io.slotLocate);
+                Protocol.toBinary(value, io.module.doCh, bits);
+                return (short)IOSTATUS.IO_OK;
+            }
             if (io.useProtocol != (short)PROTOCOL.DCON)
                 return ReadBits(io, ref dbg, 0x01, io.module.doCh, ref value, bits);
             string reply = string.Empty;
@@ -86,6 +101,12 @@ namespace LANNOTRA
         {
             if (io.isOffline)
                 return (short)IOSTATUS.IO_ERROR;
+            if (Parallel(io))
+            {
+                value = Platform.i8KDI(io.slotLocate, io.module.diCh);
+                Protocol.toBinary(value, io.module.diCh, bits);
+                return (short)IOSTATUS.IO_OK;
+            }
             if (io.useProtocol != (short)PROTOCOL.DCON)
                 return ReadBits(io, ref dbg, 0x02, io.module.diCh, ref value, bits);
             string reply = string.Empty;
@@ -103,6 +124,11 @@ namespace LANNOTRA
         {
             if (io.isOffline)
                 return (short)IOSTATUS.IO_OK;
+            if (Parallel(io))
+            {
+                Platform.i8KWriteDO(io.slotLocate, io.module.doCh, value);
+                return (short)IOSTATUS.IO_OK;
+            }
             string reply = string.Empty;
             if (io.useProtocol != (short)PROTOCOL.DCON)
             {
@@ -181,6 +207,7 @@ namespace LANNOTRA
         /// </summary>
         private static short SetStoredDO(CIO io, ref CmdDebug dbg, string ps, uint value)
         {
+            Protocol.ToDatabase(io, dbg, d => SetStoredDO(io, ref d, ps, value));
             string reply = string.Empty;
             if (io.isOffline)
             {
@@ -330,6 +357,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetDIReverseFlag(CIO io, ref CmdDebug dbg, short flag)
         {
+            Protocol.ToDatabase(io, dbg, d => SetDIReverseFlag(io, ref d, flag));
             string vv = (flag & 1).ToString("X2");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "7E", "DI_REVERSE", "D" + vv);

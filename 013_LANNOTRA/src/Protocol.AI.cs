@@ -59,6 +59,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetChTypeCode(CIO io, ref CmdDebug dbg, short ch, byte tt)
         {
+            ToDatabase(io, dbg, d => SetChTypeCode(io, ref d, ch, tt));
             if (io.isOffline)
                 return OfflineSet(io, ref dbg, "24", "CH" + ch + "_INPUT_RANGE", "7C" + ChDigits(io, ch) + "R" + tt.ToString("X2"));
             if (io.useProtocol != (short)PROTOCOL.DCON)

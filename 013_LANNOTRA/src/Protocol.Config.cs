@@ -45,6 +45,27 @@ namespace LANNOTRA
         }
 
         /// <summary>
+        /// A write sent with DATABASE_AND_EEPROM to a module that has a command database (a
+        /// backplane module: the search loads one for it) changes its entry there too: write, the
+        /// set method's own call, runs once more on the database (offline) before the module gets it.
+        /// </summary>
+        internal static void ToDatabase(CIO io, CmdDebug dbg, Func<CmdDebug, short> write)
+        {
+            if (io.isOffline || dbg.cmdType != CmdDebug.DATABASE_AND_EEPROM || io.slotLocate < 0 || io.module.remote8K
+                || OffLineIO.slotID[io.slotLocate] != io.module.ID || OffLineIO.AutoConfigCmd[io.slotLocate].Count == 0)
+                return;
+            io.isOffline = true;
+            try
+            {
+                write(new CmdDebug(dbg.cmdName));
+            }
+            finally
+            {
+                io.isOffline = false;
+            }
+        }
+
+        /// <summary>
         /// NN TT CC FF of the stored MODULE_CONFIG command.
         /// </summary>
         private static short OfflineConfig(CIO io, ref CmdDebug dbg, ref byte nn, ref byte tt, ref byte cc, ref byte ff)
@@ -142,6 +163,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetModuleConfig(CIO io, ref CmdDebug dbg, byte newAddr, byte tt, byte cc, byte ff)
         {
+            ToDatabase(io, dbg, d => SetModuleConfig(io, ref d, newAddr, tt, cc, ff));
             if (io.isOffline)
                 return OfflineSetConfig(io, ref dbg, newAddr, tt, cc, ff);
             string reply = string.Empty;
@@ -189,6 +211,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetResponseDelayTime(CIO io, ref CmdDebug dbg, short ms)
         {
+            ToDatabase(io, dbg, d => SetResponseDelayTime(io, ref d, ms));
             if (io.isOffline)
                 return OfflineSet(io, ref dbg, "7E", "RESPONSE_DELAY_TIME", "RD" + ms.ToString("X2"));
             string reply = string.Empty;
@@ -218,6 +241,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetModbusAddress(CIO io, ref CmdDebug dbg, byte addr)
         {
+            ToDatabase(io, dbg, d => SetModbusAddress(io, ref d, addr));
             byte nn = 0, tt = 0, cc = 0, ff = 0;
             if (io.isOffline)
             {
@@ -257,6 +281,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetModuleFF(CIO io, ref CmdDebug dbg, byte ffMode)
         {
+            ToDatabase(io, dbg, d => SetModuleFF(io, ref d, ffMode));
             if (io.isOffline)
             {
                 byte nn = 0, tt = 0, cc = 0, ff = 0;
@@ -286,6 +311,7 @@ namespace LANNOTRA
 
         public static short SetModbusDataFormat(CIO io, ref CmdDebug dbg, byte fmt)
         {
+            ToDatabase(io, dbg, d => SetModbusDataFormat(io, ref d, fmt));
             if (io.isOffline)
             {
                 byte nn = 0, tt = 0, cc = 0, ff = 0;
@@ -314,6 +340,7 @@ namespace LANNOTRA
 
         public static short SetModuleTypeCode(CIO io, ref CmdDebug dbg, byte tt)
         {
+            ToDatabase(io, dbg, d => SetModuleTypeCode(io, ref d, tt));
             if (io.isOffline)
             {
                 byte nn = 0, t = 0, cc = 0, ff = 0;
@@ -330,6 +357,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetCommunicationPara(CIO io, ref CmdDebug dbg, byte baud, byte frame, byte protocol)
         {
+            ToDatabase(io, dbg, d => SetCommunicationPara(io, ref d, baud, frame, protocol));
             if (io.isOffline)
             {
                 byte nn = 0, tt = 0, cc = 0, ff = 0;
@@ -407,6 +435,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetHostWDT(CIO io, ref CmdDebug dbg, short enable, short timeout)
         {
+            ToDatabase(io, dbg, d => SetHostWDT(io, ref d, enable, timeout));
             string data = (enable != 0 ? "1" : "0") + timeout.ToString("X2");
             if (io.isOffline)
                 return OfflineSet(io, ref dbg, "7E", "SET_WDT_STATUS_TIMER", "3" + data);

@@ -1555,6 +1555,9 @@ namespace LANNOTRA
         /// </summary>
         public static int ToFirmware(string firm)
         {
+            // A parallel 8K card in a slot has no firmware: 0, as an offline module's "0".
+            if (firm == string.Empty)
+                return 0;
             if (firm.IndexOf(".") < 0)
             {
                 return Convert.ToInt32(firm, 16);

@@ -608,6 +608,8 @@ namespace LANNOTRA
 					tabAI.TabPages[1].Controls.Add(ao);
 					tabAI.TabPages.RemoveAt(2);
 				}
+				else	// no branch reads this card (the 8017H parallel card): DCON_8KAI reports it
+					throw new NotSupportedException("Not Support For " + ID);
 			}
 			// Remote or slot-mounted modules get a label saying settings go to the I/O module.
 			if(gIO.isRemote || gIO.slotLocate >= 0)

@@ -151,6 +151,65 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void UIDIO_Online87057InSlot1_SavesWhatWasWrittenToTheModule()
+        {
+            List<CIO> found = new List<CIO>();
+            EventCenter.IOFoundEventHandler h = x => found.Add(x);
+            EventCenter.FindIOEvent += h;
+            try
+            {
+                Utility.SearchBackPlane();
+            }
+            finally
+            {
+                EventCenter.FindIOEvent -= h;
+            }
+            CIO io = found.Single(x => x.slotLocate == 1);
+            CIO probe = new CIO();
+            probe.usePort = 0;
+            probe.slotLocate = 1;
+            Assert.True(Document.LoadModuleINI("87057", ref probe));
+            string dir = Path.Combine(Path.GetTempPath(), "lannotra_dio_online") + "/";
+            Directory.CreateDirectory(dir);
+            File.Delete(dir + "S1_87057.INI");
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = dir;
+            Timer answer = AnswerSave("online test");
+            CmdDebug cmd = new CmdDebug("Probe");
+            IOAPI.uart_Open(0);
+            try
+            {
+                Assert.Equal(0, DIOProtocol.WriteDO(probe, ref cmd, 0x0201));
+                List<string> log = RunWindow<UI_DIO>(io, false,
+                    f => Find<CheckBox>(f, "DO9").Checked,
+                    f =>
+                    {
+                        Click(Find<CheckBox>(f, "DO15"));
+                        Click(Find<Button>(f, "btnPowerOn"));
+                        Find<CheckBox>(f, "ckEnable").Checked = true;
+                        Find<NumericUpDown>(f, "txtTimeout").Value = 100;
+                        Click(Find<Button>(f, "btnSetWDT"));
+                        Click(Find<Button>(f, "btnSaveAs"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                uint po = 0;
+                Assert.Equal(0, DIOProtocol.GetDOPowerON(probe, ref cmd, ref po, new byte[16]));
+                Assert.Equal(0x8201u, po);
+                string ini = File.ReadAllText(dir + "S1_87057.INI");
+                Assert.Contains("C09=4082013EF", ini);      // DO_POWER_ON_VALUE
+                Assert.Contains("C0B=7E316421F", ini);      // the host watchdog on, 10.0 s
+            }
+            finally
+            {
+                Protocol.SetHostWDT(probe, ref cmd, 0, 100);
+                IOAPI.uart_Close(0);
+                answer.Stop();
+                Document.autoConfigPath = oldPath;
+            }
+        }
+
+        [Fact]
         public void OfflineProtocol_ReadsAndWritesTheCommandDatabase()
         {
             CIO io = Offline("7060", 5);

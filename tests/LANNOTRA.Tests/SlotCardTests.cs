@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -161,6 +162,31 @@ namespace LANNOTRA.Tests
             Assert.Equal("7.5000", ao);
             Assert.Equal(7.5f, Platform.i8KReadAO(5, 1));
             Assert.Equal(before ^ 2u, Platform.i8KReadDO(5));
+        }
+
+        [Fact]
+        public void ParallelDIOCard_ShowsDIAndWritesDOThroughThePlatformLibrary()
+        {
+            CIO io = SlotCard(4);
+            uint before = Platform.i8KReadDO(4);
+            string di = null, title = null;
+            bool done = Open(io, false, (f, n) =>
+            {
+                if (n == 0)
+                    return false;
+                if (n == 1)
+                {
+                    di = string.Concat(Enumerable.Range(0, 8).Reverse().Select(i => Find<Label>(f, "DI" + i).BackColor == Color.Lime ? "1" : "0"));
+                    title = f.Text;
+                    Click(Find<CheckBox>(f, "DO3"));
+                    return false;
+                }
+                return Find<CheckBox>(f, "DO3").Checked == ((before & 8) == 0);
+            });
+            Assert.True(done);
+            Assert.Equal("10100101", di);       // dival A5
+            Assert.StartsWith("8055", title);
+            Assert.Equal(before ^ 8u, Platform.i8KReadDO(4));
         }
 
         [Fact]
