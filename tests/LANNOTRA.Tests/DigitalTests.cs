@@ -11,8 +11,8 @@ namespace LANNOTRA.Tests
 {
     /// <summary>
     /// The digital I/O windows (UI_DIO, frmRemote8KDIO) opened through their plug-ins on the
-    /// simulated 7060 (COM1 address 01) and the 8055 card in slot 1 of the remote 8K unit at 04,
-    /// and offline on the command database.
+    /// simulated 7060 (COM1 address 01), the 8055 card in slot 1 of the remote 8K unit at 04 and
+    /// the 87057 in backplane slot 1, and offline on the command database.
     /// </summary>
     [Collection("Sim")]
     public class DigitalTests

@@ -8,8 +8,8 @@ using static LANNOTRA.Tests.TestUtil;
 namespace LANNOTRA.Tests
 {
     /// <summary>
-    /// The DALI gateway (COM1 address 0A) and the I-8026W / I-8172W cards in backplane slots 5
-    /// and 6 of stubs/modules.txt, each opened through its plug-in as the main window does.
+    /// The DALI gateway (COM1 address 0A) and the 8055 / I-8026W / I-8172W cards in backplane slots
+    /// 4, 5 and 6 of stubs/modules.txt, each opened through its plug-in as the main window does.
     /// </summary>
     [Collection("Sim")]
     public class SlotCardTests
