@@ -250,8 +250,8 @@ namespace LANNOTRA
         /// <summary>
         /// Called when input types change. Limits are reset to the full range of the new type,
         /// written to the device, and the modes that were read back are returned. Single-channel
-        /// modules only react to a change in chType[0]. moduleTypeCode starts at -1, so the first
-        /// call with a single-channel module always writes.
+        /// modules only react to a change in chType[0]; their first call (moduleTypeCode -1) only
+        /// records the type, so opening the window keeps the module's stored limits.
         /// </summary>
         public short [] UpdateUseTypeCode(byte[] chType)
         {                        
@@ -266,12 +266,15 @@ namespace LANNOTRA
             {
                 if (moduleTypeCode != chType[0])
                 {
+                    bool first = moduleTypeCode == -1;
                     moduleTypeCode = chType[0];
-                    txtHLimit[0].Text = Var.gTypeMax[chType[0]].ToString();
-                    txtLLimit[0].Text = Var.gTypeMin[chType[0]].ToString();
-
                     for (int i = 0; i < chType.Length; i++)
                         channelTypeCode[i] = chType[i];
+                    if (first)
+                        return alarmArr;
+
+                    txtHLimit[0].Text = Var.gTypeMax[chType[0]].ToString();
+                    txtLLimit[0].Text = Var.gTypeMin[chType[0]].ToString();
 
                     UpdateAlarmConfig();
                 }

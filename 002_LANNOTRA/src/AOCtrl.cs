@@ -1422,8 +1422,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Sends the last successfully written value, realAO or realAOHex, as this channel's
-        /// power-on value.
+        /// Makes this channel's current output its power-on value (offline: the last successfully
+        /// written value, realAO or realAOHex).
         /// </summary>
         private short SetPowerOnValue(short chIndex)
         {

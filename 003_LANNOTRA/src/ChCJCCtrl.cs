@@ -137,8 +137,8 @@ namespace LANNOTRA
                     downCJC[i].Location = new Point(tempX, InitHeight + 12 + i * chGap);
                     this.Controls.Add(downCJC[i]);
                     downCJC[i].Click += new EventHandler(dwonEvent);
-                    // In this module mode the step buttons start disabled. UpdateCHCJCEnable can
-                    // re-enable them later, because it does not check this condition.
+                    // In this module mode the step buttons start disabled, and UpdateCHCJCEnable
+                    // leaves them so.
                     if ((gIO.module.ru87K == true) && (gIO.module.autoConfig == true))
                     {
                         downCJC[i].Enabled = false;
@@ -228,12 +228,11 @@ namespace LANNOTRA
             }
             else if (id.IndexOf("19") >= 0)
             {
-                // Unlike the branch above, this scaling has no rounding, so the cast truncates
-                // toward zero. For example, 1.2999 * 100 = 129.99 becomes 129.
+                // Rounded as the branch above, in hundredths: 2.1f * 100 = 209.99 is sent as 210.
                 if (cjcOffset > 0)
-                    ret = AIProtocol.SetCJCOffset(gIO, ref bugTraceCmd, chIndex, (short)(cjcOffset * 100));
+                    ret = AIProtocol.SetCJCOffset(gIO, ref bugTraceCmd, chIndex, (short)((cjcOffset + 0.005) * 100));
                 else
-                    ret = AIProtocol.SetCJCOffset(gIO, ref bugTraceCmd, chIndex, (short)(cjcOffset * 100));
+                    ret = AIProtocol.SetCJCOffset(gIO, ref bugTraceCmd, chIndex, (short)((cjcOffset - 0.005) * 100));
             }
 
 
@@ -247,6 +246,8 @@ namespace LANNOTRA
         /// </summary>
         public void UpdateCHCJCEnable(bool isMultiType, byte[] channelType)
         {
+            if ((gIO.module.ru87K == true) && (gIO.module.autoConfig == true))
+                return;
             if (isMultiType)
             {
                 for (int ch = 0; ch < AICh; ch++)

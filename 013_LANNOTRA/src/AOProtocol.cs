@@ -102,10 +102,9 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Writes the value (#AAN(data)), then makes the current output the power-on value ($AA4N).
-        /// A remote 8K card: $AASiCj4 alone, which makes the card's last output its start-up value.
-        /// Offline: CHn_AO_POWER_ON_VALUE_EEP (~AA6PN(data)), CHn_AO_FOR_POWER and
-        /// CHn_COMPARE_AO_POWER_VALUE.
+        /// Makes the current output the power-on value ($AA4N; a remote 8K card: $AASiCj4): online
+        /// the value is not sent, so no live output changes. Offline: CHn_AO_POWER_ON_VALUE_EEP
+        /// (~AA6PN(data)), CHn_AO_FOR_POWER and CHn_COMPARE_AO_POWER_VALUE.
         /// </summary>
         public static short SetPowerOn_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, short hex, float value)
         {
@@ -113,8 +112,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Writes the value, then makes the current output the safe value (~AA5N; a remote 8K card:
-        /// ~AASiCj5 alone, in the form of $AASiCj4). Offline:
+        /// Makes the current output the safe value (~AA5N; a remote 8K card: ~AASiCj5), as
+        /// SetPowerOn_AO. Offline:
         /// CHn_AO_SAFE_VALUE_EEP (~AA6SN(data)), CHn_AO_FOR_SAFE and CHn_COMPARE_AO_SAFE_VALUE.
         /// </summary>
         public static short SetSafeValue_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, short hex, float value)
@@ -137,12 +136,6 @@ namespace LANNOTRA
                 return ret;
             }
             string reply = string.Empty;
-            if (!io.module.remote8K)
-            {
-                ret = Protocol.Send(io, ref dbg, Head(io, '#', ch) + data, '>', ref reply);
-                if (ret != (short)IOSTATUS.IO_OK)
-                    return ret;
-            }
             return Protocol.Send(io, ref dbg, which == 'P' ? Cmd(io, '$', ch, "4") : Cmd(io, '~', ch, "5"), '!', ref reply);
         }
 

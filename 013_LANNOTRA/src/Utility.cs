@@ -1120,7 +1120,7 @@ namespace LANNOTRA
                             searchedIO.useParity = io.useParity;
                             searchedIO.useChecksum = io.useChecksum;
                             searchedIO.useStopBit = io.useStopBit;
-                            searchedIO.module.autoConfig = io.module.autoConfig;
+                            searchedIO.module.autoConfig = io.module.slotStatus[i] < 0x80;
 
                             // Modules behind an RU/ET/USB hub answer at consecutive addresses
                             // after the hub. With the hub at 10, slot 0 is queried at 11 and slot

@@ -328,8 +328,8 @@ namespace LANNOTRA
 
         private void InitUI()
         {
-            // The alarm and LED write controls are disabled up front in this configuration. Note
-            // that UpdateTT re-enables them later.
+            // The alarm and LED write controls are disabled up front in this configuration, and
+            // UpdateTT leaves them so.
             if (gIO.module.ru87K && gIO.module.autoConfig)
             {
                 cboLEDOption.Enabled = false;   //C# OFFLINE configuration, 2015/07/29
@@ -519,11 +519,12 @@ namespace LANNOTRA
                 // cause send nothing. The catch turns it back on, so the panel stays usable after
                 // an exception.
                 activated = false;
+                bool free = !(gIO.module.ru87K && gIO.module.autoConfig);
                 // The LED controls are enabled only when the module ID contains a "D".
                 if (gIO.module.ID.IndexOf("D") >= 0)
                 {
-                    cboLEDOption.Enabled = true;
-                    btnSetLED.Enabled = true;
+                    cboLEDOption.Enabled = free;
+                    btnSetLED.Enabled = free;
                     GetLEDMode();
                 }
                 else
@@ -542,10 +543,10 @@ namespace LANNOTRA
                 }
                 else
                 {
-                    cboCFAlarmMode.Enabled = true;
+                    cboCFAlarmMode.Enabled = free;
                     cboAlarmType0.Enabled = true;
                     cboAlarmType1.Enabled = true;
-                    btnSetAlarm.Enabled = true;
+                    btnSetAlarm.Enabled = free;
                     LoadAlarmConfig();
                 }
                 // useTT is stored before activated is set, so the DO handler sees the current

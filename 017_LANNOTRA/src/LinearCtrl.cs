@@ -18,9 +18,8 @@ namespace LANNOTRA
         bool firstLoop = true;
         /// <summary>
         /// Limits are indexed as [channel, type code]. Only channels 0 and 1 exist, and a byte code
-        /// always fits in the 256 columns. Entries that were never assigned stay 0, so a clamp
-        /// against one of them pins the value to 0. For example, a source low of -10 is raised to
-        /// 0.
+        /// always fits in the 256 columns. Entries that were never assigned stay 0..0 and do not
+        /// clamp.
         /// </summary>
         float[,] rangeL = new float[2, 256];
         float[,] rangeH = new float[2, 256];
@@ -131,6 +130,7 @@ namespace LANNOTRA
                         chType = gIO.TT;
                     else
                         chType = channelTypeCode[i];
+                    bool filled = rangeL[i, chType] != rangeH[i, chType];
 
                     // Channel 0 has its own boxes. Every later index reuses the channel 1 boxes.
                     if (i == 0)
@@ -151,9 +151,9 @@ namespace LANNOTRA
                         // The clamp only narrows the source range to [rangeL, rangeH]. Target
                         // values are sent unchecked. The text box is rewritten so the screen shows
                         // the value that is actually written.
-                        if (Convert.ToSingle(txtSourceLow0.Text) < rangeL[i, chType])
+                        if (filled && Convert.ToSingle(txtSourceLow0.Text) < rangeL[i, chType])
                             txtSourceLow0.Text = rangeL[i, chType].ToString();
-                        if (Convert.ToSingle(txtSourceHigh0.Text) > rangeH[i, chType])
+                        if (filled && Convert.ToSingle(txtSourceHigh0.Text) > rangeH[i, chType])
                             txtSourceHigh0.Text = rangeH[i, chType].ToString();
 
                         
@@ -175,9 +175,9 @@ namespace LANNOTRA
                             txtSourceHigh1.Text = temp;
 
                         }
-                        if (Convert.ToSingle(txtSourceLow1.Text) < rangeL[i, chType])
+                        if (filled && Convert.ToSingle(txtSourceLow1.Text) < rangeL[i, chType])
                             txtSourceLow1.Text = rangeL[i, chType].ToString();
-                        if (Convert.ToSingle(txtSourceHigh1.Text) > rangeH[i, chType])
+                        if (filled && Convert.ToSingle(txtSourceHigh1.Text) > rangeH[i, chType])
                             txtSourceHigh1.Text = rangeH[i, chType].ToString();
 
                         

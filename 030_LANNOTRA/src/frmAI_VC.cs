@@ -1128,8 +1128,8 @@ namespace LANNOTRA
             }
             // For the DCON protocol (below 1), the combo index equals the two low FF bits, with
             // items formatString[0..2]. For Modbus the combo holds only [2] then optionally [0].
-            // FF format 0 maps to index 1 and anything else maps to index 0. With only one item,
-            // index 1 would be out of range.
+            // FF format 0 maps to the last index (1, or 0 when the combo holds one item) and
+            // anything else maps to index 0.
             if ((protocol < 1))
             {
                 cboDataFormat.SelectedIndex = (gIO.FF & 3);
@@ -1138,7 +1138,7 @@ namespace LANNOTRA
             {
                 if (((gIO.FF & 3) == 0))
                 {
-                    cboDataFormat.SelectedIndex = 1;
+                    cboDataFormat.SelectedIndex = cboDataFormat.Items.Count - 1;
                 }
                 else
                 {

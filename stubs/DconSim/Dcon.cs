@@ -196,8 +196,9 @@ namespace DconSim
             Add('#', "(" + X + ")", (m, g) =>
             {
                 int n = H(g, 1);
+                // DI counter (also on the AI modules with a DI: 7012D, 7014D)
+                if (m.DiCh > 0) return n < m.DiCh ? Ok(m) + m.Counter[n].ToString("D5") : null;
                 if (m.AiCh > 0) return n < m.AiCh ? ">" + AiText(m, n) : null;
-                if (m.DiCh > 0) return n < m.DiCh ? Ok(m) + m.Counter[n].ToString("D5") : null;   // DI counter
                 return null;
             });
             Add('$', "5(" + X + "{2})", (m, g) =>

@@ -79,8 +79,7 @@ namespace LANNOTRA.Tests
                 CmdDebug cmd = new CmdDebug("probe");
                 short mode = 0, doVal = 0, diVal = 0;
                 List<string> log = RunWindow<frmAI_VC>(io, false,
-                    // the first pass writes the full range of type 08 as the limits
-                    f => Find<TextBox>(f, "txtHiLimit0").Text == "10" && Find<Label>(f, "AIVal0").Text == "+04.250",
+                    f => Find<Label>(f, "AIVal0").Text == "+04.250",
                     f =>
                     {
                         Click(Find<CheckBox>(f, "DO:0"));
@@ -120,6 +119,35 @@ namespace LANNOTRA.Tests
                 Assert.Empty(log);
                 Assert.Equal(0, AIProtocol.GetSimpleAI_AlarmStatus_DIO(probe, ref cmd, ref mode, ref doVal, ref diVal));
                 Assert.Equal(0, mode);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void AIWindow_On7012D_KeepsTheModulesAlarmLimits()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CIO probe = Bus(8, "7012D", "B1.02");
+                CmdDebug cmd = new CmdDebug("probe");
+                float hi = 0;
+                Assert.Equal(0, AIProtocol.SetSimpleAI_AlarmLimit(probe, ref cmd, -1, 8, 1, 5f));
+                Assert.Equal(0, AIProtocol.SetSimpleAI_AlarmLimit(probe, ref cmd, -1, 8, 0, -5f));
+                List<string> log = RunWindow<frmAI_VC>(Bus(8, "7012D", "B1.02"), false,
+                    f => Find<Label>(f, "AIVal0").Text == "+04.250",
+                    f =>
+                    {
+                        Assert.Equal("5", Find<TextBox>(f, "txtHiLimit0").Text);
+                        Assert.Equal("-5", Find<TextBox>(f, "txtLoLimit0").Text);
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Equal(0, AIProtocol.GetSimpleAI_AlarmLimit(probe, ref cmd, -1, 1, ref hi));
+                Assert.Equal(5f, hi);
             }
             finally
             {

@@ -220,6 +220,45 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void AIWindow_On87024_SetPowerOnAndSafeValueKeepTheLiveOutputs()
+        {
+            IOAPI.uart_Open(1, 115200, 8, 0, 1);
+            try
+            {
+                CIO io = new CIO();
+                io.module.ID = "87024";
+                io.module.Firmware = "A1.02";
+                io.usePort = 1;
+                io.netAddress = 3;
+                io.useBaudrate = (int)BAUD.B_115200;
+                Assert.True(Document.LoadModuleINI("87024", ref io));
+                CmdDebug cmd = new CmdDebug("probe");
+                float[] before = new float[4], after = new float[4];
+                int hex = 0;
+                for (short ch = 0; ch < 4; ch++)
+                    Assert.Equal(0, AOProtocol.Read_AO(io, ref cmd, ch, 0, ref before[ch], ref hex));
+                List<string> log = RunWindow<frmAI_VC>(io, false,
+                    f => Find<Label>(f, "AOVal2", 1).Text == "10.000",
+                    f =>
+                    {
+                        Click(Find<Button>(f, "btnSetPowerOn"));
+                        Click(Find<Button>(f, "btnSetSafeValue"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                for (short ch = 0; ch < 4; ch++)
+                    Assert.Equal(0, AOProtocol.Read_AO(io, ref cmd, ch, 0, ref after[ch], ref hex));
+                Assert.Equal(before, after);
+                Assert.Equal(0, AOProtocol.GetPowerOn_AO(io, ref cmd, 0, 2, ref after[2], ref hex));
+                Assert.Equal(10f, after[2]);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
         public void AIWindow_Offline87024_SetsPowerOnAndSafeValuesInTheDatabaseAndSaves()
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
