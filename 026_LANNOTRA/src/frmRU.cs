@@ -628,9 +628,9 @@ namespace LANNOTRA
                     wantConfigSlotID[i] = "Empty";
                     OffLineIO.RemoveOfflineIO(i);
                     slotCmdList[i] = OffLineIO.AutoConfigCmd[i];
-                    // A fresh CIO drops the slot address, link settings and offline flag set in
-                    // the constructor. A later selection on this slot starts from those defaults.
-                    offIO[i] = new CIO();
+                    // The slot keeps its address, link settings and offline flag; only its module
+                    // is cleared, so a later selection on this slot loads the module again.
+                    offIO[i].module.ID = string.Empty;
 
                 }
                 else
@@ -719,6 +719,7 @@ namespace LANNOTRA
                     result = DialogResult.Yes;
                     pbConfig.Value = 0;
                     msg2 = "";
+                    errorFlg = false;
                     msg = "Slot " + i + "  .......";
                     // Writes get 5 retries and the longer per-baud timeout. Both are restored at
                     // the end of each slot pass, retry to 1 rather than to its earlier value.
@@ -788,9 +789,8 @@ namespace LANNOTRA
                     if (result == DialogResult.Yes)
                     {
                         // Commands are written only for real module IDs of five or more
-                        // characters. The blank marker and short IDs skip this. errorFlg is never
-                        // reset, so after one failed ID or firmware write all later slots skip
-                        // their commands too.
+                        // characters. The blank marker and short IDs skip this, and so does a slot
+                        // whose ID or firmware write failed.
                         if (!errorFlg && wantConfigSlotID[i].Length >= 5)
                         {
                             if (slotCmdList[i].Count > 0)
@@ -810,10 +810,8 @@ namespace LANNOTRA
                                     tempRetCnt = RU87Protocol.SetHotSwapSlotCmdCnt(gIO, ref cmd, i, (ushort)slotCmdList[i].Count);
                                 }
 
-                                // A failed count write still toggles start and stop flags and then
-                                // returns from the whole method. Later slots are not written, and
-                                // the monitor restart at the end is skipped, so runFlag and timer1
-                                // stay off.
+                                // A failed count write still toggles start and stop flags, then the
+                                // slot is reported as failed and the next slot is written.
                                 if (tempRetCnt != 0)
                                 {
                                     msg2 += "Write command count failed at slot " + i + "\n";
@@ -822,39 +820,40 @@ namespace LANNOTRA
                                     ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)1);
                                     cmd = new CmdDebug("SetHotSwapSlotCmdStopFlag_" + i);
                                     ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)0);
-
-                                    return;
                                 }
-                                //write here start flag = 1
-                                cmd = new CmdDebug("SetHotSwapSlotCmdStartFlag_" + i);
-                                // The command writes are framed by start flag 1 before and stop
-                                // flag 0 after. Per-command failures are logged but do not stop
-                                // the rest.
-                                ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)1);
-                                if (ret != 0)
-                                    msg2 += "Start command flag failed at slot " + i + "\n";
-                                foreach (string cmdStr in slotCmdList[i])
+                                else
                                 {
-                                    //將cmd 寫入到 
-                                    cmd = new CmdDebug("SetHotSwapSlotCmd_" + i + "_" + idx);
-                                    tempRet = RU87Protocol.SetHotSwapSlotCmd(gIO, ref cmd, i, (short)0, cmdStr);
-                                    if (tempRet != 0)
+                                    //write here start flag = 1
+                                    cmd = new CmdDebug("SetHotSwapSlotCmdStartFlag_" + i);
+                                    // The command writes are framed by start flag 1 before and stop
+                                    // flag 0 after. Per-command failures are logged but do not stop
+                                    // the rest.
+                                    ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)1);
+                                    if (ret != 0)
+                                        msg2 += "Start command flag failed at slot " + i + "\n";
+                                    foreach (string cmdStr in slotCmdList[i])
                                     {
-                                        msg2 += "Write " + idx + " command failed at slot " + i + "\n";
+                                        //將cmd 寫入到 
+                                        cmd = new CmdDebug("SetHotSwapSlotCmd_" + i + "_" + idx);
+                                        tempRet = RU87Protocol.SetHotSwapSlotCmd(gIO, ref cmd, i, (short)0, cmdStr);
+                                        if (tempRet != 0)
+                                        {
+                                            msg2 += "Write " + idx + " command failed at slot " + i + "\n";
+                                        }
+                                        idx++;
+                                        pbConfig.Value = idx;
+                                        if (offIO[i].module.ID == "87082" && offIO[i].TT == 0x51)
+                                        {
+                                            if (idx == 4)
+                                                break;
+                                        }
                                     }
-                                    idx++;
-                                    pbConfig.Value = idx;
-                                    if (offIO[i].module.ID == "87082" && offIO[i].TT == 0x51)
-                                    {
-                                        if (idx == 4)
-                                            break;
-                                    }
+                                    //write here stop flag =0
+                                    cmd = new CmdDebug("SetHotSwapSlotCmdStopFlag_" + i);
+                                    ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)0);
+                                    if (ret != 0)
+                                        msg2 += "Stop command flag failed at slot " + i + "\n";
                                 }
-                                //write here stop flag =0
-                                cmd = new CmdDebug("SetHotSwapSlotCmdStopFlag_" + i);
-                                ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)0);
-                                if (ret != 0)
-                                    msg2 += "Stop command flag failed at slot " + i + "\n";
                             }
                         }
                     }
@@ -883,10 +882,11 @@ namespace LANNOTRA
             {
             }
             // Reached also after any exception, since the catch is empty. RunMonitor loops until
-            // runFlag goes false, so this method does not return until then.
+            // runFlag goes false, so this method does not return until then: the blink timer
+            // starts first.
             runFlag = true;
-            RunMonitor();
             timer1.Enabled = true;
+            RunMonitor();
         }
 
         private void LoadData()
@@ -1070,7 +1070,7 @@ namespace LANNOTRA
                 filename = openFDlg.FileName;
                 secFlg = false;
 
-                string[] dir = filename.Split('\\');
+                string[] dir = filename.Split('\\', '/');
                 string iniFilename = dir[dir.Length - 1];
                 string Path = filename.Substring(0, filename.Length - iniFilename.Length);
                 Log lgAutoConfig = new Log(Path, iniFilename);
@@ -1230,7 +1230,10 @@ namespace LANNOTRA
                     }
 
                     // Headers are matched exactly, so spacing or case differences are not
-                    // recognised and their lines go to the current section.
+                    // recognised and their lines go to the current section. A slot header ends
+                    // the section before it, also where Save left out the slots between.
+                    if (configLine.StartsWith("[Slot"))
+                        cmdFlg = new bool[8];
                     if (configLine == "[SYSTEM]")
                     {
                         secFlg = true;
@@ -1471,10 +1474,9 @@ namespace LANNOTRA
                 isAllSlotOK = true;
                 for (i = 0; i < slotCount; i++)
                 {
-                    // A slot counts as faulty for codes 3 to 127 and above 129. So 0, 1, 2, 128
-                    // and 129 keep system ready solid, though 129's own text reports an INIT* pin
-                    // failure.
-                    if ((slotConfigStatus[i] >= 3 && slotConfigStatus[i] < 128) || slotConfigStatus[i] > 129)
+                    // A slot counts as faulty for codes 3 to 127 and from 129 up. So 0, 1, 2 and
+                    // 128 keep system ready solid.
+                    if ((slotConfigStatus[i] >= 3 && slotConfigStatus[i] < 128) || slotConfigStatus[i] > 128)
                         isAllSlotOK = false;
                 }
                 if (isAllSlotOK)
@@ -1693,11 +1695,15 @@ namespace LANNOTRA
             List<string> docComment = new List<string>();
             for (short i = 0; i < slotCount; i++)
             {
-                // Each qualifying slot replaces docComment, so only the last configured slot's
-                // comments are written.
+                // Each configured slot adds the comments of its own module; they show the unit's
+                // address plus slot + 1.
                 if (wantConfigSlotID[i] != " " && wantConfigSlotID[i] != "Empty")
                 {
-                    docComment = OffLineIO.IOConfigComment(i, gIO);
+                    CIO slotIO = new CIO();
+                    slotIO.module = offIO[i].module;
+                    slotIO.netAddress = gIO.netAddress;
+                    slotIO.useBaudrate = offIO[i].useBaudrate;
+                    docComment.AddRange(OffLineIO.IOConfigComment(i, slotIO));
                 }
             }
             foreach (string sCmt in docComment)
@@ -1723,7 +1729,7 @@ namespace LANNOTRA
             }
             if (saveDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                string[] dir = saveDlg.FileName.Split('\\');
+                string[] dir = saveDlg.FileName.Split('\\', '/');
                 string filename = dir[dir.Length - 1];
                 ePath = saveDlg.FileName.Substring(0, saveDlg.FileName.Length - filename.Length);
                 Log lgAutoConfig = new Log(ePath, filename);

@@ -254,6 +254,187 @@ namespace LANNOTRA.Tests
             }
         }
 
+        private static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control x in c.Controls)
+            {
+                yield return x;
+                foreach (Control y in All(x))
+                    yield return y;
+            }
+        }
+
+        /// <summary>
+        /// Opens the unit's window through Utility.LoadIO while timers answer its dialogs (Yes; the
+        /// description; file as the file name) and activate it; once the monitor has read the slots,
+        /// act runs (it may block in the window's monitor loop); the window closes once done
+        /// returns true or after 60 s. Returns the exceptions of act.
+        /// </summary>
+        private static string RunUnit(string file, Action<frmRU> act, Func<frmRU, bool> done)
+        {
+            string errors = "";
+            DateTime limit = DateTime.Now.AddSeconds(60);
+            List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
+            Every(timers, t =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (o is frmRU || !o.Visible)
+                        continue;
+                    Button yes = All(o).OfType<Button>().FirstOrDefault(b => new[] { "Yes", "OK", "Save", "Open" }.Contains(b.Text.Replace("&", "")));
+                    if (o is frmDes)
+                        Find<TextBox>(o, "txtDescription").Text = "ru test";
+                    ComboBox name = All(o).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (name != null)
+                        name.Text = file;
+                    if (yes != null)
+                        yes.PerformClick();
+                    else
+                        o.Close();
+                }
+                return false;
+            });
+            Every(timers, t =>
+            {
+                if (Window() == null)
+                    return false;
+                RaiseActivated(Window());
+                return true;
+            });
+            Every(timers, t =>
+            {
+                frmRU ru = Window();
+                if (ru == null || Find<Label>(ru, "ScanIO2").Text != "87017")
+                    return false;
+                t.Stop();
+                try
+                {
+                    act(ru);
+                }
+                catch (Exception x)
+                {
+                    errors += x.ToString();
+                }
+                return true;
+            });
+            Every(timers, t =>
+            {
+                frmRU ru = Window();
+                if (ru == null || (DateTime.Now < limit && errors == "" && !done(ru)))
+                    return false;
+                t.Stop();
+                ru.Close();
+                return true;
+            });
+            try
+            {
+                Assert.True(Utility.LoadIO(Platform.GetAppPath() + "\\system\\ioLib\\HotSwap.dll", Unit(), false));
+            }
+            finally
+            {
+                timers.ForEach(t => t.Stop());
+            }
+            return errors;
+        }
+
+        private static int Written(frmRU ru)
+        {
+            return Find<ListBox>(ru, "lstConfigResult").Items.Cast<object>().Count(o => o.ToString().StartsWith("*"));
+        }
+
+        [Fact]
+        public void EmptyThenAModuleOnASlot_IsWrittenAndTheLightsBlinkAgain()
+        {
+            CIO unit = Unit();
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string result = "";
+            bool blinking = false;
+            try
+            {
+                string errors = RunUnit("", ru =>
+                {
+                    Find<TabControl>(ru, "tabAutoConfig").SelectedTab = (TabPage)Find<Control>(ru, "tbAotoConfig");
+                    ComboBox cbo = Find<ComboBox>(ru, "IOList1");
+                    cbo.SelectedIndex = cbo.Items.IndexOf("87058");
+                    cbo.SelectedIndex = 0;
+                    cbo.SelectedIndex = cbo.Items.IndexOf("87058");
+                    Find<Button>(ru, "btnWriteTo87Pn").PerformClick();
+                }, ru =>
+                {
+                    if (Written(ru) < 4)
+                        return false;
+                    result = string.Join("\n", Find<ListBox>(ru, "lstConfigResult").Items.Cast<object>());
+                    blinking = Field<System.Windows.Forms.Timer>(ru, "timer1").Enabled;
+                    return true;
+                });
+                Assert.Equal("", errors);
+                Assert.DoesNotContain("Failed", result);
+                Assert.True(blinking);
+                CmdDebug cmd = new CmdDebug("check");
+                string id = string.Empty;
+                ushort count = 0;
+                Assert.Equal(0, RU87Protocol.GetSlotEEPID(unit, ref cmd, 1, ref id));
+                Assert.Equal("87058", id);
+                Assert.Equal(0, RU87Protocol.GetHotSwapSlotCmdCnt(unit, ref cmd, 1, ref count));
+                Assert.True(count > 0);
+            }
+            finally
+            {
+                CmdDebug cmd = new CmdDebug("restore");
+                RU87Protocol.WriteSlotEEPID(unit, ref cmd, 1, " ");
+                RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, 1, 0);
+                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 1);
+                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 0);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void SaveConfiguration_WritesEachSlotsCommentsAndLoadWritesItBack()
+        {
+            CIO unit = Unit();
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ru_test.ini");
+            System.IO.File.Delete(file);
+            try
+            {
+                string errors = RunUnit(file, ru =>
+                {
+                    Find<Button>(ru, "btnSaveConfig").PerformClick();
+                    Find<Button>(ru, "btnLoadConfig").PerformClick();
+                }, ru => Written(ru) == 4);
+                Assert.Equal("", errors);
+                List<string> lines = System.IO.File.ReadAllLines(file).ToList();
+                Assert.Contains("Description=ru test", lines);
+                Assert.DoesNotContain("ID=RU-87P4", lines);
+                int comments0 = lines.IndexOf("[Slot0 Configurations]"), comments2 = lines.IndexOf("[Slot2 Configurations]");
+                Assert.True(comments0 > 0 && comments2 > comments0);
+                Assert.Equal("ID=87057", lines[comments0 + 1]);
+                Assert.Equal("ID=87017", lines[comments2 + 1]);
+                CmdDebug cmd = new CmdDebug("check");
+                foreach (short slot in new short[] { 0, 2 })
+                {
+                    ushort count = 0;
+                    Assert.Equal(0, RU87Protocol.GetHotSwapSlotCmdCnt(unit, ref cmd, slot, ref count));
+                    Assert.Equal("TOTAL=" + count.ToString("X"), lines[lines.IndexOf("[Slot" + slot + "]") + 2]);
+                    Assert.True(count > 0);
+                }
+            }
+            finally
+            {
+                CmdDebug cmd = new CmdDebug("restore");
+                foreach (short slot in new short[] { 0, 2 })
+                {
+                    RU87Protocol.WriteSlotEEPID(unit, ref cmd, slot, slot == 0 ? "87057" : "87017");
+                    RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
+                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
+                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);
+                }
+                System.IO.File.Delete(file);
+                IOAPI.uart_Close(1);
+            }
+        }
+
         [Fact]
         public void OpenUnit_ShowsTheTextsOfTheChosenLanguage()
         {
