@@ -583,7 +583,7 @@ namespace LANNOTRA
                     {
 
                         // "Empty" clears the wanted ID but leaves offIO[i] and slotCmdList[i] as
-                        // they were, unlike OnSelectIOChanged which also replaces them.
+                        // they were, unlike OnSelectIOChanged which also clears them.
                         if (config == "Empty")
                         {
                             wantConfigSlotID[i] = "Empty";
