@@ -554,10 +554,10 @@ namespace LANNOTRA
                 cboBaudrate.SelectedIndex = 10 - gIO.useBaudrate;
                 baudrateIndex = cboBaudrate.SelectedIndex;
 
-                cboChecksum.SelectedIndex = gIO.useChecksum;
-                // checksumIndex is taken from bit 6 of FF, not from the combo, so the change test
-                // in UpdateModuleConfig compares against what the module reported.
+                // checksumIndex is taken from bit 6 of FF, so the combo and the change test in
+                // UpdateModuleConfig start from what the module (or the file) holds.
                 checksumIndex = (gIO.FF & 0x40) >> 6;
+                cboChecksum.SelectedIndex = checksumIndex;
 
                 if (gIO.useParity == CIO.PARITY_NONE)
                 {
@@ -605,10 +605,10 @@ namespace LANNOTRA
             short pd = 0;
 
             #region Getݲ
-            ffBit[6] = (byte)(checksumIndex);
+            ffBit[6] = (byte)(cboChecksum.SelectedIndex);
             byte Val = 0x00;
             // Same packing as in GetConfig; ffBit[6] is overwritten first so the checksum bit
-            // comes from checksumIndex, the value read at load.
+            // comes from the checksum combo.
             for (int i = 0; i < 8; i++) Val += (Byte)(ffBit[i] << i);
             #endregion
 

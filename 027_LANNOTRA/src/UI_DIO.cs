@@ -161,11 +161,11 @@ namespace LANNOTRA
 				}
 				else
 				{
-					// This assignment is always overwritten by the chain below, which ends in an
-					// else. Only the parity chain puts the "t" test first.
+					// The "t" test heads the chain, as in the parity chain, so the tM modules (IDs
+					// shorter than four characters) never reach the Substring(0,4) tests.
 					if(this.ID.IndexOf("t") >= 0)
 						supportDelay = true;
-					if(this.ID.Substring(0,2)=="20" || this.ID.IndexOf("ZT") >= 0)
+					else if(this.ID.Substring(0,2)=="20" || this.ID.IndexOf("ZT") >= 0)
 						supportDelay = false;
 					else if(this.ID.Substring(0,4) == "7041" && this.Firmware >= 45568)
 						supportDelay = true;

@@ -356,8 +356,10 @@ namespace LANNOTRA
                     io.usePort = Convert.ToInt16(cboComport.Text.Substring(3));
                     string moduleID = "";
                     // GetOfflineIOFromFile fills moduleID from the file, and that ID, not the
-                    // combo box, is compared with the searched module below.
-                    io = OffLineIO.GetOfflineIOFromFile(io, Document.remoteConfigPath, configFile, ref moduleID);
+                    // combo box, is compared with the searched module below. A file it refuses
+                    // (null) ends the load and io stays for the next file.
+                    if (OffLineIO.GetOfflineIOFromFile(io, Document.remoteConfigPath, configFile, ref moduleID) == null)
+                        return;
 
                     bool initAct = Document.LoadModuleINI(io.module.ID, ref io);
 
@@ -372,7 +374,15 @@ namespace LANNOTRA
 
                     int InInitMode = 0;
                     string searchedID = string.Empty;
+                    // A module in INIT* talks 9600 (7K, tM) or 115200, as on the select path,
+                    // whatever baud the file holds; the file's baud is kept for the write.
+                    int fileBaudrate = io.useBaudrate;
+                    if ((io.module.ID.Substring(0, 1) == "7") || (io.module.ID.Substring(0, 1).ToLower() == "t"))
+                        io.useBaudrate = 6;
+                    else
+                        io.useBaudrate = 10;
                     bool initWork = Utility.SearchINITIO(io, ref searchedID, ref InInitMode);
+                    io.useBaudrate = fileBaudrate;
                     io.isOffline = true;
                     string comfirmID = string.Empty;
                     // A module that answers with another ID stops the load before the comments are
@@ -390,10 +400,10 @@ namespace LANNOTRA
                         }
                     }
                     // With no working init mode, the instruction about the INIT* switch is shown
-                    // only when InInitMode is 0, so any other value returns without a message.
+                    // when SearchINITIO found the switch at its normal side (-1).
                     if (initWork == false)
                     {
-                        if (InInitMode == 0)
+                        if (InInitMode == -1)
                         {
                             comfirmID = "Module INIT* switch is not at Init side,\n";
                             comfirmID += "or INIT* is not connected to GND, \n";
@@ -458,8 +468,6 @@ namespace LANNOTRA
         {
             ShowComment(false);
 
-            // io can be null here because GetOfflineIOFromFile replaces it with its own return
-            // value.
             if (io == null)
             {
                 MessageBox.Show("Invalid Configuration file for " + configFile, "Load File Error");

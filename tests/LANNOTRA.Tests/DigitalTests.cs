@@ -150,6 +150,44 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// Checksum Enable on the configuration page of the 7050 at INIT* (it answers at 00 and
+        /// without a checksum whatever it holds) is written to the module.
+        /// </summary>
+        [Fact]
+        public void ConfigPage_ChecksumEnable_ReachesTheModule()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CIO probe = Bus(0, "7050", "A1.03");
+                CmdDebug cmd = new CmdDebug("SetModuleConfig");
+                Assert.Equal(0, Protocol.SetModuleConfig(probe, ref cmd, 0, 0x40, 0x06, 0x00));
+                bool clicked = false;
+                // Write reports the link change in a message box and closes the window: clicked
+                // from the message loop, so that RunWindow's timer closes the box
+                List<string> log = RunWindow<UI_DIO>(Bus(0, "7050", "A1.03"), false, new List<string>(),
+                    f =>
+                    {
+                        if (!clicked)
+                        {
+                            clicked = true;
+                            Find<ComboBox>(f, "cboChecksum").SelectedIndex = 1;
+                            f.BeginInvoke((Action)(() => Click(Find<Button>(f, "btnSetting"))));
+                        }
+                        return false;
+                    });
+                Assert.Equal(new[] { "window ended at step 0" }, log);
+                byte tt = 0, cc = 0, ff = 0;
+                Assert.Equal(0, Protocol.GetModuleConfig(probe, ref cmd, ref tt, ref cc, ref ff));
+                Assert.Equal(0x40, ff & 0x40);
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
         [Fact]
         public void OfflineProtocol_ReadsAndWritesTheCommandDatabase()
         {

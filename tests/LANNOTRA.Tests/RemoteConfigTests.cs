@@ -127,6 +127,82 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// Configure I/O by File as a user does it: a file that is not a configuration, then the
+        /// 7050's file saved at 19200. The 7050 at INIT* (9600) is found, its window opens and
+        /// its Write sets the module to 19200.
+        /// </summary>
+        [Fact]
+        public void RemoteWindow_ByFile_WrongFileThen19200File_WritesTheModule()
+        {
+            CIO io = OfflineRemote7050();
+            OffLineIO.SetCmd(io, 0, 0, ref idx, "25", "MODULE_CONFIG", "01400700");
+            OffLineIO.INIComment = new List<string>();
+            string path = Document.remoteConfigPath;
+            Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7050.ini"));
+            Write(path, "R0_NOTES.ini", "not a configuration");
+
+            List<string> boxes = new List<string>();
+            string file = null;
+            bool written = false;
+            int ticks = 0;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            frmRemoteConfig form = new frmRemoteConfig();
+            Timer t = new Timer();
+            t.Interval = 300;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Visible && o != form).ToList())
+                {
+                    if (o.GetType().Name.IndexOf("MessageBox") >= 0)
+                    {
+                        boxes.Add(o.Text);
+                        o.Close();
+                    }
+                    else if (o.GetType().Name.IndexOf("Dialog") >= 0 && file != null)
+                    {
+                        all(o).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path + file;
+                        file = null;
+                        all(o).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                    else if (o is UI_DIO && !written)
+                    {
+                        written = true;
+                        o.BeginInvoke((Action)(() => Click(Find<Button>(o, "btnSetting"))));
+                    }
+                    else if (o is UI_DIO && (boxes.Count > 0 || ++ticks > 40))
+                        o.Close();
+                }
+            };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Find<ComboBox>(form, "cboComport").SelectedItem = "COM1";
+                t.Start();
+                file = "R0_NOTES.ini";
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.False(Find<Button>(form, "btnOK").Visible);
+                file = "R0_7050.ini";
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.True(Find<Button>(form, "btnOK").Visible);
+                Click(Find<Button>(form, "btnOK"));
+                Assert.Equal(new[] { "Configure 7050 OK" }, boxes);
+
+                CIO init = new CIO();
+                init.netAddress = 0;
+                IOAPI.uart_Open(1, 9600, 8, 0, 1);
+                Assert.Equal("!00400700", Reply(init, "$002"));
+            }
+            finally
+            {
+                t.Stop();
+                IOAPI.uart_Close(1);
+                form.Close();
+            }
+        }
+
         [Fact]
         public void SlotFile_AppliedToBackplaneSlot_ChangesTheSlotModule()
         {
