@@ -247,8 +247,16 @@ namespace LANNOTRA
 
 					// Both a Substring test and exact IDs such as "7050" are used here, so "7050A"
 					// misses this branch and falls through to the next one. The order of these
-					// branches decides which default DI active level is chosen.
-					if((this.ID.Substring(0,4) == "7041" || this.ID.Substring(0,4) == "7044" || this.ID == "7050" || this.ID == "7053D" || this.ID.Substring(0,4) == "7053" || this.ID == "7060" || this.ID.Substring(0,4) == "7063" || this.ID.Substring(0,4) == "7065") && this.Firmware >= 45319)
+					// branches decides which default DI active level is chosen. The "t" modules come
+					// first (their IDs are shorter than four characters), then Z/"20" modules below
+					// override whatever was set. A "t" module whose ID also starts with Z ends up with
+					// defaultDIActive 0.
+					if(this.ID.IndexOf("t") >= 0)
+					{
+						gIO.module.hasDIActive = true;
+						gIO.module.defaultDIActive = 1;
+					}
+					else if((this.ID.Substring(0,4) == "7041" || this.ID.Substring(0,4) == "7044" || this.ID == "7050" || this.ID == "7053D" || this.ID.Substring(0,4) == "7053" || this.ID == "7060" || this.ID.Substring(0,4) == "7063" || this.ID.Substring(0,4) == "7065") && this.Firmware >= 45319)
 					{
 						gIO.module.hasDIActive = true;
 						gIO.module.defaultDIActive = 0;
@@ -266,15 +274,6 @@ namespace LANNOTRA
 						gIO.module.defaultDIActive = 1;
 					}
 
-
-					// These checks come after the model branches, so "t" modules and then Z/"20"
-					// modules override whatever the model branch set. A "t" module whose ID also
-					// starts with Z ends up with defaultDIActive 0.
-					if(this.ID.IndexOf("t") >= 0)
-					{
-						gIO.module.hasDIActive = true;
-						gIO.module.defaultDIActive = 1;
-					}
 
 					if(this.ID.Substring(0,1)=="Z" || this.ID.Substring(0,2)=="20")
 					{
