@@ -65,8 +65,7 @@ namespace LANNOTRA
         /// </summary>
         private bool searchFlag;
         /// <summary>
-        /// Set by btnSearch_Click from cboClientPort. runMonitor also closes this port when a
-        /// Modbus command string cannot be converted.
+        /// Set by btnSearch_Click from cboClientPort.
         /// </summary>
         private short port;         //search port
 
@@ -696,6 +695,8 @@ namespace LANNOTRA
 
             //get Filename stamp
             fPattern.fileStamp = System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Day.ToString() + "_" + System.DateTime.Now.Hour.ToString() + ".csv";
+            // The hour the open file's stamp names; its File Interval counts from there.
+            DateTime fileHour = DateTime.Today.AddHours(DateTime.Now.Hour);
             //Save
             if (ckLogToFile.Checked)
             {
@@ -742,8 +743,8 @@ namespace LANNOTRA
                     for (int ln = 0; ln < loggerList.Count; ln++)
                     {
                         short addr = 0;
-                        // Must match the format of fileStamp set before the loop, since any
-                        // difference starts a new file.
+                        // The stamp of the next file, in the format of fileStamp set before
+                        // the loop.
                         string tStamp = System.DateTime.Now.Month.ToString() + "_"
                             + System.DateTime.Now.Day.ToString() + "_"
                             + System.DateTime.Now.Hour.ToString() + ".csv";//For save new file
@@ -833,10 +834,15 @@ namespace LANNOTRA
                                     catch (Exception ex)
                                     {
                                         EventCenter.Raise("Command String Format Error", ex.Message);
-                                        // Leaves runMonitor at once, so the report list update and
-                                        // the writer close after the while loop are not run on
-                                        // this path.
-                                        IOAPI.uart_Close((short)port);
+                                        // Leaves runMonitor at once, ending the run: the command's
+                                        // port and the report file are closed here, the report
+                                        // list is not updated.
+                                        IOAPI.uart_Close(log.io.usePort);
+                                        runFlag = false;
+                                        if (fPattern.useLog != null)
+                                        {
+                                            fPattern.useLog.Close();
+                                        }
                                         return;
                                     }
                                     byte[] recData = new byte[1024];
@@ -1029,12 +1035,13 @@ namespace LANNOTRA
                                 }
                                 if (ckLogToFile.Checked)
                                 {
-                                    // fileStamp holds month_day_hour, e.g. "3_7_14.csv", so a new
-                                    // file starts when the hour of a send differs from the open
-                                    // file's. The closed file is added to cboReportList for
-                                    // viewing.
-                                    if (fPattern.fileStamp != tStamp)
+                                    // fileStamp holds month_day_hour, e.g. "3_7_14.csv", and a new
+                                    // file starts once the File Interval (hours) has passed since
+                                    // the open file's hour; never for Endless (-1). The closed
+                                    // file is added to cboReportList for viewing.
+                                    if (fPattern.saveInterval > 0 && DateTime.Now >= fileHour.AddHours(fPattern.saveInterval))
                                     {
+                                        fileHour = DateTime.Today.AddHours(DateTime.Now.Hour);
                                         cboReportList.Items.Add(fPattern.fileName + fPattern.fileStamp);
                                         index++;
                                         cboReportList.SelectedIndex = index;
@@ -1274,11 +1281,10 @@ namespace LANNOTRA
                 string[] dir = p.Split(new char[] { '\\', '/' });
                 configFile = dir[dir.Length - 1];
                 //Extract a File Name Only.
-                string[] temp = configFile.Split(new char[] { '.' });
-                // Keeps the text before the first dot: "Cmd_Config.csv" gives "Cmd_Config", so the
-                // file settings are looked up as "Cmd_Config_FileConfig.csv", the name
+                // Drops only the last extension: "cmd_config.txt.csv" gives "cmd_config.txt", so the
+                // file settings are looked up as "cmd_config.txt_FileConfig.csv", the name
                 // btnSave_Click writes.
-                configFile = temp[0];
+                configFile = Path.GetFileNameWithoutExtension(configFile);
                 files = string.Empty;
                 for (int i = 0; i < (dir.Length - 1); i++)
                 {
@@ -1433,8 +1439,8 @@ namespace LANNOTRA
                             string l = Read2[1];
                             string[] e2 = l.Split(new char[] { ',' });
                             // Row 1 of the file settings is read again for each command. The
-                            // values go into fPattern, which SaveFileMode rebuilds from the
-                            // controls when Start is pressed.
+                            // values go into fPattern and, after the loop, into the controls,
+                            // from which SaveFileMode rebuilds fPattern when Start is pressed.
                             fPattern.ifDefaultName = Convert.ToBoolean(e2[0]);
                             fPattern.fileName = e2[1];
                             if (e2[2] == "Overwrite")//mode
@@ -1450,6 +1456,10 @@ namespace LANNOTRA
                         }
                         cnt++;
                     }
+                    ckFileName.Checked = fPattern.ifDefaultName;
+                    txtFileName.Text = fPattern.fileName;
+                    cboFileMode.SelectedIndex = fPattern.saveMode;
+                    cboFileInterval.SelectedIndex = Array.IndexOf(new int[] { 1, 6, 12, 24, 48, 72, -1 }, (int)fPattern.saveInterval);
                     // Selecting the first entry fires lstCmd_SelectedIndexChanged, which loads it
                     // into the edit controls.
                     lstCmd.SelectedIndex = 0;
@@ -1796,7 +1806,7 @@ namespace LANNOTRA
             // path is known.
             if (configPath != string.Empty)
             { //Save data to exist config file
-                SaveCmdConfig(configPath, configFile);
+                SaveCmdConfig(configPath, configFile + ".csv");
             }
 
             btnModify.Enabled = false;

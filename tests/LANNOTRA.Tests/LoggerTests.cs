@@ -295,6 +295,47 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
+        public void Pattern_SavedUnderDefaultName_KeepsModifyAndFileSettings_RemoveLeavesSendingEntries()
+        {
+            frm_Logger f = Open();
+            try
+            {
+                Add(f, "$01M", 0, "!017060", 12);
+                Add(f, "$01F", 0, "!01A1.00", 12);
+                Add(f, "$012", 0, "!01400600", 12);
+                Find<CheckBox>(f, "ckFileName").Checked = false;
+                Find<TextBox>(f, "txtFileName").Text = "Pat";
+                Find<ComboBox>(f, "cboFileMode").SelectedIndex = 1;
+                Find<ComboBox>(f, "cboFileInterval").SelectedIndex = 3;
+                File.Delete(Path.Combine(dir, "cmd_config", "cmd_config.txt"));
+                AnswerFileDialog(Path.Combine(dir, "cmd_config", "cmd_config.txt"));
+                Click(f, "btnSave");
+                ListBox list = Find<ListBox>(f, "lstCmd");
+                list.SelectedIndex = 1;
+                Find<TextBox>(f, "txtCmpResponse").Text = "!01A1.06";
+                Click(f, "btnModify");
+                Find<CheckBox>(f, "ckFileName").Checked = true;
+                Find<ComboBox>(f, "cboFileInterval").SelectedIndex = 0;
+
+                AnswerFileDialog(Path.Combine(dir, "cmd_config", "cmd_config.txt.csv"));
+                Click(f, "btnLoad");
+                Assert.Equal(new[] { "[0]$01M==>!017060", "[1]$01F==>!01A1.06", "[2]$012==>!01400600" }, list.Items.Cast<string>());
+                Assert.Equal(new object[] { false, "Pat", 1, 3 }, new object[] { Find<CheckBox>(f, "ckFileName").Checked,
+                    Find<TextBox>(f, "txtFileName").Text, Find<ComboBox>(f, "cboFileMode").SelectedIndex, Find<ComboBox>(f, "cboFileInterval").SelectedIndex });
+                list.SelectedIndex = 0;
+                Click(f, "btnRemove");
+                Run(f, 300);
+                Assert.Equal(2, Find<ListView>(f, "LV").Items.Count);
+                Assert.Equal(new[] { "$01F", "!01A1.06", "True", "$012", "!01400600", "True" },
+                    new[] { Cell(f, 0, 1), Cell(f, 0, 2), Cell(f, 0, 5), Cell(f, 1, 1), Cell(f, 1, 2), Cell(f, 1, 5) });
+            }
+            finally
+            {
+                Done(f);
+            }
+        }
+
+        [Fact]
         public void CommandList_SavedToCmdConfigAndLoadedBack()
         {
             frm_Logger f = Open();
