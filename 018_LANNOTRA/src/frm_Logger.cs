@@ -1456,7 +1456,7 @@ namespace LANNOTRA
                         }
                         cnt++;
                     }
-                    ckFileName.Checked = fPattern.ifDefaultName;
+                    ckFileName.CheckState = fPattern.ifDefaultName ? CheckState.Checked : CheckState.Unchecked;
                     txtFileName.Text = fPattern.fileName;
                     cboFileMode.SelectedIndex = fPattern.saveMode;
                     cboFileInterval.SelectedIndex = Array.IndexOf(new int[] { 1, 6, 12, 24, 48, 72, -1 }, (int)fPattern.saveInterval);

@@ -320,8 +320,9 @@ namespace LANNOTRA.Tests
                 AnswerFileDialog(Path.Combine(dir, "cmd_config", "cmd_config.txt.csv"));
                 Click(f, "btnLoad");
                 Assert.Equal(new[] { "[0]$01M==>!017060", "[1]$01F==>!01A1.06", "[2]$012==>!01400600" }, list.Items.Cast<string>());
-                Assert.Equal(new object[] { false, "Pat", 1, 3 }, new object[] { Find<CheckBox>(f, "ckFileName").Checked,
-                    Find<TextBox>(f, "txtFileName").Text, Find<ComboBox>(f, "cboFileMode").SelectedIndex, Find<ComboBox>(f, "cboFileInterval").SelectedIndex });
+                TextBox name = Find<TextBox>(f, "txtFileName");
+                Assert.Equal(new object[] { false, "Pat", true, 1, 3 }, new object[] { Find<CheckBox>(f, "ckFileName").Checked,
+                    name.Text, name.Enabled, Find<ComboBox>(f, "cboFileMode").SelectedIndex, Find<ComboBox>(f, "cboFileInterval").SelectedIndex });
                 list.SelectedIndex = 0;
                 Click(f, "btnRemove");
                 Run(f, 300);
