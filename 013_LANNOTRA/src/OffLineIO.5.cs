@@ -195,11 +195,11 @@ namespace LANNOTRA
                                 case 3:
                                     // The character at offset 3 is a sign or prefix and is printed
                                     // before the number. The four hex digits at offset 4 are
-                                    // parsed as Int16 and divided by 100 in integer arithmetic
-                                    // before formatting. For example, "+03E8" prints "+10.00". A
+                                    // parsed as Int16 and divided by 100 before formatting. For
+                                    // example, "+03E8" prints "+10.00" and "+0032" "+00.50". A
                                     // value from 8000h upward is outside Int16 and throws
                                     // OverflowException.
-                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100));
+                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100f));
                                     break;
 
                                 case 4:
@@ -212,7 +212,7 @@ namespace LANNOTRA
                                 case 11:
                                     // This uses the same layout as index 3, but the divisor is 10.
                                     // For example, "+03E8" prints "+100.00".
-                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10)); //Alarm Limit
+                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10f)); //Alarm Limit
                                     break;
                             }
                             break;
@@ -235,7 +235,7 @@ namespace LANNOTRA
                                     break;
 
                                 case 3:
-                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100));
+                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100f));
                                     break;
 
                                 case 4:
@@ -249,9 +249,9 @@ namespace LANNOTRA
                                     // 87018P alarm limits are divided by 10, while the other
                                     // modules in this group are divided by 100.
                                     if (idStr == "87018P")
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10)); //Alarm Limit
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10f)); //Alarm Limit
                                     else
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100)); //Alarm Limit
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100f)); //Alarm Limit
                                     break;
 
                                 case 12:
@@ -276,9 +276,9 @@ namespace LANNOTRA
                                     // and above are shifted down by 256. For example, "F6" = 246
                                     // becomes -10, then /10 gives -1, which prints "-01.00".
                                     if (Convert.ToInt16(cmdStr.Substring(7, 2), 16) < 128)
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(7, 2), 16) / 10) + ""); //Alarm Limit
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(7, 2), 16) / 10f) + ""); //Alarm Limit
                                     else
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10) + ""); //Alarm Limit
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10f) + ""); //Alarm Limit
                                     break;
                             }
                             break;
@@ -308,9 +308,8 @@ namespace LANNOTRA
                                 case 13:
                                 case 14:
                                 case 15:
-                                    // Here there is no sign adjustment, so "F6" prints "24.00",
-                                    // not a negative value.
-                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(7, 2), 16) / 10));
+                                    // The byte is signed, as for 87019: "F6" prints "-01.00".
+                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", (sbyte)Convert.ToByte(cmdStr.Substring(7, 2), 16) / 10f));
                                     break;
                             }
                             break;
@@ -477,9 +476,9 @@ namespace LANNOTRA
                                     // and above minus 256, then /10. Indices 10 to 17 map to
                                     // channels 0 to 7.
                                     if (Convert.ToInt16(cmdStr.Substring(7, 2), 16) < 128)
-                                        lst.Add("CH" + (AutoConfigCmdIndex - 10) + "_TEMPERATURE_OFFSET=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16)) / 10) + "");
+                                        lst.Add("CH" + (AutoConfigCmdIndex - 10) + "_TEMPERATURE_OFFSET=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16)) / 10f) + "");
                                     else
-                                        lst.Add("CH" + (AutoConfigCmdIndex - 10) + "_TEMPERATURE_OFFSET=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10) + "");
+                                        lst.Add("CH" + (AutoConfigCmdIndex - 10) + "_TEMPERATURE_OFFSET=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10f) + "");
                                     break;
                                 case 18:
                                 case 19:
@@ -500,28 +499,28 @@ namespace LANNOTRA
                                     // A 9-character command means the alarm is disabled. Longer
                                     // commands carry a seven-character limit at offset 4, a mode
                                     // letter at offset 13 and the DO channel at offset 15. Indices
-                                    // 18 to 24 are low alarms for CH0 to CH6, and 25 to 33 are
-                                    // high alarms for CH0 to CH8.
+                                    // 18 to 25 are low alarms for CH0 to CH7, and 26 to 33 are
+                                    // high alarms for CH0 to CH7.
                                     if (cmdStr.Length == 9)
                                     {
-                                        if (AutoConfigCmdIndex < 25)
+                                        if (AutoConfigCmdIndex < 26)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 18) + "_LOW_ALARM=ALARM MODE [ DISABLE ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 25) + "_HIGH_ALARM=ALARM MODE [ DISABLE ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 26) + "_HIGH_ALARM=ALARM MODE [ DISABLE ]");
                                     }
                                     else if (cmdStr.Substring(13, 1) == "M")
                                     {
-                                        if (AutoConfigCmdIndex < 25)
+                                        if (AutoConfigCmdIndex < 26)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 18) + "_LOW_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 25) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 26) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                     }
                                     else if (cmdStr.Substring(13, 1) == "L")
                                     {
-                                        if (AutoConfigCmdIndex < 25)
+                                        if (AutoConfigCmdIndex < 26)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 18) + "_LOW_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 25) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 26) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                     }
 
                                     break;
@@ -556,7 +555,7 @@ namespace LANNOTRA
                                     lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + Var.BooleanStr[Convert.ToInt16(cmdStr.Substring(3, 1))]);
                                     break;
                                 case 3:
-                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100));
+                                    lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100f));
                                     break;
                                 case 4:
                                 case 5:
@@ -571,9 +570,9 @@ namespace LANNOTRA
                                     // 87019Z divides alarm limits by 100, and 87018Z divides them
                                     // by 10.
                                     if (idStr == "87019Z")
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100));
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 100f));
                                     else
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10));
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + cmdStr.Substring(3, 1) + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(4, 4), 16) / 10f));
                                     break;
                                 case 14:
                                 case 15:
@@ -598,9 +597,9 @@ namespace LANNOTRA
                                 case 32:
                                 case 33:
                                     if (Convert.ToInt16(cmdStr.Substring(7, 2), 16) < 128)
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(7, 2), 16) / 10) + "");
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", Convert.ToInt16(cmdStr.Substring(7, 2), 16) / 10f) + "");
                                     else
-                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10) + "");
+                                        lst.Add(AutoConfigTitle[slot][AutoConfigCmdIndex] + "=" + string.Format("{0:00.00}", (Convert.ToInt16(cmdStr.Substring(7, 2), 16) - 256) / 10f) + "");
                                     break;
                             }
                             break;
@@ -653,9 +652,9 @@ namespace LANNOTRA
                                 case 19:
                                 case 20:
                                 case 21:
-                                    // The channel number is the index minus 12. For example, index
-                                    // 16 prints CH4 and index 21 prints CH9.
-                                    lst.Add("CH" + (AutoConfigCmdIndex - 12) + "_INPUT_RANGE=[&" + cmdStr.Substring(6, 2) + "h] " + Var.gsRangeCode[Convert.ToInt16(cmdStr.Substring(6, 2), 16)]);
+                                    // The channel number is the index minus 16. For example, index
+                                    // 16 prints CH0 and index 21 prints CH5.
+                                    lst.Add("CH" + (AutoConfigCmdIndex - 16) + "_INPUT_RANGE=[&" + cmdStr.Substring(6, 2) + "h] " + Var.gsRangeCode[Convert.ToInt16(cmdStr.Substring(6, 2), 16)]);
                                     break;
 
                                 case 22: //Channel 0 Alarm
@@ -672,26 +671,26 @@ namespace LANNOTRA
                                 case 33:
                                     if (cmdStr.Length == 9)
                                     {
-                                        // Indices 22 to 26 are low alarms and 27 to 33 are high
-                                        // alarms. Both subtract 22, so index 27 prints CH5.
-                                        if (AutoConfigCmdIndex < 27)
+                                        // Indices 22 to 27 are low alarms for CH0 to CH5 and 28
+                                        // to 33 are high alarms for CH0 to CH5.
+                                        if (AutoConfigCmdIndex < 28)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_LOW_ALARM=ALARM MODE [ DISABLE ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_HIGH_ALARM=ALARM MODE [ DISABLE ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 28) + "_HIGH_ALARM=ALARM MODE [ DISABLE ]");
                                     }
                                     else if (cmdStr.Substring(13, 1) == "M")
                                     {
-                                        if (AutoConfigCmdIndex < 27)
+                                        if (AutoConfigCmdIndex < 28)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_LOW_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 28) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ MOMENTARY ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                     }
                                     else if (cmdStr.Substring(13, 1) == "L")
                                     {
-                                        if (AutoConfigCmdIndex < 27)
+                                        if (AutoConfigCmdIndex < 28)
                                             lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_LOW_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                         else
-                                            lst.Add("CH" + (AutoConfigCmdIndex - 22) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
+                                            lst.Add("CH" + (AutoConfigCmdIndex - 28) + "_HIGH_ALARM=LIMIT VALUE [ " + (cmdStr.Substring(4, 7)) + " ]" + "ALARM MODE [ LATCH ]" + "ALARM OUTPUT DOCH [ " + cmdStr.Substring(15, 1) + "  ]");
                                     }
                                     break;
                                 case 34:
@@ -900,12 +899,11 @@ namespace LANNOTRA
                                     break;
                                 case 2: //low trigger level
                                     // These two digits are parsed as decimal, not hex, and then
-                                    // divided by 10 in integer arithmetic. For example, "25"
-                                    // prints "2.0VOLT".
-                                    lst.Add("LOW_TRIGGER_LEVEL=" + string.Format("{0:0.0}", Convert.ToInt16(cmdStr.Substring(4, 2)) / 10) + "VOLT");
+                                    // divided by 10. For example, "25" prints "2.5VOLT".
+                                    lst.Add("LOW_TRIGGER_LEVEL=" + string.Format("{0:0.0}", Convert.ToInt16(cmdStr.Substring(4, 2)) / 10f) + "VOLT");
                                     break;
                                 case 3: //high trigger level
-                                    lst.Add("HIGH_TRIGGER_LEVEL=" + string.Format("{0:0.0}", Convert.ToInt16(cmdStr.Substring(4, 2)) / 10) + "VOLT");
+                                    lst.Add("HIGH_TRIGGER_LEVEL=" + string.Format("{0:0.0}", Convert.ToInt16(cmdStr.Substring(4, 2)) / 10f) + "VOLT");
                                     break;
                                 case 4: //Filter
                                     // The digit at offset 3 is parsed as decimal, so it must be a

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -135,6 +136,37 @@ namespace LANNOTRA.Tests
                     IOAPI.uart_Close(22);
                 }
             }
+        }
+
+        [Fact]
+        public void SaveSlotConfig_CommentsNameTheProfilesChannelsWithDecimalsAndSign()
+        {
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = Path.Combine(Path.GetTempPath(), "lannotra_comment") + "/";
+            Directory.CreateDirectory(Document.autoConfigPath);
+            Dictionary<string, List<string>> ini = new Dictionary<string, List<string>>();
+            try
+            {
+                CIO p15 = TestUtil.Offline("87015", 3, "A1.00");
+                CmdDebug cmd = new CmdDebug("SetTemperOffset");
+                Assert.Equal(0, AIProtocol.SetTemperOffset(p15, ref cmd, 0, -1.5f));
+                foreach (CIO io in new[] { TestUtil.Offline("87026P", 1, "A1.00"), TestUtil.Offline("7005", 2, "A1.00"), p15, TestUtil.Offline("87082", 4, "A1.00") })
+                {
+                    Assert.True(OffLineIO.SaveSlotConfig(io));
+                    ini[io.module.ID] = File.ReadAllLines(Document.autoConfigPath + "S" + io.slotLocate + "_" + io.module.ID + ".INI").ToList();
+                }
+            }
+            finally
+            {
+                Document.autoConfigPath = oldPath;
+            }
+            Func<string, string, IEnumerable<string>> keys = (id, part) => ini[id].Where(l => l.Contains(part + "=")).Select(l => l.Substring(0, l.IndexOf('=')));
+            Func<int, string, IEnumerable<string>> chs = (n, part) => Enumerable.Range(0, n).Select(i => "CH" + i + part);
+            Assert.Equal(chs(6, "_INPUT_RANGE"), keys("87026P", "_INPUT_RANGE"));
+            Assert.Equal(chs(6, "_LOW_ALARM").Concat(chs(6, "_HIGH_ALARM")), keys("87026P", "_ALARM"));
+            Assert.Equal(chs(8, "_LOW_ALARM").Concat(chs(8, "_HIGH_ALARM")), keys("7005", "_ALARM"));
+            Assert.Contains("CH0_TEMPERATURE_OFFSET=-01.50", ini["87015"]);
+            Assert.Contains("LOW_TRIGGER_LEVEL=0.8VOLT", ini["87082"]);
         }
     }
 }
