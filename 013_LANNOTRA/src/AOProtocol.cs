@@ -123,6 +123,7 @@ namespace LANNOTRA
 
         private static short SetStored(CIO io, ref CmdDebug dbg, short fmt, short ch, short hex, float value, char which)
         {
+            Protocol.ToDatabase(io, dbg, d => SetStored(io, ref d, fmt, ch, hex, value, which));
             string data = Data(fmt, value, hex);
             short ret;
             if (io.isOffline)
@@ -201,6 +202,7 @@ namespace LANNOTRA
         /// </summary>
         public static short SetAOTypeSlew(CIO io, ref CmdDebug dbg, short ch, byte tt, byte slew)
         {
+            Protocol.ToDatabase(io, dbg, d => SetAOTypeSlew(io, ref d, ch, tt, slew));
             string body = "9" + ch.ToString("X") + tt.ToString(tt < 0x10 ? "X" : "X2") + slew.ToString("X");
             if (io.isOffline)
                 return Protocol.OfflineSet(io, ref dbg, "24", "CH" + ch.ToString() + "_SET_RANGE_SLEW", body);
