@@ -2,7 +2,8 @@
  * program under test only.  A pty has no modem-control lines, so Mono's SerialPort.Open (which
  * sets DTR/RTS) fails with "Inappropriate ioctl for device"; here the TIOCM* requests succeed.
  * A pty also drops PARENB from its termios, so on a pty slave tcsetattr stores "parity on" as
- * CMSPAR (which the pty keeps; PARODD is kept as is) and tcgetattr turns it back: the device
+ * CMSPAR alone (which the pty keeps; PARODD is kept as is; asking for PARENB would make glibc
+ * refuse a setting that leaves the termios unchanged) and tcgetattr turns it back: the device
  * simulator reads the line settings from the pty master and sees the program's parity.
  * Build: gcc -shared -fPIC -o libnullmodem.so nullmodem.c -ldl */
 #define _GNU_SOURCE
@@ -46,7 +47,7 @@ int tcsetattr(int fd, int act, const struct termios *t)
     if (!real) real = (int (*)(int, int, const struct termios *))dlsym(RTLD_NEXT, "tcsetattr");
     if (!t || !is_pty(fd)) return real(fd, act, t);
     struct termios c = *t;
-    c.c_cflag = (c.c_cflag & ~CMSPAR) | ((c.c_cflag & PARENB) ? CMSPAR : 0);
+    c.c_cflag = (c.c_cflag & ~(CMSPAR | PARENB)) | ((c.c_cflag & PARENB) ? CMSPAR : 0);
     return real(fd, act, &c);
 }
 

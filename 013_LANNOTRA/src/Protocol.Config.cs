@@ -45,13 +45,14 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// A write sent with DATABASE_AND_EEPROM to a module that has a command database (a
-        /// backplane module: the search loads one for it) changes its entry there too: write, the
-        /// set method's own call, runs once more on the database (offline) before the module gets it.
+        /// A write to a module that has a command database (a backplane module: the search loads
+        /// one for it), DATABASE_AND_EEPROM or ONLY_DATABASE (ConfigCtrl's baud, parity and
+        /// checksum changes), changes its entry there too: write, the set method's own call, runs
+        /// once more on the database (offline) before the module gets it.
         /// </summary>
         internal static void ToDatabase(CIO io, CmdDebug dbg, Func<CmdDebug, short> write)
         {
-            if (io.isOffline || dbg.cmdType != CmdDebug.DATABASE_AND_EEPROM || io.slotLocate < 0 || io.module.remote8K
+            if (io.isOffline || io.slotLocate < 0 || io.module.remote8K
                 || OffLineIO.slotID[io.slotLocate] != io.module.ID || OffLineIO.AutoConfigCmd[io.slotLocate].Count == 0)
                 return;
             io.isOffline = true;

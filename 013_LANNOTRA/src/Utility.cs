@@ -693,8 +693,6 @@ namespace LANNOTRA
                                 // already found.
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                // N81 RTU accepts a 3-character name, while every other branch
-                                // needs more than 3.
                                 if (ret == (short)IOSTATUS.IO_OK && resultID.Length >= 3)
                                 {
                                     searchedIO.module.ID = resultID;
@@ -724,7 +722,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -752,7 +750,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -780,7 +778,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -810,7 +808,7 @@ namespace LANNOTRA
                                 IOAPI.uart_ChangeFormat(searchedIO.usePort, (byte)searchedIO.useDataBit,
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -838,7 +836,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -867,7 +865,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -896,7 +894,7 @@ namespace LANNOTRA
                                 (byte)searchedIO.useParity, (byte)searchedIO.useStopBit);
                                 ret = Protocol.GetModuleName(searchedIO, ref resultID);
 
-                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+                                if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
                                 {
                                     searchedIO.module.ID = resultID;
                                     AddIOToSearchPort(searchedIO);
@@ -1055,7 +1053,7 @@ namespace LANNOTRA
             IOAPI.uart_ChangeFormat(io.usePort, (byte)io.useDataBit,
                 (byte)io.useParity, (byte)io.useStopBit);
             ret = Protocol.GetModuleName(io, ref resultID);
-            if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 3)
+            if (ret == (short)IOSTATUS.IO_OK && resultID.Length > 2)
             {
                 io.module.ID = resultID;
 
@@ -1063,7 +1061,7 @@ namespace LANNOTRA
                 string firm = string.Empty;
 
 
-		// The ID here is always longer than 3 characters, so the check against an empty string
+		// The ID here is always longer than 2 characters, so the check against an empty string
 		// always passes.
 		if (resultID != string.Empty)
 		{

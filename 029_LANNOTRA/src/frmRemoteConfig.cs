@@ -357,9 +357,13 @@ namespace LANNOTRA
                     string moduleID = "";
                     // GetOfflineIOFromFile fills moduleID from the file, and that ID, not the
                     // combo box, is compared with the searched module below. A file it refuses
-                    // (null) ends the load and io stays for the next file.
+                    // (null) has emptied io's module: the comments and Next of an earlier file
+                    // are hidden and io stays for the next file.
                     if (OffLineIO.GetOfflineIOFromFile(io, Document.remoteConfigPath, configFile, ref moduleID) == null)
+                    {
+                        ShowComment(false);
                         return;
+                    }
 
                     bool initAct = Document.LoadModuleINI(io.module.ID, ref io);
 

@@ -111,6 +111,27 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// A tM module's ID has three characters: the tC8 at 0D is listed and its window opens.
+        /// </summary>
+        [Fact]
+        public void Search_ListsATMModuleWhoseWindowOpens()
+        {
+            frmMain f = ShowMain();
+            try
+            {
+                SetBusOptions(f, 13, 13);
+                Find<Button>(f, "btnSearch").PerformClick();
+                Assert.Equal(new List<string> { "COM1|13 [0Dh]|tC8|A1.00|9600|DCON|Disable|N81" }, Rows(f));
+                Find<ListView>(f, "lvIO").Items[0].Selected = true;
+                Assert.Contains("tC8", RunClosingWindows(f, () => Find<Button>(f, "btnOpen").PerformClick()));
+            }
+            finally
+            {
+                f.Close();
+            }
+        }
+
         [Fact]
         public void Search_UsesTheTypedEndAddress()
         {

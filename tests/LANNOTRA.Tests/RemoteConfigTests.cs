@@ -129,11 +129,11 @@ namespace LANNOTRA.Tests
 
         /// <summary>
         /// Configure I/O by File as a user does it: a file that is not a configuration, then the
-        /// 7050's file saved at 19200. The 7050 at INIT* (9600) is found, its window opens and
-        /// its Write sets the module to 19200.
+        /// 7050's file saved at 19200, the wrong file and the good one again. The 7050 at INIT*
+        /// (9600) is found, its window opens and its Write sets the module to 19200.
         /// </summary>
         [Fact]
-        public void RemoteWindow_ByFile_WrongFileThen19200File_WritesTheModule()
+        public void RemoteWindow_ByFile_WrongAndGoodFilesInTurn_WritesTheModule()
         {
             CIO io = OfflineRemote7050();
             OffLineIO.SetCmd(io, 0, 0, ref idx, "25", "MODULE_CONFIG", "01400700");
@@ -181,6 +181,13 @@ namespace LANNOTRA.Tests
                 Application.DoEvents();
                 Find<ComboBox>(form, "cboComport").SelectedItem = "COM1";
                 t.Start();
+                file = "R0_NOTES.ini";
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.False(Find<Button>(form, "btnOK").Visible);
+                file = "R0_7050.ini";
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.True(Find<Button>(form, "btnOK").Visible);
+                // a refused file after a good one hides Next, and the good file works again
                 file = "R0_NOTES.ini";
                 Click(Find<Button>(form, "btnByFile"));
                 Assert.False(Find<Button>(form, "btnOK").Visible);
