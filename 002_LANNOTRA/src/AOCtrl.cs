@@ -207,6 +207,9 @@ namespace LANNOTRA
                 InitChTypeCode(supportChTypeCode);
                 for (short i = 0; i < gIO.module.aoCh; i++)
                     GetTypeSlew(i);
+                // The codes just read are the start: UpdateAO resets the offline values only when
+                // a code changes later, not on its first pass.
+                preChTypeCode = (byte[])useChTypeCode.Clone();
             }
             else
             {                
@@ -614,7 +617,8 @@ namespace LANNOTRA
                 returnCode = AOProtocol.Write_AO(gIO, ref dbg, chIndex, (short)useDataFormat, aoFVal, (int)aoHex);
             }
             // The offline cache always takes the new value. realAO changes only on success, and
-            // that is the value SetPowerOnValue and SetSafeValue later send.
+            // that is the value SetPowerOnValue and SetSafeValue store offline (online the module
+            // stores its current output).
             offlineAO[chIndex] = aoFVal;
             offlineAOHex[chIndex] = aoHex;
             if (returnCode == 0)
@@ -686,7 +690,7 @@ namespace LANNOTRA
                 }
             }
             // The set buttons are enabled only while live outputs are shown. In the other modes
-            // the shown values are not what SetPowerOnValue would send.
+            // the shown values are not what SetPowerOnValue would store.
             if (rdoPO.Checked)
             {                
                 addrIndex = 1;
@@ -1874,8 +1878,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Writes each channel's last successfully written value as its power-on value, one channel
-        /// at a time. Failures are not reported.
+        /// Makes each channel's current output its power-on value (offline: the last successfully
+        /// written value), one channel at a time. Failures are not reported.
         /// </summary>
         private void ConfigPowerOn()
         {
@@ -1889,8 +1893,8 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// Writes each channel's last successfully written value as its safe value, one channel at
-        /// a time. Failures are not reported.
+        /// Makes each channel's current output its safe value (offline: the last successfully
+        /// written value), one channel at a time. Failures are not reported.
         /// </summary>
         private void ConfigSafeValue()
         {

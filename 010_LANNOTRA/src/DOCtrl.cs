@@ -123,6 +123,9 @@ namespace LANNOTRA
                     btnPowerOn.Enabled = false;
                     btnSafeValue.Enabled = false;
                 }
+                // A parallel card in a backplane slot has no power-on or safe value to set or read.
+                if (DIOProtocol.Parallel(gIO))
+                    btnPowerOn.Visible = btnSafeValue.Visible = rdo_DO.Visible = rdo_PO.Visible = rdo_SA.Visible = false;
             }
             catch (Exception x)
             {

@@ -22,7 +22,7 @@ namespace LANNOTRA
         /// A parallel 8K card in a backplane slot (ChangeSlot gives its board ID): COM0 does not
         /// reach it, the platform library's i8KDI / i8KReadDO / i8KWriteDO do.
         /// </summary>
-        private static bool Parallel(CIO io)
+        public static bool Parallel(CIO io)
         {
             return io.slotLocate >= 0 && !io.isRemote && !io.module.remote8K && !io.module.ru87K && Platform.ChangeToSlot((byte)io.slotLocate) != string.Empty;
         }

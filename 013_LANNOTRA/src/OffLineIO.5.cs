@@ -702,7 +702,10 @@ namespace LANNOTRA
                                     lst.Add("WDT_STATUS=" + cmdStr.Substring(3, 1) + "WDT_TIMER=" + string.Format("{0:00.0}", ((Convert.ToInt16(cmdStr.Substring(4, 2), 16)) / 10.0f)) + "sec");
                                     break;
                                 case 37:
-                                    lst.Add("RESPONSE_DELAY_TIME=" + Convert.ToInt16(cmdStr.Substring(4, 2), 16) + " ms");
+                                    // The window removes the delay where the module has none
+                                    // (ConfigCtrl): index 37 then holds the DI counter edge.
+                                    if (AutoConfigTitle[slot][AutoConfigCmdIndex] == "RESPONSE_DELAY_TIME")
+                                        lst.Add("RESPONSE_DELAY_TIME=" + Convert.ToInt16(cmdStr.Substring(4, 2), 16) + " ms");
                                     break;
                             }
                             break;
@@ -1098,7 +1101,9 @@ namespace LANNOTRA
                                     lst.Add("WDT_STATUS=" + cmdStr.Substring(3, 1) + "WDT_TIMER=" + string.Format("{0:00.0}", ((Convert.ToInt16(cmdStr.Substring(4, 2), 16)) / 10.0f)) + "sec");
                                     break;
                                 case 77:
-                                    lst.Add("RESPONSE_DELAY_TIME=" + Convert.ToInt16(cmdStr.Substring(4, 2), 16) + " ms");
+                                    // Without the delay (ConfigCtrl removes it) index 77 holds SAVE_PWM.
+                                    if (AutoConfigTitle[slot][AutoConfigCmdIndex] == "RESPONSE_DELAY_TIME")
+                                        lst.Add("RESPONSE_DELAY_TIME=" + Convert.ToInt16(cmdStr.Substring(4, 2), 16) + " ms");
                                     break;
                             }
                             break;

@@ -237,8 +237,8 @@ namespace LANNOTRA
                 tab84.Size = new Size(cfAlarm.Width + 12, cfAlarm.Height + 32);
                 ClientSize = new Size(tab84.Width + 8, tab84.Bottom + 60);
             }
-            // Mode and XOR are the cards' settings ($AA8Ci/$AA7CiRrr), which a 7080 rejects.
-            if (ID.IndexOf("7080") >= 0)
+            // Mode and XOR are the cards' settings ($AA8Ci/$AA7CiRrr), which a 7080/87082 rejects.
+            if (cfAlarm != null)
                 for (int ch = 0; ch < cboMode.Length; ch++)
                     cboMode[ch].Enabled = ckXor[ch].Enabled = false;
             if (gIO.ifDebug == 0)

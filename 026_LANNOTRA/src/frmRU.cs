@@ -720,6 +720,7 @@ namespace LANNOTRA
                     pbConfig.Value = 0;
                     msg2 = "";
                     errorFlg = false;
+                    tempRetCnt = 0;
                     msg = "Slot " + i + "  .......";
                     // Writes get 5 retries and the longer per-baud timeout. Both are restored at
                     // the end of each slot pass, retry to 1 rather than to its earlier value.
@@ -810,16 +811,12 @@ namespace LANNOTRA
                                     tempRetCnt = RU87Protocol.SetHotSwapSlotCmdCnt(gIO, ref cmd, i, (ushort)slotCmdList[i].Count);
                                 }
 
-                                // A failed count write still toggles start and stop flags, then the
-                                // slot is reported as failed and the next slot is written.
+                                // A failed count write is reported and the slot is left as the unit
+                                // holds it: no start and stop flags (they would store an empty list)
+                                // and no read-back; the next slot is written.
                                 if (tempRetCnt != 0)
                                 {
                                     msg2 += "Write command count failed at slot " + i + "\n";
-
-                                    cmd = new CmdDebug("SetHotSwapSlotCmdStartFlag_" + i);
-                                    ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)1);
-                                    cmd = new CmdDebug("SetHotSwapSlotCmdStopFlag_" + i);
-                                    ret = RU87Protocol.SetHotSwapSlotCmdFlag(gIO, ref cmd, i, (short)0);
                                 }
                                 else
                                 {
@@ -872,7 +869,8 @@ namespace LANNOTRA
                     //等87PN 回传连送??
                     Thread.Sleep(2000);
                     //重读一次该 slot 的资料
-                    LoadSlotEEPData(i);
+                    if (tempRetCnt == 0)
+                        LoadSlotEEPData(i);
 
                     gIO.retry = 1;
                     gIO.useTimeout = tempTimeout;

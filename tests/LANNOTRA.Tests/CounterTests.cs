@@ -8,8 +8,9 @@ namespace LANNOTRA.Tests
 {
     /// <summary>
     /// Jobs 4e, 4f, 4l: the counter windows on the simulated modules of stubs/modules.txt: the
-    /// 7080 at 07 and the remote 8K unit at 04 (an 8093 in slot 0, an 8084 in slot 2) on COM1,
-    /// and the I-8084W in backplane slot 7; each opened through its plug-in.
+    /// 7080 at 07, the remote 8K unit at 04 (an 8093 in slot 0, an 8084 in slot 2) and the 87082
+    /// in slot 3 of the RU-87P4 at 20 (address 24) on COM1, and the I-8084W in backplane slot 7;
+    /// each opened through its plug-in.
     /// </summary>
     [Collection("Sim")]
     public class CounterTests
@@ -185,6 +186,42 @@ namespace LANNOTRA.Tests
                 Assert.Equal(Protocol.ERR_REJECTED, CFProtocol.SetDOOutput_CF(io, ref cmd, 0));
                 Assert.Equal(0, CFProtocol.SetAlarmStatus_CF(io, ref cmd, 1, 0));
                 Assert.Equal(0, CFProtocol.SetModuleMode_CF(io, ref cmd, 0));
+            }
+            finally
+            {
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        [Fact]
+        public void Counter87082BehindTheHub_HasModeAndXorDisabled_CountsAndSetsItsDO()
+        {
+            CIO io = SearchBus(0x20).Single(x => x.module.ID == "87082");
+            bool modeOrXor = true;
+            int step = 0;
+            bool done = Open(io, true, (f, n) =>
+            {
+                switch (step)
+                {
+                    case 0:
+                        if (Value(f, 0) < 0 || Find<CheckBox>(f, "ckDO1").Text != "DO(1): OFF")
+                            return false;
+                        modeOrXor = Find<ComboBox>(f, "cboMode0").Enabled || Find<CheckBox>(f, "ckXor1").Enabled;
+                        Click(Find<CheckBox>(f, "ckDO1"));
+                        step = 1;
+                        return false;
+                    default:
+                        return Find<CheckBox>(f, "ckDO1").Text == "DO(1): ON" && Value(f, 0) > 0;
+                }
+            });
+            Assert.True(done);
+            Assert.False(modeOrXor);
+            Assert.Equal(0x24, io.netAddress);
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                CmdDebug cmd = new CmdDebug("Check");
+                Assert.Equal(0, CFProtocol.SetDOOutput_CF(io, ref cmd, 0));
             }
             finally
             {

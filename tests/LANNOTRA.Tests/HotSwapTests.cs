@@ -10,7 +10,7 @@ namespace LANNOTRA.Tests
 {
     /// <summary>
     /// The RU-87P4 hot-swap unit of stubs/modules.txt (address 20, 9600 N81) with an 87057 in slot
-    /// 0 (address 21) and an 87017 in slot 2 (address 23).
+    /// 0 (address 21), an 87017 in slot 2 (address 23) and an 87082 in slot 3 (address 24).
     /// </summary>
     [Collection("Sim")]
     public class HotSwapTests
@@ -61,11 +61,11 @@ namespace LANNOTRA.Tests
                 EventCenter.FindIOEvent -= h;
                 IOAPI.uart_Close(1);
             }
-            Assert.Equal(new[] { "RU-87P4", "87057", "87017" }, found.Select(io => io.module.ID).ToArray());
-            Assert.Equal(new short[] { 0x20, 0x21, 0x23 }, found.Select(io => io.netAddress).ToArray());
+            Assert.Equal(new[] { "RU-87P4", "87057", "87017", "87082" }, found.Select(io => io.module.ID).ToArray());
+            Assert.Equal(new short[] { 0x20, 0x21, 0x23, 0x24 }, found.Select(io => io.netAddress).ToArray());
             Assert.Equal(4, found[0].module.slotCount);
             Assert.True(found[0].module.autoConfig);
-            Assert.True(found[1].module.ru87K && found[2].module.ru87K);
+            Assert.True(found[1].module.ru87K && found[2].module.ru87K && found[3].module.ru87K);
         }
 
         [Fact]
@@ -426,6 +426,72 @@ namespace LANNOTRA.Tests
                 foreach (short slot in new short[] { 0, 2 })
                 {
                     RU87Protocol.WriteSlotEEPID(unit, ref cmd, slot, slot == 0 ? "87057" : "87017");
+                    RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
+                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
+                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);
+                }
+                System.IO.File.Delete(file);
+                IOAPI.uart_Close(1);
+            }
+        }
+
+        /// <summary>
+        /// Load writes a file whose slot 0 holds more commands than the unit counts (256: its
+        /// command-count write is refused): slot 0 is reported failed and keeps its stored list,
+        /// the later slots are written and the window polls again.
+        /// </summary>
+        [Fact]
+        public void Write_ARefusedCommandCountFailsThatSlotOnly()
+        {
+            CIO unit = Unit();
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ru_count.ini");
+            System.IO.File.Delete(file);
+            string stored = "2501400A0021F", result = "";
+            bool polling = false;
+            CmdDebug cmd = new CmdDebug("setup");
+            RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, 0, 1);
+            RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 0, 1);
+            RU87Protocol.SetHotSwapSlotCmd(unit, ref cmd, 0, 0, stored);
+            RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 0, 0);
+            try
+            {
+                string errors = RunUnit(file, ru =>
+                {
+                    Find<Button>(ru, "btnSaveConfig").PerformClick();
+                    List<string> lines = System.IO.File.ReadAllLines(file).ToList();
+                    int first = lines.IndexOf("[Slot0]") + 3;
+                    lines.InsertRange(first, Enumerable.Repeat(lines[first], 256));
+                    System.IO.File.WriteAllLines(file, lines);
+                    Find<Button>(ru, "btnLoadConfig").PerformClick();
+                }, ru =>
+                {
+                    if (Written(ru) < 4)
+                        return false;
+                    result = string.Join("\n", Find<ListBox>(ru, "lstConfigResult").Items.Cast<object>());
+                    polling = Field<bool>(ru, "runFlag") && Field<System.Windows.Forms.Timer>(ru, "timer1").Enabled;
+                    return true;
+                });
+                Assert.Equal("", errors);
+                Assert.Contains("Write command count failed at slot 0", result);
+                Assert.Contains("Slot 0  .......Failed", result);
+                Assert.Contains("Slot 2  .......OK", result);
+                Assert.True(polling);
+                string entry = string.Empty;
+                ushort count = 0;
+                short res = 0, status = 0;
+                byte seq = 0;
+                Assert.Equal(0, RU87Protocol.GetHotSwapSlotCmdCnt(unit, ref cmd, 0, ref count));
+                Assert.Equal(1, count);
+                Assert.Equal(0, RU87Protocol.GetHotSwapSlotCMD(unit, ref cmd, 0, 1, ref res, ref entry, ref seq, ref status));
+                Assert.Equal(stored, entry);
+                Assert.Equal(0, RU87Protocol.GetHotSwapSlotCmdCnt(unit, ref cmd, 2, ref count));
+                Assert.True(count > 0);
+            }
+            finally
+            {
+                foreach (short slot in new short[] { 0, 2 })
+                {
                     RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
                     RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
                     RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);

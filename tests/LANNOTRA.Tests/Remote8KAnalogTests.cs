@@ -12,7 +12,8 @@ namespace LANNOTRA.Tests
     /// <summary>
     /// The analog cards of the simulated remote 8K unit at COM1 0C (an 8017 in slot 0, an 8024 AO
     /// card in slot 1, an 8019 thermocouple card in slot 2) in frmRemote8KAI through DCON_8KAI, and
-    /// the 87024 AO module (COM1 03) in frmAI_VC with its AOCtrl, online and offline.
+    /// the 87024 AO module (COM1 03) in frmAI_VC with its AOCtrl, online and offline, and the
+    /// 87026P offline.
     /// </summary>
     [Collection("Sim")]
     public class Remote8KAnalogTests
@@ -299,6 +300,54 @@ namespace LANNOTRA.Tests
             }
             finally
             {
+                answer.Stop();
+                Document.autoConfigPath = oldPath;
+            }
+        }
+
+        /// <summary>
+        /// The 87026P offline: its AO channels' type codes are 0x30-0x35 and its inputs have a
+        /// range each (no module type code), so the window opens with no box and no reset.
+        /// </summary>
+        [Fact]
+        public void AIWindow_Offline87026P_OpensWithoutErrorsAndSavesCommentsThatNameItsCommands()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
+            Directory.CreateDirectory(dir);
+            File.Delete(dir + "S6_87026P.INI");
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = dir;
+            CIO io = Offline("87026P", 6, "A1.00", port: 0);
+            Timer answer = AnswerSave("87026P test");
+            List<string> errors = new List<string>();
+            EventCenter.ExceptionHandler h = (source, msg) => errors.Add(source + ": " + msg);
+            EventCenter.ExceptionEvent += h;
+            try
+            {
+                List<string> boxes = new List<string>();
+                string type = null;
+                List<string> log = RunWindow<frmAI_VC>(io, true, boxes,
+                    f => (type = (string)Find<ComboBox>(Field<AOCtrl>(f, "ao"), "CT1").SelectedItem) != null,
+                    f =>
+                    {
+                        Click(Find<Button>(f, "btnSaveAs"));
+                        return true;
+                    });
+                Assert.Empty(log);
+                Assert.Empty(boxes);
+                Assert.Empty(errors);
+                Assert.StartsWith("[33]", type);
+                // firmware A1.00 has no response delay: the window removed it, and the DI counter
+                // edge command that took its place is not printed as one
+                string ini = File.ReadAllText(dir + "S6_87026P.INI");
+                Assert.Contains("Description=87026P test", ini);
+                Assert.Contains("CH1_SET_RANGE_SLEW=Type Code=> [&33]h", ini);
+                Assert.Contains("C25=24E0321F", ini);
+                Assert.DoesNotContain("RESPONSE_DELAY_TIME=", ini);
+            }
+            finally
+            {
+                EventCenter.ExceptionEvent -= h;
                 answer.Stop();
                 Document.autoConfigPath = oldPath;
             }

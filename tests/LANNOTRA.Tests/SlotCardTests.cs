@@ -169,7 +169,7 @@ namespace LANNOTRA.Tests
         {
             CIO io = SlotCard(4);
             uint before = Platform.i8KReadDO(4);
-            string di = null, title = null;
+            string di = null, title = null, shown = null;
             bool done = Open(io, false, (f, n) =>
             {
                 if (n == 0)
@@ -178,14 +178,18 @@ namespace LANNOTRA.Tests
                 {
                     di = string.Concat(Enumerable.Range(0, 8).Reverse().Select(i => Find<Label>(f, "DI" + i).BackColor == Color.Lime ? "1" : "0"));
                     title = f.Text;
+                    Find<TabControl>(f, "tabDIO").SelectedTab = Find<TabPage>(f, "tbDO");
                     Click(Find<CheckBox>(f, "DO3"));
                     return false;
                 }
+                // the card has no power-on or safe value: no controls for them
+                shown = string.Join(",", new[] { "DO3", "btnPowerOn", "btnSafeValue", "rdo_PO", "rdo_SA" }.Where(c => Find<Control>(f, c).Visible));
                 return Find<CheckBox>(f, "DO3").Checked == ((before & 8) == 0);
             });
             Assert.True(done);
             Assert.Equal("10100101", di);       // dival A5
             Assert.StartsWith("8055", title);
+            Assert.Equal("DO3", shown);
             Assert.Equal(before ^ 8u, Platform.i8KReadDO(4));
         }
 
