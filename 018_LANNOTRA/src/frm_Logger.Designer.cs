@@ -374,6 +374,8 @@ namespace LANNOTRA
             // cboProtocol
             // 
             this.cboProtocol.Items.Add("DCON");
+            this.cboProtocol.Items.Add("Modbus RTU");
+            this.cboProtocol.Items.Add("Modbus ASCII");
             this.cboProtocol.Location = new System.Drawing.Point(254, 30);
             this.cboProtocol.Name = "cboProtocol";
             this.cboProtocol.Size = new System.Drawing.Size(109, 23);

@@ -596,6 +596,9 @@ namespace LANNOTRA
 
                 //text
                 txtSendCmd.Text = lp.cmdPtn.cmd;
+                // The entry's compare mode is shown before its text (mode 3 clears the text), so
+                // Modify saves it back unchanged.
+                cboCmpMode.SelectedIndex = lp.compareMode;
                 txtCmpResponse.Text = lp.comparedStr;
                 btnModify.Enabled = true;
             }
@@ -744,10 +747,12 @@ namespace LANNOTRA
                     {
                         short addr = 0;
                         // The stamp of the next file, in the format of fileStamp set before
-                        // the loop.
-                        string tStamp = System.DateTime.Now.Month.ToString() + "_"
-                            + System.DateTime.Now.Day.ToString() + "_"
-                            + System.DateTime.Now.Hour.ToString() + ".csv";//For save new file
+                        // the loop, and the File Interval test below are taken from one moment,
+                        // before the send: a new file never gets the hour of the one it closes.
+                        DateTime now = DateTime.Now;
+                        string tStamp = now.Month.ToString() + "_"
+                            + now.Day.ToString() + "_"
+                            + now.Hour.ToString() + ".csv";//For save new file
 
                         // No zero padding: 7 March 14:05:09.042 gives "3_7_14:5:9:42".
                         string sTime = System.DateTime.Now.Month.ToString() + "_" + System.DateTime.Now.Day.ToString() + "_" + System.DateTime.Now.Hour.ToString() +
@@ -834,11 +839,10 @@ namespace LANNOTRA
                                     catch (Exception ex)
                                     {
                                         EventCenter.Raise("Command String Format Error", ex.Message);
-                                        // Leaves runMonitor at once, ending the run: the command's
-                                        // port and the report file are closed here, the report
-                                        // list is not updated.
-                                        IOAPI.uart_Close(log.io.usePort);
-                                        runFlag = false;
+                                        // Leaves runMonitor at once, ending the run as Stop does
+                                        // (ports closed, Start enabled again); the report file is
+                                        // closed here, the report list is not updated.
+                                        btnStop_Click(this, EventArgs.Empty);
                                         if (fPattern.useLog != null)
                                         {
                                             fPattern.useLog.Close();
@@ -1039,9 +1043,9 @@ namespace LANNOTRA
                                     // file starts once the File Interval (hours) has passed since
                                     // the open file's hour; never for Endless (-1). The closed
                                     // file is added to cboReportList for viewing.
-                                    if (fPattern.saveInterval > 0 && DateTime.Now >= fileHour.AddHours(fPattern.saveInterval))
+                                    if (fPattern.saveInterval > 0 && now >= fileHour.AddHours(fPattern.saveInterval))
                                     {
-                                        fileHour = DateTime.Today.AddHours(DateTime.Now.Hour);
+                                        fileHour = now.Date.AddHours(now.Hour);
                                         cboReportList.Items.Add(fPattern.fileName + fPattern.fileStamp);
                                         index++;
                                         cboReportList.SelectedIndex = index;
@@ -1135,6 +1139,11 @@ namespace LANNOTRA
         /// </summary>
         private void frm_Logger_Closing(object sender, CancelEventArgs e)
         {
+            // Unsubscribed so a closed window shows no more message boxes when another opens.
+            EventCenter.doConfigEvent -= new EventCenter.ConfigEventHandler(OnConfigEvent);
+            EventCenter.ExceptionEvent -= new EventCenter.ExceptionHandler(OnExceptionMessage);
+            EventCenter.SearchingEvent -= new EventCenter.SearchingProgressHandler(OnSearchChagneEvent);
+            EventCenter.FindIOEvent -= new EventCenter.IOFoundEventHandler(OnSearchEvent);
             // A running monitor leaves its loop after the current pass once this handler returns.
             runFlag = false;
             //Close COM port
@@ -1268,7 +1277,6 @@ namespace LANNOTRA
         /// </summary>
         private void btnLoad_Click(object sender, EventArgs e)
         {
-            loggerList = new List<LogPattern>();
             OpenFileDialog opDlg = new OpenFileDialog();
             opDlg.InitialDirectory = FileUtil.GetAppPath() + "cmd_config\\";
             string files = FileUtil.GetAppPath() + "cmd_config\\";
@@ -1302,6 +1310,9 @@ namespace LANNOTRA
                 // Row 0 is the header, so at least two rows are needed for any command.
                 if (Read.Count > 1)
                 {   // line 0 is title, shoud start from line 1
+                    // Emptied with the list box only once rows were read, so a cancelled Load
+                    // keeps the commands shown and sent.
+                    loggerList = new List<LogPattern>();
                     lstCmd.Items.Clear();
                     foreach (string ln in Read)
                     {

@@ -79,7 +79,8 @@ namespace LANNOTRA.Tests
         }
 
         /// <summary>
-        /// Types the file name into the Save/Open dialog that the next click opens, and confirms.
+        /// Types the file name into the Save/Open dialog that the next click opens, and confirms;
+        /// null cancels the dialog.
         /// </summary>
         private static void AnswerFileDialog(string file)
         {
@@ -91,8 +92,9 @@ namespace LANNOTRA.Tests
                 if (dlg == null)
                     return;
                 t.Stop();
-                All(dlg).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                All(dlg).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                if (file != null)
+                    All(dlg).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                All(dlg).OfType<Button>().First(b => file == null ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open").PerformClick();
             };
             t.Start();
         }
@@ -117,8 +119,8 @@ namespace LANNOTRA.Tests
         {
             f.Close();
             f.Dispose();
-            // A closed logger keeps its static 'activated' set and stays subscribed to EventCenter;
-            // cleared so later tests' events open none of its message boxes.
+            // A closed logger keeps its static 'activated' set; cleared so a later logger shows no
+            // message box before its Load.
             SetStatic(typeof(frm_Logger), "activated", false);
         }
 
@@ -329,6 +331,32 @@ namespace LANNOTRA.Tests
                 Assert.Equal(2, Find<ListView>(f, "LV").Items.Count);
                 Assert.Equal(new[] { "$01F", "!01A1.06", "True", "$012", "!01400600", "True" },
                     new[] { Cell(f, 0, 1), Cell(f, 0, 2), Cell(f, 0, 5), Cell(f, 1, 1), Cell(f, 1, 2), Cell(f, 1, 5) });
+            }
+            finally
+            {
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void ModifyOnLoadedEntry_KeepsPartialMatch_CancelledLoadKeepsList()
+        {
+            frm_Logger f = Open();
+            try
+            {
+                Add(f, "$01M", 2, "7060", 12);
+                Add(f, "$01F", 0, "!01A1.06", 12);
+                AnswerFileDialog(Path.Combine(dir, "cmd_config", "Modes"));
+                Click(f, "btnSave");
+                AnswerFileDialog(Path.Combine(dir, "cmd_config", "Modes.csv"));
+                Click(f, "btnLoad");
+                Click(f, "btnModify");
+                AnswerFileDialog(null);
+                Click(f, "btnLoad");
+                Run(f, 300);
+
+                Assert.Equal(new[] { "True", "True" }, new[] { Cell(f, 0, 5), Cell(f, 1, 5) });
+                Assert.EndsWith(",$01M,7060,Partial Match,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"))[1]);
             }
             finally
             {
