@@ -1259,11 +1259,13 @@ namespace LANNOTRA
                 {
                     p += "Length Match,";
                 }
+                else if (lp.compareMode == 2)
+                {
+                    p += "Partial Match,";
+                }
                 else
                 {
-                    // Modes 2 and 3 both land here, so a None compare is saved as Partial Match
-                    // and reloads as mode 2.
-                    p += "Partial Match,";
+                    p += "None,";
                 }
                 Save.Add(p);
             }
@@ -1441,9 +1443,12 @@ namespace LANNOTRA
                             {
                                 lp.compareMode = 1;
                             }
+                            else if (e1[11] == "None")
+                            {
+                                lp.compareMode = 3;
+                            }
                             else
                             {
-                                // Anything but Full Match or Length Match reads as mode 2.
                                 lp.compareMode = 2;
                             }
                             //Read Default file name

@@ -333,6 +333,9 @@ namespace LANNOTRA
                 string kpo = Document.remoteConfigPath;
                 if (opDlg.ShowDialog() == DialogResult.OK)
                 {
+                    // The comments and Next of an earlier file are hidden until this file's
+                    // module is found in init mode.
+                    ShowComment(false);
                     // The chosen path is split on backslashes (or the slashes of a Linux path)
                     // into the file name, kept in configFile, and its folder, which ends with a
                     // backslash and then gets a second one added.
@@ -357,11 +360,9 @@ namespace LANNOTRA
                     string moduleID = "";
                     // GetOfflineIOFromFile fills moduleID from the file, and that ID, not the
                     // combo box, is compared with the searched module below. A file it refuses
-                    // (null) has emptied io's module: the comments and Next of an earlier file
-                    // are hidden and io stays for the next file.
+                    // (null) has emptied io's module; io stays for the next file.
                     if (OffLineIO.GetOfflineIOFromFile(io, Document.remoteConfigPath, configFile, ref moduleID) == null)
                     {
-                        ShowComment(false);
                         return;
                     }
 

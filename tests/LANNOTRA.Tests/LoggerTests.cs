@@ -339,13 +339,14 @@ namespace LANNOTRA.Tests
         }
 
         [Fact]
-        public void ModifyOnLoadedEntry_KeepsPartialMatch_CancelledLoadKeepsList()
+        public void ModifyOnLoadedEntry_KeepsPartialMatchAndNone_CancelledLoadKeepsList()
         {
             frm_Logger f = Open();
             try
             {
                 Add(f, "$01M", 2, "7060", 12);
                 Add(f, "$01F", 0, "!01A1.06", 12);
+                Add(f, "$01M", 3, "7061", 12);
                 AnswerFileDialog(Path.Combine(dir, "cmd_config", "Modes"));
                 Click(f, "btnSave");
                 AnswerFileDialog(Path.Combine(dir, "cmd_config", "Modes.csv"));
@@ -355,8 +356,9 @@ namespace LANNOTRA.Tests
                 Click(f, "btnLoad");
                 Run(f, 300);
 
-                Assert.Equal(new[] { "True", "True" }, new[] { Cell(f, 0, 5), Cell(f, 1, 5) });
+                Assert.Equal(new[] { "True", "True", "True" }, new[] { Cell(f, 0, 5), Cell(f, 1, 5), Cell(f, 2, 5) });
                 Assert.EndsWith(",$01M,7060,Partial Match,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"))[1]);
+                Assert.EndsWith(",$01M,7061,None,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"))[3]);
             }
             finally
             {

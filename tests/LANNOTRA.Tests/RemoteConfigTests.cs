@@ -141,6 +141,7 @@ namespace LANNOTRA.Tests
             string path = Document.remoteConfigPath;
             Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7050.ini"));
             Write(path, "R0_NOTES.ini", "not a configuration");
+            File.WriteAllText(path + "R0_7060.ini", File.ReadAllText(path + "R0_7050.ini").Replace("7050", "7060"));
 
             List<string> boxes = new List<string>();
             string file = null;
@@ -187,15 +188,18 @@ namespace LANNOTRA.Tests
                 file = "R0_7050.ini";
                 Click(Find<Button>(form, "btnByFile"));
                 Assert.True(Find<Button>(form, "btnOK").Visible);
-                // a refused file after a good one hides Next, and the good file works again
-                file = "R0_NOTES.ini";
-                Click(Find<Button>(form, "btnByFile"));
-                Assert.False(Find<Button>(form, "btnOK").Visible);
-                file = "R0_7050.ini";
-                Click(Find<Button>(form, "btnByFile"));
-                Assert.True(Find<Button>(form, "btnOK").Visible);
+                // a refused file or another module's after a good one hides Next, and the good file works again
+                foreach (string other in new[] { "R0_NOTES.ini", "R0_7060.ini" })
+                {
+                    file = other;
+                    Click(Find<Button>(form, "btnByFile"));
+                    Assert.False(Find<Button>(form, "btnOK").Visible);
+                    file = "R0_7050.ini";
+                    Click(Find<Button>(form, "btnByFile"));
+                    Assert.True(Find<Button>(form, "btnOK").Visible);
+                }
                 Click(Find<Button>(form, "btnOK"));
-                Assert.Equal(new[] { "Configure 7050 OK" }, boxes);
+                Assert.Equal("Configure 7050 OK", boxes.Last());
 
                 CIO init = new CIO();
                 init.netAddress = 0;
