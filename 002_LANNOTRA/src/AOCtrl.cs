@@ -574,9 +574,9 @@ namespace LANNOTRA
                     }
                     else
                     {
-                        // For 87026P the list starts at code 0x30, so the index is shifted up by
+                        // For 87026P and 7026 the list starts at code 0x30, so the index is shifted up by
                         // 0x30.
-                        if (this.ID == "87026P")
+                        if (this.ID == "87026P" || this.ID == "7026")
                             rtCode = SetChTypeSlew((short)chIndex, (byte)(cboChType[chIndex].SelectedIndex + 0x30), (byte)cboChSlew[chIndex].SelectedIndex);
                         else
                         {

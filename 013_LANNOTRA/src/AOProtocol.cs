@@ -115,6 +115,8 @@ namespace LANNOTRA
         /// Makes the current output the safe value (~AA5N; a remote 8K card: ~AASiCj5), as
         /// SetPowerOn_AO. Offline:
         /// CHn_AO_SAFE_VALUE_EEP (~AA6SN(data)), CHn_AO_FOR_SAFE and CHn_COMPARE_AO_SAFE_VALUE.
+        /// Of the FOR and COMPARE entries, only those the module's profile has are written (the
+        /// 87026P, 7026, 87024C/U and 87028 profiles have none for the safe value).
         /// </summary>
         public static short SetSafeValue_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, short hex, float value)
         {
@@ -130,9 +132,9 @@ namespace LANNOTRA
             {
                 string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE";
                 ret = Protocol.OfflineSet(io, ref dbg, "7E", "CH" + n + (which == 'P' ? "_AO_POWER_ON_VALUE_EEP" : "_AO_SAFE_VALUE_EEP"), "6" + which + ch.ToString("X") + data);
-                if (ret == (short)IOSTATUS.IO_OK)
+                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, "CH" + n + "_AO_FOR_" + name) != null)
                     ret = Protocol.OfflineSet(io, ref dbg, "23", "CH" + n + "_AO_FOR_" + name, ch.ToString("X") + data);
-                if (ret == (short)IOSTATUS.IO_OK)
+                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, "CH" + n + "_COMPARE_AO_" + name + "_VALUE") != null)
                     ret = Protocol.OfflineSet(io, ref dbg, "23", "CH" + n + "_COMPARE_AO_" + name + "_VALUE", data);
                 return ret;
             }

@@ -2054,7 +2054,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87028C Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24930021F");   //***CH3_Range_Slew***//87028C Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87028C AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87028C AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87028C AO_Power_On_Value_EEP
@@ -2186,7 +2186,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87028V Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24932021F");   //***CH3_Range_Slew***//87028V Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87028V AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87028V AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87028V AO_Power_On_Value_EEP
@@ -2314,7 +2314,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87028V2 Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24936021F");   //***CH3_Range_Slew***//87028V2 Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87028V2 AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87028V2 AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87028V2 AO_Power_On_Value_EEP
@@ -2442,7 +2442,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87028U Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24933021F");   //***CH3_Range_Slew***//87028U Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87028U AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87028U AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87028U AO_Power_On_Value_EEP
@@ -2540,7 +2540,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87024U Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24933021F");   //***CH3_Range_Slew***//87024U Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87024U AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87024U AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87024U AO_Power_On_Value_EEP
@@ -2610,7 +2610,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF"); //87024C Compare_AO_Safe_Value
                     ConfigCmd.Add("244221F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("24930021F");   //***CH3_Range_Slew***//87024C Range_Slew
-                    ConfigCmd.Add("7E6S2+00.00021P");   //87024C AO_Safe_Value_EEP
+                    ConfigCmd.Add("7E6S3+00.00021P");   //87024C AO_Safe_Value_EEP
                     ConfigCmd.Add("7E7321R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
                     ConfigCmd.Add("7E6P3+00.00021P");   //87024C AO_Power_On_Value_EEP
@@ -2685,7 +2685,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("7E6S1+00.00021P");   //87026P AO_Safe_Value_EEP
                     ConfigCmd.Add("7E4121R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
-                    ConfigCmd.Add("7E6P2+00.00021P");   //87026P AO_Power_On_Value_EEP
+                    ConfigCmd.Add("7E6P1+00.00021P");   //87026P AO_Power_On_Value_EEP
                     ConfigCmd.Add("231+00.0003EF"); //87026P Compare_AO_Safe_Value
                     ConfigCmd.Add("244121F");   //CH0_Set_AO_Power
                     // The input section begins here. Its Enable_Status value differs from that of
@@ -2768,7 +2768,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("7E6S1+00.00021P");   //87026 AO_Safe_Value_EEP
                     ConfigCmd.Add("7E4121R");   //CH0_Read_AO_Safe_Value
                     ConfigCmd.Add("23+00.0003EF");  //CH0_Compare_AO_Safe_Value
-                    ConfigCmd.Add("7E6P2+00.00021P");   //87026 AO_Power_On_Value_EEP
+                    ConfigCmd.Add("7E6P1+00.00021P");   //87026 AO_Power_On_Value_EEP
                     ConfigCmd.Add("231+00.0003EF"); //87026 Compare_AO_Safe_Value
                     ConfigCmd.Add("244121F");   //CH0_Set_AO_Power
                     ConfigCmd.Add("2453F21F");   //87026 Enable_Status

@@ -1561,7 +1561,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24930021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -1694,7 +1694,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24932021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -1825,7 +1825,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24936021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -1954,7 +1954,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24933021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -2050,7 +2050,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24933021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -2119,7 +2119,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("232+00.0003EF");
                     ConfigCmd.Add("244221F");
                     ConfigCmd.Add("24930021F"); 
-                    ConfigCmd.Add("7E6S2+00.00021P");
+                    ConfigCmd.Add("7E6S3+00.00021P");
                     ConfigCmd.Add("7E7321R");
                     ConfigCmd.Add("23+00.0003EF");
                     ConfigCmd.Add("7E6P3+00.00021P");
@@ -2192,7 +2192,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("7E6S1+00.00021P");
                     ConfigCmd.Add("7E4121R");
                     ConfigCmd.Add("23+00.0003EF");
-                    ConfigCmd.Add("7E6P2+00.00021P");
+                    ConfigCmd.Add("7E6P1+00.00021P");
                     ConfigCmd.Add("231+00.0003EF");
                     ConfigCmd.Add("244121F");
                     // The input part starts here, with the enable entry pairing with
@@ -2267,7 +2267,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("7E6S1+00.00021P");
                     ConfigCmd.Add("7E4121R");
                     ConfigCmd.Add("23+00.0003EF");
-                    ConfigCmd.Add("7E6P2+00.00021P");
+                    ConfigCmd.Add("7E6P1+00.00021P");
                     ConfigCmd.Add("231+00.0003EF");
                     ConfigCmd.Add("244121F");
                     ConfigCmd.Add("2453F21F");

@@ -995,9 +995,9 @@ namespace LANNOTRA
                                             + ("] " + Var.gsRangeCode[k]))));
                         }
                     }
-                    // The 87026P sets each input's range ($AA7CiRrr); its module type code is 00.
-                    ConfigTypeWDT(ID == "87026P", false);
-                    ai = new AICtrl(gIO, OfflineFlag, ID == "87026P", supportChannelTypeCode, useChannelTypeCode);
+                    // The 87026P and 7026 set each input's range ($AA7CiRrr); their module type code is 00.
+                    ConfigTypeWDT(ID == "87026P" || ID == "7026", false);
+                    ai = new AICtrl(gIO, OfflineFlag, ID == "87026P" || ID == "7026", supportChannelTypeCode, useChannelTypeCode);
                     tabAI.TabPages[1].Controls.Add(ai);
                 }
                 if ((ID == "7017R"))
@@ -1024,8 +1024,8 @@ namespace LANNOTRA
                     for (k = 0x30; k <= 0x35; k++)
                         cboTypeCode.Items.Add("[" + Utility.Hex(k, 2) + "] " + Var.gsRangeCode[k]);
                 }
-                // The 87026P's channel type codes are 0x30-0x35 (AOCtrl sets them so too).
-                ao = new AOCtrl(gIO, OfflineFlag, ID.IndexOf("28") >= 0 || ID.IndexOf("22") >= 0 || ID.IndexOf("26") >= 0 || ID.IndexOf("24C") >= 0 || ID.IndexOf("24U") >= 0 || ID == "tDA1P1R1", ID == "87026P" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : new byte[] { 0, 1, 2, 3, 4, 5 });
+                // The 87026P's and 7026's channel type codes are 0x30-0x35 (AOCtrl sets them so too).
+                ao = new AOCtrl(gIO, OfflineFlag, ID.IndexOf("28") >= 0 || ID.IndexOf("22") >= 0 || ID.IndexOf("26") >= 0 || ID.IndexOf("24C") >= 0 || ID.IndexOf("24U") >= 0 || ID == "tDA1P1R1", ID == "87026P" || ID == "7026" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : new byte[] { 0, 1, 2, 3, 4, 5 });
                 tabAI.TabPages[1].Controls.Add(ao);
                 ao.Top = ai.Top + ai.Height;
             }

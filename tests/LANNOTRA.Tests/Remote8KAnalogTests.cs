@@ -13,7 +13,7 @@ namespace LANNOTRA.Tests
     /// The analog cards of the simulated remote 8K unit at COM1 0C (an 8017 in slot 0, an 8024 AO
     /// card in slot 1, an 8019 thermocouple card in slot 2) in frmRemote8KAI through DCON_8KAI, and
     /// the 87024 AO module (COM1 03) in frmAI_VC with its AOCtrl, online and offline, and the
-    /// 87026P offline.
+    /// 87026P and 7026 offline.
     /// </summary>
     [Collection("Sim")]
     public class Remote8KAnalogTests
@@ -306,19 +306,23 @@ namespace LANNOTRA.Tests
         }
 
         /// <summary>
-        /// The 87026P offline: its AO channels' type codes are 0x30-0x35 and its inputs have a
-        /// range each (no module type code), so the window opens with no box and no reset.
+        /// The 87026P and the 7026 offline: their AO channels' type codes are 0x30-0x35 and their
+        /// inputs have a range each (no module type code), so the window opens with no box and no
+        /// reset; an output type and a safe value chosen (the profiles have no FOR and COMPARE
+        /// entries for the safe value) and CH1's power-on template are saved under their channels.
         /// </summary>
-        [Fact]
-        public void AIWindow_Offline87026P_OpensWithoutErrorsAndSavesCommentsThatNameItsCommands()
+        [Theory]
+        [InlineData("87026P", "C25=24E0321F")]
+        [InlineData("7026", "C1F=24E0321F")]
+        public void AIWindow_Offline87026PAnd7026_OpenWithoutErrorsAndSaveChosenValuesUnderTheirChannels(string id, string counterEdge)
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
             Directory.CreateDirectory(dir);
-            File.Delete(dir + "S6_87026P.INI");
+            File.Delete(dir + "S6_" + id + ".INI");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
-            CIO io = Offline("87026P", 6, "A1.00", port: 0);
-            Timer answer = AnswerSave("87026P test");
+            CIO io = Offline(id, 6, "A1.00", port: 0);
+            Timer answer = AnswerSave(id + " test");
             List<string> errors = new List<string>();
             EventCenter.ExceptionHandler h = (source, msg) => errors.Add(source + ": " + msg);
             EventCenter.ExceptionEvent += h;
@@ -328,6 +332,16 @@ namespace LANNOTRA.Tests
                 string type = null;
                 List<string> log = RunWindow<frmAI_VC>(io, true, boxes,
                     f => (type = (string)Find<ComboBox>(Field<AOCtrl>(f, "ao"), "CT1").SelectedItem) != null,
+                    // posted, so that a box they raise is closed by the next tick
+                    f => f.BeginInvoke((Action)(() =>
+                    {
+                        AOCtrl ao = Field<AOCtrl>(f, "ao");
+                        Select(Find<ComboBox>(ao, "CT0"), "[32]");
+                        Click(Find<Button>(ao, "TS0"));
+                        Find<TextBox>(ao, "txtAO1").Text = "5";
+                        Click(Find<Button>(ao, "AO1"));
+                        Click(Find<Button>(ao, "btnSetSafeValue"));
+                    })) != null,
                     f =>
                     {
                         Click(Find<Button>(f, "btnSaveAs"));
@@ -339,10 +353,12 @@ namespace LANNOTRA.Tests
                 Assert.StartsWith("[33]", type);
                 // firmware A1.00 has no response delay: the window removed it, and the DI counter
                 // edge command that took its place is not printed as one
-                string ini = File.ReadAllText(dir + "S6_87026P.INI");
-                Assert.Contains("Description=87026P test", ini);
-                Assert.Contains("CH1_SET_RANGE_SLEW=Type Code=> [&33]h", ini);
-                Assert.Contains("C25=24E0321F", ini);
+                string ini = File.ReadAllText(dir + "S6_" + id + ".INI");
+                Assert.Contains("Description=" + id + " test", ini);
+                Assert.Contains("C01=249032021F", ini);
+                Assert.Contains("C09=7E6S1+05.00021P", ini);
+                Assert.Contains("C0C=7E6P1+00.00021P", ini);
+                Assert.Contains(counterEdge, ini);
                 Assert.DoesNotContain("RESPONSE_DELAY_TIME=", ini);
             }
             finally
