@@ -225,9 +225,10 @@ namespace LANNOTRA
                 }
                 else
                 {
-                    btnPowerOn.Enabled = true;
+                    // An auto-configured RU-87Pn slot keeps them disabled, as InitDO set them.
+                    btnPowerOn.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
                 }
-                btnSafeValue.Enabled = true;
+                btnSafeValue.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
                 uint dout= 0;
 
                 // bdout is sized by module.doCh, which is the same value as DOCh, so the loop
