@@ -131,11 +131,12 @@ namespace LANNOTRA
             if (io.isOffline)
             {
                 string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE";
+                string forTitle = "CH" + n + "_AO_FOR_" + name, compareTitle = "CH" + n + "_COMPARE_AO_" + name + "_VALUE";
                 ret = Protocol.OfflineSet(io, ref dbg, "7E", "CH" + n + (which == 'P' ? "_AO_POWER_ON_VALUE_EEP" : "_AO_SAFE_VALUE_EEP"), "6" + which + ch.ToString("X") + data);
-                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, "CH" + n + "_AO_FOR_" + name) != null)
-                    ret = Protocol.OfflineSet(io, ref dbg, "23", "CH" + n + "_AO_FOR_" + name, ch.ToString("X") + data);
-                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, "CH" + n + "_COMPARE_AO_" + name + "_VALUE") != null)
-                    ret = Protocol.OfflineSet(io, ref dbg, "23", "CH" + n + "_COMPARE_AO_" + name + "_VALUE", data);
+                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, forTitle) != null)
+                    ret = Protocol.OfflineSet(io, ref dbg, "23", forTitle, ch.ToString("X") + data);
+                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, compareTitle) != null)
+                    ret = Protocol.OfflineSet(io, ref dbg, "23", compareTitle, data);
                 return ret;
             }
             string reply = string.Empty;
