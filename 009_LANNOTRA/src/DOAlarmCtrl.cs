@@ -353,8 +353,9 @@ namespace LANNOTRA
             // values cannot be written back over themselves.
             if (rdo_DO.Checked)
             {
-                btnPowerOn.Enabled = true;
-                btnSafeValue.Enabled = true;
+                // An auto-configured RU-87Pn slot keeps them disabled, as InitDO set them.
+                btnPowerOn.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
+                btnSafeValue.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
 
                 GetAlarmDIOStatus();
             }

@@ -730,9 +730,10 @@ namespace LANNOTRA
                                 case 43:
                                 case 50:
                                     // The range code here is a single hex character at offset 4,
-                                    // not two, followed by the slew rate at offset 5. Index 50
+                                    // not two, naming the AO range 0x30 + the digit, followed by
+                                    // the slew rate at offset 5. Index 50
                                     // gives (50 - 1) / 7 = CH7.
-                                    lst.Add("CH" + ((AutoConfigCmdIndex - 1) / 7) + "_SET_RANGE_SLEW=Type Code=> [&" + cmdStr.Substring(4, 1) + "]h " + Var.gsRangeCode[Convert.ToInt16(cmdStr.Substring(4, 1), 16)] + " Slew Rate=> [" + cmdStr.Substring(5, 1) + "]h " + Var.gsSlewRate_Current[Convert.ToInt16(cmdStr.Substring(5, 1), 16)]);
+                                    lst.Add("CH" + ((AutoConfigCmdIndex - 1) / 7) + "_SET_RANGE_SLEW=Type Code=> [&" + cmdStr.Substring(4, 1) + "]h " + Var.gsRangeCode[0x30 + Convert.ToInt16(cmdStr.Substring(4, 1), 16)] + " Slew Rate=> [" + cmdStr.Substring(5, 1) + "]h " + Var.gsSlewRate_Current[Convert.ToInt16(cmdStr.Substring(5, 1), 16)]);
                                     break;
 
                                 case 2: //Channel 0 Safe value
@@ -782,7 +783,7 @@ namespace LANNOTRA
                                 case 8:
                                 case 15:
                                 case 22:
-                                    lst.Add("CH" + ((AutoConfigCmdIndex - 1) / 7) + "_SET_RANGE_SLEW=Type Code=> [&" + cmdStr.Substring(4, 1) + "]h " + Var.gsRangeCode[Convert.ToInt16(cmdStr.Substring(4, 1), 16)] + " Slew Rate=> [" + cmdStr.Substring(5, 1) + "]h " + Var.gsSlewRate_Current[Convert.ToInt16(cmdStr.Substring(5, 1), 16)]);
+                                    lst.Add("CH" + ((AutoConfigCmdIndex - 1) / 7) + "_SET_RANGE_SLEW=Type Code=> [&" + cmdStr.Substring(4, 1) + "]h " + Var.gsRangeCode[0x30 + Convert.ToInt16(cmdStr.Substring(4, 1), 16)] + " Slew Rate=> [" + cmdStr.Substring(5, 1) + "]h " + Var.gsSlewRate_Current[Convert.ToInt16(cmdStr.Substring(5, 1), 16)]);
                                     break;
 
                                 case 2: //Channel 0 Safe value

@@ -1015,19 +1015,24 @@ namespace LANNOTRA
             }
             if (gIO.module.aoCh > 0)
             {
+                bool aoChannelType = ID.IndexOf("28") >= 0 || ID.IndexOf("22") >= 0 || ID.IndexOf("26") >= 0 || ID.IndexOf("24C") >= 0 || ID.IndexOf("24U") >= 0 || ID == "tDA1P1R1";
                 // The analog outputs (87024, 7021, 87026...) on the AI tab; a module with outputs
-                // only has the AO type codes (0x30-0x35) as its module type code.
+                // only has the AO type codes (0x30-0x35) as its module type code, unless each
+                // output has its own (87028, 87024C/U), which hides it as for the 87026P.
                 if (AICh == 0)
                 {
                     useChannelTypeCode = new byte[1];
                     cboTypeCode.Items.Clear();
                     for (k = 0x30; k <= 0x35; k++)
                         cboTypeCode.Items.Add("[" + Utility.Hex(k, 2) + "] " + Var.gsRangeCode[k]);
+                    ConfigTypeWDT(aoChannelType, hasWDT);
                 }
                 // The 87026P's and 7026's channel type codes are 0x30-0x35 (AOCtrl sets them so too).
-                ao = new AOCtrl(gIO, OfflineFlag, ID.IndexOf("28") >= 0 || ID.IndexOf("22") >= 0 || ID.IndexOf("26") >= 0 || ID.IndexOf("24C") >= 0 || ID.IndexOf("24U") >= 0 || ID == "tDA1P1R1", ID == "87026P" || ID == "7026" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : new byte[] { 0, 1, 2, 3, 4, 5 });
+                ao = new AOCtrl(gIO, OfflineFlag, aoChannelType, ID == "87026P" || ID == "7026" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : new byte[] { 0, 1, 2, 3, 4, 5 });
                 tabAI.TabPages[1].Controls.Add(ao);
                 ao.Top = ai.Top + ai.Height;
+                // Below the AI rows the outputs may pass the page's bottom.
+                tabAI.TabPages[1].AutoScroll = true;
             }
             if ((gIO.isRemote || (gIO.slotLocate >= 0)))
             {

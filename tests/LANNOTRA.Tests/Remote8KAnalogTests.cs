@@ -13,7 +13,7 @@ namespace LANNOTRA.Tests
     /// The analog cards of the simulated remote 8K unit at COM1 0C (an 8017 in slot 0, an 8024 AO
     /// card in slot 1, an 8019 thermocouple card in slot 2) in frmRemote8KAI through DCON_8KAI, and
     /// the 87024 AO module (COM1 03) in frmAI_VC with its AOCtrl, online and offline, and the
-    /// 87026P and 7026 offline.
+    /// 87026P, 7026 and 87028C offline.
     /// </summary>
     [Collection("Sim")]
     public class Remote8KAnalogTests
@@ -310,11 +310,14 @@ namespace LANNOTRA.Tests
         /// inputs have a range each (no module type code), so the window opens with no box and no
         /// reset; an output type and a safe value chosen (the profiles have no FOR and COMPARE
         /// entries for the safe value) and CH1's power-on template are saved under their channels.
+        /// The 87028C, a type per output and no inputs, has no module type code either, and its
+        /// saved comment names the chosen output range.
         /// </summary>
         [Theory]
-        [InlineData("87026P", "C25=24E0321F")]
-        [InlineData("7026", "C1F=24E0321F")]
-        public void AIWindow_Offline87026PAnd7026_OpenWithoutErrorsAndSaveChosenValuesUnderTheirChannels(string id, string counterEdge)
+        [InlineData("87026P", "[32]", "[33]", "C01=249032021F", "C25=24E0321F")]
+        [InlineData("7026", "[32]", "[33]", "C01=249032021F", "C1F=24E0321F")]
+        [InlineData("87028C", "[02]", "[00]", "C01=24902021F", "CH0_SET_RANGE_SLEW=Type Code=> [&2]h 0 V ~ +10 V ")]
+        public void AIWindow_Offline87026PAnd7026_OpenWithoutErrorsAndSaveChosenValuesUnderTheirChannels(string id, string chosenType, string ch1Type, string chosenEntry, string otherLine)
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
             Directory.CreateDirectory(dir);
@@ -336,7 +339,7 @@ namespace LANNOTRA.Tests
                     f => f.BeginInvoke((Action)(() =>
                     {
                         AOCtrl ao = Field<AOCtrl>(f, "ao");
-                        Select(Find<ComboBox>(ao, "CT0"), "[32]");
+                        Select(Find<ComboBox>(ao, "CT0"), chosenType);
                         Click(Find<Button>(ao, "TS0"));
                         Find<TextBox>(ao, "txtAO1").Text = "5";
                         Click(Find<Button>(ao, "AO1"));
@@ -350,15 +353,15 @@ namespace LANNOTRA.Tests
                 Assert.Empty(log);
                 Assert.Empty(boxes);
                 Assert.Empty(errors);
-                Assert.StartsWith("[33]", type);
+                Assert.StartsWith(ch1Type, type);
                 // firmware A1.00 has no response delay: the window removed it, and the DI counter
                 // edge command that took its place is not printed as one
                 string ini = File.ReadAllText(dir + "S6_" + id + ".INI");
                 Assert.Contains("Description=" + id + " test", ini);
-                Assert.Contains("C01=249032021F", ini);
+                Assert.Contains(chosenEntry, ini);
                 Assert.Contains("C09=7E6S1+05.00021P", ini);
                 Assert.Contains("C0C=7E6P1+00.00021P", ini);
-                Assert.Contains(counterEdge, ini);
+                Assert.Contains(otherLine, ini);
                 Assert.DoesNotContain("RESPONSE_DELAY_TIME=", ini);
             }
             finally
