@@ -354,8 +354,7 @@ namespace LANNOTRA
             if (rdo_DO.Checked)
             {
                 // An auto-configured RU-87Pn slot keeps them disabled, as InitDO set them.
-                btnPowerOn.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
-                btnSafeValue.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
+                btnPowerOn.Enabled = btnSafeValue.Enabled = !(gIO.module.ru87K && gIO.module.autoConfig);
 
                 GetAlarmDIOStatus();
             }

@@ -278,6 +278,15 @@ namespace LANNOTRA
         }
 
         /// <summary>
+        /// The baud a module talks in INIT*: 9600 for the 7K and tM models (IDs starting with "7"
+        /// or "t"), 115200 for the others.
+        /// </summary>
+        public static int InitBaudrate(string id)
+        {
+            return (id.Substring(0, 1) == "7") || (id.Substring(0, 1).ToLower() == "t") ? (int)BAUD.B_9600 : (int)BAUD.B_115200;
+        }
+
+        /// <summary>
         /// Opens the port at the IO's baud, queries the module at address 0, and reports whether
         /// the INIT* pin state allows configuration. netAddress is always restored and the port
         /// always closed before returning. errCode is -3 when the open throws and -1 when INIT* is

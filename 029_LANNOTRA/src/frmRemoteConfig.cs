@@ -185,17 +185,9 @@ namespace LANNOTRA
 
                 io.netAddress = 1;
 
-                // Models whose ID starts with "7" or "t" are given baudrate code 6 and all others
-                // code 10; these codes are set before LoadModuleINI, which receives io by
-                // reference and can change them.
-                if ((io.module.ID.Substring(0, 1) == "7") || (io.module.ID.Substring(0, 1).ToLower() == "t"))
-                {
-                    io.useBaudrate = 6;
-                }
-                else
-                {
-                    io.useBaudrate = 10;
-                }
+                // The INIT* baud (code 6 for IDs starting with "7" or "t", 10 for all others) is
+                // set before LoadModuleINI, which receives io by reference and can change it.
+                io.useBaudrate = Utility.InitBaudrate(io.module.ID);
 
 
                 bool initAct = Document.LoadModuleINI(io.module.ID, ref io);
@@ -382,10 +374,7 @@ namespace LANNOTRA
                     // A module in INIT* talks 9600 (7K, tM) or 115200, as on the select path,
                     // whatever baud the file holds; the file's baud is kept for the write.
                     int fileBaudrate = io.useBaudrate;
-                    if ((io.module.ID.Substring(0, 1) == "7") || (io.module.ID.Substring(0, 1).ToLower() == "t"))
-                        io.useBaudrate = 6;
-                    else
-                        io.useBaudrate = 10;
+                    io.useBaudrate = Utility.InitBaudrate(io.module.ID);
                     bool initWork = Utility.SearchINITIO(io, ref searchedID, ref InInitMode);
                     io.useBaudrate = fileBaudrate;
                     io.isOffline = true;

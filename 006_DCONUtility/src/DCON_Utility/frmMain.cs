@@ -338,10 +338,7 @@ namespace DCON_Utility
                 io.slotLocate = 0;
                 io.netAddress = 1;
                 io.usePort = Utility.sOption.portNumber;
-                if ((io.module.ID.Substring(0, 1) == "7") || (io.module.ID.Substring(0, 1).ToLower() == "t"))
-                    io.useBaudrate = (int)BAUD.B_9600;
-                else
-                    io.useBaudrate = (int)BAUD.B_115200;
+                io.useBaudrate = Utility.InitBaudrate(io.module.ID);
             }
             else
             {
