@@ -191,18 +191,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void UIDIO_Online87057InSlot1_SavesWhatWasWrittenToTheModule()
         {
-            List<CIO> found = new List<CIO>();
-            EventCenter.IOFoundEventHandler h = x => found.Add(x);
-            EventCenter.FindIOEvent += h;
-            try
-            {
-                Utility.SearchBackPlane();
-            }
-            finally
-            {
-                EventCenter.FindIOEvent -= h;
-            }
-            CIO io = found.Single(x => x.slotLocate == 1);
+            CIO io = SearchBackplane().Single(x => x.slotLocate == 1);
             CIO probe = new CIO();
             probe.usePort = 0;
             probe.slotLocate = 1;

@@ -247,9 +247,7 @@ namespace LANNOTRA.Tests
                 timers.ForEach(t => t.Stop());
                 CmdDebug cmd = new CmdDebug("restore");
                 RU87Protocol.WriteSlotEEPID(unit, ref cmd, 1, " ");
-                RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, 1, 0);
-                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 1);
-                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 0);
+                ClearSlotList(unit, 1);
                 IOAPI.uart_Close(1);
             }
         }
@@ -342,6 +340,15 @@ namespace LANNOTRA.Tests
             return Find<ListBox>(ru, "lstConfigResult").Items.Cast<object>().Count(o => o.ToString().StartsWith("*"));
         }
 
+        /// <summary>Leaves a slot of the unit with no stored commands, as the simulator starts.</summary>
+        private static void ClearSlotList(CIO unit, short slot)
+        {
+            CmdDebug cmd = new CmdDebug("restore");
+            RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
+            RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
+            RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);
+        }
+
         [Fact]
         public void EmptyThenAModuleOnASlot_IsWrittenAndTheLightsBlinkAgain()
         {
@@ -382,9 +389,7 @@ namespace LANNOTRA.Tests
             {
                 CmdDebug cmd = new CmdDebug("restore");
                 RU87Protocol.WriteSlotEEPID(unit, ref cmd, 1, " ");
-                RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, 1, 0);
-                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 1);
-                RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, 1, 0);
+                ClearSlotList(unit, 1);
                 IOAPI.uart_Close(1);
             }
         }
@@ -426,9 +431,7 @@ namespace LANNOTRA.Tests
                 foreach (short slot in new short[] { 0, 2 })
                 {
                     RU87Protocol.WriteSlotEEPID(unit, ref cmd, slot, slot == 0 ? "87057" : "87017");
-                    RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
-                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
-                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);
+                    ClearSlotList(unit, slot);
                 }
                 System.IO.File.Delete(file);
                 IOAPI.uart_Close(1);
@@ -491,11 +494,7 @@ namespace LANNOTRA.Tests
             finally
             {
                 foreach (short slot in new short[] { 0, 2 })
-                {
-                    RU87Protocol.SetHotSwapSlotCmdCnt(unit, ref cmd, slot, 0);
-                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 1);
-                    RU87Protocol.SetHotSwapSlotCmdFlag(unit, ref cmd, slot, 0);
-                }
+                    ClearSlotList(unit, slot);
                 System.IO.File.Delete(file);
                 IOAPI.uart_Close(1);
             }

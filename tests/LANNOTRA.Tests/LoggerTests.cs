@@ -357,8 +357,9 @@ namespace LANNOTRA.Tests
                 Run(f, 300);
 
                 Assert.Equal(new[] { "True", "True", "True" }, new[] { Cell(f, 0, 5), Cell(f, 1, 5), Cell(f, 2, 5) });
-                Assert.EndsWith(",$01M,7060,Partial Match,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"))[1]);
-                Assert.EndsWith(",$01M,7061,None,", File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"))[3]);
+                string[] saved = File.ReadAllLines(Path.Combine(dir, "cmd_config", "Modes.csv"));
+                Assert.EndsWith(",$01M,7060,Partial Match,", saved[1]);
+                Assert.EndsWith(",$01M,7061,None,", saved[3]);
             }
             finally
             {

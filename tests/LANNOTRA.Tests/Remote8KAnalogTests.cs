@@ -178,13 +178,7 @@ namespace LANNOTRA.Tests
             IOAPI.uart_Open(1, 115200, 8, 0, 1);
             try
             {
-                CIO io = new CIO();
-                io.module.ID = "87024";
-                io.module.Firmware = "A1.02";
-                io.usePort = 1;
-                io.netAddress = 3;
-                io.useBaudrate = (int)BAUD.B_115200;
-                Assert.True(Document.LoadModuleINI("87024", ref io));
+                CIO io = Bus(3, "87024", "A1.02", BAUD.B_115200);
                 List<string> boxes = new List<string>();
                 List<string> log = RunWindow<frmAI_VC>(io, false, boxes,
                     // the read-back is the second AOVal label of a channel
@@ -226,13 +220,7 @@ namespace LANNOTRA.Tests
             IOAPI.uart_Open(1, 115200, 8, 0, 1);
             try
             {
-                CIO io = new CIO();
-                io.module.ID = "87024";
-                io.module.Firmware = "A1.02";
-                io.usePort = 1;
-                io.netAddress = 3;
-                io.useBaudrate = (int)BAUD.B_115200;
-                Assert.True(Document.LoadModuleINI("87024", ref io));
+                CIO io = Bus(3, "87024", "A1.02", BAUD.B_115200);
                 CmdDebug cmd = new CmdDebug("probe");
                 float[] before = new float[4], after = new float[4];
                 int hex = 0;

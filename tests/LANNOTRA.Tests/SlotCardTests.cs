@@ -27,17 +27,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void BackplaneSearch_ListsTheSlotCardsWithTheirWindows()
         {
-            List<CIO> found = new List<CIO>();
-            EventCenter.IOFoundEventHandler h = io => found.Add(io);
-            EventCenter.FindIOEvent += h;
-            try
-            {
-                Utility.SearchBackPlane();
-            }
-            finally
-            {
-                EventCenter.FindIOEvent -= h;
-            }
+            List<CIO> found = SearchBackplane();
             CIO i8026 = found.Single(io => io.slotLocate == 5), i8172 = found.Single(io => io.slotLocate == 6);
             Assert.Equal("8026W", i8026.module.ID);
             Assert.Equal("I8026W", i8026.module.moduleClass);

@@ -53,15 +53,15 @@ namespace LANNOTRA.Tests
             typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>A module on COM1 at 9600 baud.</summary>
-        public static CIO Bus(short address, string id, string firmware)
+        /// <summary>A module on COM1, at 9600 baud unless another is given.</summary>
+        public static CIO Bus(short address, string id, string firmware, BAUD baud = BAUD.B_9600)
         {
             CIO io = new CIO();
             io.module.ID = id;
             io.module.Firmware = firmware;
             io.usePort = 1;
             io.netAddress = address;
-            io.useBaudrate = (int)BAUD.B_9600;
+            io.useBaudrate = (int)baud;
             Assert.True(Document.LoadModuleINI(id, ref io));
             return io;
         }
@@ -80,6 +80,23 @@ namespace LANNOTRA.Tests
             OffLineIO.AutoConfigCmd[slot] = new List<string>();
             Assert.True(OffLineIO.GetOffLineIO(io));
             return io;
+        }
+
+        /// <summary>The modules that a search of the backplane (COM0) finds, in its order.</summary>
+        public static List<CIO> SearchBackplane()
+        {
+            List<CIO> found = new List<CIO>();
+            EventCenter.IOFoundEventHandler h = io => found.Add(io);
+            EventCenter.FindIOEvent += h;
+            try
+            {
+                Utility.SearchBackPlane();
+            }
+            finally
+            {
+                EventCenter.FindIOEvent -= h;
+            }
+            return found;
         }
 
         /// <summary>
