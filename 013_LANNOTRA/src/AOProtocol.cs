@@ -50,7 +50,7 @@ namespace LANNOTRA
                 value = hex;
                 return (short)IOSTATUS.IO_OK;
             }
-            Match m = Regex.Match(data, "^[+-][0-9.]+");
+            Match m = Regex.Match(data, "^[+-]?[0-9.]+");
             if (!m.Success)
                 return Protocol.ERR_FORMAT;
             value = float.Parse(m.Value, inv);
@@ -104,7 +104,9 @@ namespace LANNOTRA
         /// <summary>
         /// Makes the current output the power-on value ($AA4N; a remote 8K card: $AASiCj4): online
         /// the value is not sent, so no live output changes. Offline: CHn_AO_POWER_ON_VALUE_EEP
-        /// (~AA6PN(data)), CHn_AO_FOR_POWER and CHn_COMPARE_AO_POWER_VALUE.
+        /// (~AA6PN(data)), CHn_AO_FOR_POWER and CHn_COMPARE_AO_POWER_VALUE. A profile without the
+        /// EEP entry (7021, 7021A, 7022) keeps the value in its FOR entry, in the profile's form:
+        /// the channel digit only with more than one output, no sign where its entry has none.
         /// </summary>
         public static short SetPowerOn_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, short hex, float value)
         {
@@ -130,11 +132,16 @@ namespace LANNOTRA
             short ret;
             if (io.isOffline)
             {
-                string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE";
+                string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE", digit = io.module.aoCh == 1 ? "" : ch.ToString("X");
                 string forTitle = "CH" + n + "_AO_FOR_" + name, compareTitle = "CH" + n + "_COMPARE_AO_" + name + "_VALUE";
-                ret = Protocol.OfflineSet(io, ref dbg, "7E", "CH" + n + (which == 'P' ? "_AO_POWER_ON_VALUE_EEP" : "_AO_SAFE_VALUE_EEP"), "6" + which + ch.ToString("X") + data);
-                if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, forTitle) != null)
-                    ret = Protocol.OfflineSet(io, ref dbg, "23", forTitle, ch.ToString("X") + data);
+                string eepTitle = "CH" + n + (which == 'P' ? "_AO_POWER_ON_VALUE_EEP" : "_AO_SAFE_VALUE_EEP"), forBody = Protocol.OfflineBody(io, forTitle);
+                ret = (short)IOSTATUS.IO_OK;
+                if (forBody == null || Protocol.OfflineBody(io, eepTitle) != null)
+                    ret = Protocol.OfflineSet(io, ref dbg, "7E", eepTitle, "6" + which + ch.ToString("X") + data);
+                else if (!Regex.IsMatch(forBody.Substring(digit.Length), "^[+-]"))
+                    data = data.TrimStart('+');
+                if (ret == (short)IOSTATUS.IO_OK && forBody != null)
+                    ret = Protocol.OfflineSet(io, ref dbg, "23", forTitle, digit + data);
                 if (ret == (short)IOSTATUS.IO_OK && Protocol.OfflineBody(io, compareTitle) != null)
                     ret = Protocol.OfflineSet(io, ref dbg, "23", compareTitle, data);
                 return ret;
@@ -144,31 +151,40 @@ namespace LANNOTRA
         }
 
         /// <summary>
-        /// $AA7N -> !AA(data). Offline: the value of CHn_AO_POWER_ON_VALUE_EEP.
+        /// $AA7N -> !AA(data). Offline: the value of CHn_AO_POWER_ON_VALUE_EEP, or of
+        /// CHn_AO_FOR_POWER where the profile has no EEP entry.
         /// </summary>
         public static short GetPowerOn_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, ref float value, ref int hex)
         {
             if (io.isOffline)
-                return GetStored(io, fmt, ch, "_AO_POWER_ON_VALUE_EEP", ref value, ref hex);
+                return GetStored(io, fmt, ch, "_AO_POWER_ON_VALUE_EEP", "_AO_FOR_POWER", ref value, ref hex);
             return Read(io, ref dbg, Cmd(io, '$', ch, "7"), fmt, ref value, ref hex);
         }
 
         /// <summary>
-        /// ~AA4N -> !AA(data). Offline: the value of CHn_AO_SAFE_VALUE_EEP.
+        /// ~AA4N -> !AA(data). Offline: the value of CHn_AO_SAFE_VALUE_EEP, or of CHn_AO_FOR_SAFE.
         /// </summary>
         public static short GetSafeValue_AO(CIO io, ref CmdDebug dbg, short fmt, short ch, ref float value, ref int hex)
         {
             if (io.isOffline)
-                return GetStored(io, fmt, ch, "_AO_SAFE_VALUE_EEP", ref value, ref hex);
+                return GetStored(io, fmt, ch, "_AO_SAFE_VALUE_EEP", "_AO_FOR_SAFE", ref value, ref hex);
             return Read(io, ref dbg, Cmd(io, '~', ch, "4"), fmt, ref value, ref hex);
         }
 
-        private static short GetStored(CIO io, short fmt, short ch, string title, ref float value, ref int hex)
+        private static short GetStored(CIO io, short fmt, short ch, string title, string forTitle, ref float value, ref int hex)
         {
-            string body = Protocol.OfflineBody(io, "CH" + (ch < 0 ? 0 : ch).ToString() + title);
-            if (body == null || body.Length < 4)
+            string n = (ch < 0 ? 0 : ch).ToString();
+            string body = Protocol.OfflineBody(io, "CH" + n + title);
+            int skip = 3;
+            // no EEP entry (7021, 7021A, 7022): the FOR entry, after its channel digit
+            if (body == null)
+            {
+                body = Protocol.OfflineBody(io, "CH" + n + forTitle);
+                skip = io.module.aoCh == 1 ? 0 : 1;
+            }
+            if (body == null || body.Length <= skip)
                 return Protocol.ERR_FORMAT;
-            return Parse(body.Substring(3), fmt, ref value, ref hex);
+            return Parse(body.Substring(skip), fmt, ref value, ref hex);
         }
 
         /// <summary>

@@ -1027,8 +1027,9 @@ namespace LANNOTRA
                         cboTypeCode.Items.Add("[" + Utility.Hex(k, 2) + "] " + Var.gsRangeCode[k]);
                     ConfigTypeWDT(aoChannelType, hasWDT);
                 }
-                // The 87026P's and 7026's channel type codes are 0x30-0x35 (AOCtrl sets them so too).
-                ao = new AOCtrl(gIO, OfflineFlag, aoChannelType, ID == "87026P" || ID == "7026" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : new byte[] { 0, 1, 2, 3, 4, 5 });
+                // The 87026P's and 7026's channel type codes are 0x30-0x35, the "22" IDs' 0, 1, 2
+                // and 4 (AOCtrl sets them so too).
+                ao = new AOCtrl(gIO, OfflineFlag, aoChannelType, ID == "87026P" || ID == "7026" ? new byte[] { 0x30, 0x31, 0x32, 0x33, 0x34, 0x35 } : ID.IndexOf("22") >= 0 ? new byte[] { 0, 1, 2, 4 } : new byte[] { 0, 1, 2, 3, 4, 5 });
                 tabAI.TabPages[1].Controls.Add(ao);
                 ao.Top = ai.Top + ai.Height;
                 // Below the AI rows the outputs may pass the page's bottom.

@@ -299,13 +299,16 @@ namespace LANNOTRA.Tests
         /// reset; an output type and a safe value chosen (the profiles have no FOR and COMPARE
         /// entries for the safe value) and CH1's power-on template are saved under their channels.
         /// The 87028C, a type per output and no inputs, has no module type code either, and its
-        /// saved comment names the chosen output range.
+        /// saved comment names the chosen output range. The 87022's profile has no EEP entries:
+        /// the safe value is its FOR and COMPARE entries'. Each listed type is stored as listed,
+        /// and the stored safe value is read back.
         /// </summary>
         [Theory]
-        [InlineData("87026P", "[32]", "[33]", "C01=249032021F", "C25=24E0321F")]
-        [InlineData("7026", "[32]", "[33]", "C01=249032021F", "C1F=24E0321F")]
-        [InlineData("87028C", "[02]", "[00]", "C01=24902021F", "CH0_SET_RANGE_SLEW=Type Code=> [&2]h 0 V ~ +10 V ")]
-        public void AIWindow_Offline87026PAnd7026_OpenWithoutErrorsAndSaveChosenValuesUnderTheirChannels(string id, string chosenType, string ch1Type, string chosenEntry, string otherLine)
+        [InlineData("87026P", "[32]", "[33]", "C01=249032021F", "C09=7E6S1+05.00021P", "C0C=7E6P1+00.00021P", "C25=24E0321F")]
+        [InlineData("7026", "[32]", "[33]", "C01=249032021F", "C09=7E6S1+05.00021P", "C0C=7E6P1+00.00021P", "C1F=24E0321F")]
+        [InlineData("87028C", "[02]", "[00]", "C01=24902021F", "C09=7E6S1+05.00021P", "C0C=7E6P1+00.00021P", "CH0_SET_RANGE_SLEW=Type Code=> [&2]h 0 V ~ +10 V ")]
+        [InlineData("87022", "[04]", "[00]", "C01=24904021F", "C0C=23+05.0003EF", "C0D=231+05.0003EF")]
+        public void AIWindow_Offline87026PAnd7026_OpenWithoutErrorsAndSaveChosenValuesUnderTheirChannels(string id, string chosenType, string ch1Type, string chosenEntry, params string[] lines)
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
             Directory.CreateDirectory(dir);
@@ -323,6 +326,18 @@ namespace LANNOTRA.Tests
                 string type = null;
                 List<string> log = RunWindow<frmAI_VC>(io, true, boxes,
                     f => (type = (string)Find<ComboBox>(Field<AOCtrl>(f, "ao"), "CT1").SelectedItem) != null,
+                    f =>
+                    {
+                        AOCtrl ao = Field<AOCtrl>(f, "ao");
+                        ComboBox ct0 = Find<ComboBox>(ao, "CT0");
+                        foreach (string item in ct0.Items.Cast<string>().ToList())
+                        {
+                            ct0.SelectedItem = item;
+                            Click(Find<Button>(ao, "TS0"));
+                            Assert.Equal(item, ct0.SelectedItem);
+                        }
+                        return true;
+                    },
                     // posted, so that a box they raise is closed by the next tick
                     f => f.BeginInvoke((Action)(() =>
                     {
@@ -332,7 +347,11 @@ namespace LANNOTRA.Tests
                         Find<TextBox>(ao, "txtAO1").Text = "5";
                         Click(Find<Button>(ao, "AO1"));
                         Click(Find<Button>(ao, "btnSetSafeValue"));
+                        Find<TextBox>(ao, "txtAO1").Text = "0";
+                        Click(Find<Button>(ao, "AO1"));
+                        Find<RadioButton>(ao, "rdoSA").Checked = true;
                     })) != null,
+                    f => Find<Label>(Field<AOCtrl>(f, "ao"), "AOVal1").Text == "05.000",
                     f =>
                     {
                         Click(Find<Button>(f, "btnSaveAs"));
@@ -347,9 +366,7 @@ namespace LANNOTRA.Tests
                 string ini = File.ReadAllText(dir + "S6_" + id + ".INI");
                 Assert.Contains("Description=" + id + " test", ini);
                 Assert.Contains(chosenEntry, ini);
-                Assert.Contains("C09=7E6S1+05.00021P", ini);
-                Assert.Contains("C0C=7E6P1+00.00021P", ini);
-                Assert.Contains(otherLine, ini);
+                Assert.All(lines, x => Assert.Contains(x, ini));
                 Assert.DoesNotContain("RESPONSE_DELAY_TIME=", ini);
             }
             finally
