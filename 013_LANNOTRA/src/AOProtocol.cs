@@ -15,11 +15,19 @@ namespace LANNOTRA
     {
         private static readonly CultureInfo inv = CultureInfo.InvariantCulture;
 
+        /// <summary>
+        /// The channel digit N of a 7K/87K command: none for a one-output module or channel -1.
+        /// </summary>
+        private static string Digit(CIO io, short ch)
+        {
+            return ch < 0 || io.module.aoCh == 1 ? "" : ch.ToString("X");
+        }
+
         private static string Head(CIO io, char lead, short ch)
         {
             if (io.module.remote8K)
                 return lead + Protocol.AA(io) + "S" + io.slotLocate.ToString() + "C" + ch.ToString("X");
-            return lead + Protocol.AA(io) + (ch < 0 || io.module.aoCh == 1 ? "" : ch.ToString("X"));
+            return lead + Protocol.AA(io) + Digit(io, ch);
         }
 
         /// <summary>
@@ -29,7 +37,7 @@ namespace LANNOTRA
         {
             if (io.module.remote8K)
                 return Head(io, lead, ch) + code;
-            return lead + Protocol.AA(io) + code + (ch < 0 || io.module.aoCh == 1 ? "" : ch.ToString("X"));
+            return lead + Protocol.AA(io) + code + Digit(io, ch);
         }
 
         private static string Data(short fmt, float value, int hex)
@@ -132,7 +140,7 @@ namespace LANNOTRA
             short ret;
             if (io.isOffline)
             {
-                string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE", digit = io.module.aoCh == 1 ? "" : ch.ToString("X");
+                string n = ch.ToString(), name = which == 'P' ? "POWER" : "SAFE", digit = Digit(io, ch);
                 string forTitle = "CH" + n + "_AO_FOR_" + name, compareTitle = "CH" + n + "_COMPARE_AO_" + name + "_VALUE";
                 string eepTitle = "CH" + n + (which == 'P' ? "_AO_POWER_ON_VALUE_EEP" : "_AO_SAFE_VALUE_EEP"), forBody = Protocol.OfflineBody(io, forTitle);
                 ret = (short)IOSTATUS.IO_OK;
@@ -173,14 +181,16 @@ namespace LANNOTRA
 
         private static short GetStored(CIO io, short fmt, short ch, string title, string forTitle, ref float value, ref int hex)
         {
-            string n = (ch < 0 ? 0 : ch).ToString();
+            if (ch < 0)
+                ch = 0;
+            string n = ch.ToString();
             string body = Protocol.OfflineBody(io, "CH" + n + title);
             int skip = 3;
             // no EEP entry (7021, 7021A, 7022): the FOR entry, after its channel digit
             if (body == null)
             {
                 body = Protocol.OfflineBody(io, "CH" + n + forTitle);
-                skip = io.module.aoCh == 1 ? 0 : 1;
+                skip = Digit(io, ch).Length;
             }
             if (body == null || body.Length <= skip)
                 return Protocol.ERR_FORMAT;
