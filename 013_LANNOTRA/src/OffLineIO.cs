@@ -625,6 +625,10 @@ namespace LANNOTRA
                 EventCenter.Raise("GetOfflineIOFromFile", "Not The Same ID With Config File " + iniConfigID);
                 return null;
             }
+            // A file saved without the delay command has one command fewer than the profile's
+            // titles; its title goes too, so UpdateDelayCmd and GetCmd see parallel lists.
+            if (AutoConfigCmd[0].Count < AutoConfigTitle[0].Count)
+                AutoConfigTitle[0].Remove("RESPONSE_DELAY_TIME");
             string r = AutoConfigCmd[0][0];
             io.slotLocate = 0;
             // The first command carries the module's settings as hex pairs: characters 2-3 are the

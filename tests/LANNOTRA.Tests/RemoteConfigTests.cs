@@ -311,6 +311,17 @@ namespace LANNOTRA.Tests
             short[] cmdStatus = null;
             Assert.Equal(OffLineIO.SLOTWRONGID, OffLineIO.RemoteConfig(read, 1, ref cmdCnt, ref cmdStatus));
 
+            // a 7021A saved offline lacks its profile's delay line: the read titles still name the read commands
+            io.module.ID = "7021A";
+            OffLineIO.GetOffLineIO(io);
+            OffLineIO.UpdateDelayCmd(0, false);
+            List<string> titles = new List<string>(OffLineIO.AutoConfigTitle[0]);
+            saved = new List<string>(OffLineIO.AutoConfigCmd[0]);
+            Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7021A.ini"));
+            OffLineIO.GetOfflineIOFromFile(new CIO(), path, "R0_7021A.ini", ref id);
+            Assert.Equal(titles, OffLineIO.AutoConfigTitle[0]);
+            Assert.Equal(saved, OffLineIO.AutoConfigCmd[0]);
+
             Assert.Null(OffLineIO.GetOfflineIOFromFile(new CIO(), path, "R0_NONE.ini", ref id));
             Write(path, "R0_BAD.ini", "[R0 Configurations]", "ID=7060", "[R1_0]", "ID=7060", "TOTAL=1", "C00=250140060021F");
             Assert.Null(OffLineIO.GetOfflineIOFromFile(new CIO(), path, "R0_BAD.ini", ref id));
