@@ -329,16 +329,17 @@ namespace LANNOTRA
                     // module is found in init mode.
                     ShowComment(false);
                     // The chosen path is split on backslashes (or the slashes of a Linux path)
-                    // into the file name, kept in configFile, and its folder, which ends with a
-                    // backslash and then gets a second one added.
+                    // into the file name, kept in configFile, and its folder, joined again with
+                    // the system separator as iniComment's save joins it, so that a save to the
+                    // same folder and name keeps the file (OffLineIO.SaveSlotConfig).
                     string[] jkl = opDlg.FileName.Split('\\', '/');
                     configFile = jkl[jkl.Length - 1];
                     kpo = string.Empty;
                     for (int afd = 0; afd < jkl.Length - 1; afd++)
                     {
-                        kpo = kpo + jkl[afd] + "\\";
+                        kpo = kpo + jkl[afd] + Path.DirectorySeparatorChar;
                     }
-                    Document.remoteConfigPath = kpo + "\\";
+                    Document.remoteConfigPath = kpo;
 
                     // The folder is written under HKEY_LOCAL_MACHINE so the next run starts from
                     // it; writing there needs administrator rights, and without them the catch

@@ -121,6 +121,11 @@ namespace DconSim
             return ">";
         }
 
+        /// <summary>The AO channel N of a command, or 0 where a one-output module's command has
+        /// none (AOProtocol leaves it out there); such a command of a module with more outputs
+        /// names no channel.</summary>
+        static int Ao(Module m, Match g) { return g.Groups[1].Value != "" ? H(g, 1) : m.AoCh == 1 ? 0 : int.MaxValue; }
+
         static string WriteAo(Module m, int ch, string data)
         {
             double v;
@@ -279,25 +284,27 @@ namespace DconSim
                 return Ok(m);
             });
 
-            // analog output
+            // analog output; a one-output module's commands also without the channel digit N,
+            // and its data also without a sign (the 7021 profile writes it so)
             Add('#', "(" + X + ")([+-][0-9.]+)", (m, g) => WriteAo(m, H(g, 1), g.Groups[2].Value));
-            Add('$', "6(" + X + ")", (m, g) => H(g, 1) < m.AoCh ? Ok(m) + Signed(m.AoLast[H(g, 1)], "00.000") : null);
-            Add('$', "8(" + X + ")", (m, g) => H(g, 1) < m.AoCh ? Ok(m) + Signed(m.AO[H(g, 1)], "00.000") : null);
-            Add('$', "4(" + X + ")", (m, g) =>
+            Add('#', "()([+-]?[0-9.]+)", (m, g) => WriteAo(m, Ao(m, g), g.Groups[2].Value));
+            Add('$', "6(" + X + "?)", (m, g) => Ao(m, g) < m.AoCh ? Ok(m) + Signed(m.AoLast[Ao(m, g)], "00.000") : null);
+            Add('$', "8(" + X + "?)", (m, g) => Ao(m, g) < m.AoCh ? Ok(m) + Signed(m.AO[Ao(m, g)], "00.000") : null);
+            Add('$', "4(" + X + "?)", (m, g) =>
             {
-                if (H(g, 1) >= m.AoCh) return null;
-                m.AoPowerOn[H(g, 1)] = m.AO[H(g, 1)];
+                if (Ao(m, g) >= m.AoCh) return null;
+                m.AoPowerOn[Ao(m, g)] = m.AO[Ao(m, g)];
                 return Ok(m);
             });
-            Add('$', "7(" + X + ")", (m, g) => H(g, 1) < m.AoCh ? Ok(m) + Signed(m.AoPowerOn[H(g, 1)], "00.000") : null);
-            Add('~', "4(" + X + ")", (m, g) => H(g, 1) < m.AoCh ? Ok(m) + Signed(m.AoSafe[H(g, 1)], "00.000") : null);
-            Add('~', "5(" + X + ")", (m, g) =>
+            Add('$', "7(" + X + "?)", (m, g) => Ao(m, g) < m.AoCh ? Ok(m) + Signed(m.AoPowerOn[Ao(m, g)], "00.000") : null);
+            Add('~', "4(" + X + "?)", (m, g) => Ao(m, g) < m.AoCh ? Ok(m) + Signed(m.AoSafe[Ao(m, g)], "00.000") : null);
+            Add('~', "5(" + X + "?)", (m, g) =>
             {
-                if (H(g, 1) >= m.AoCh) return null;
-                m.AoSafe[H(g, 1)] = m.AO[H(g, 1)];
+                if (Ao(m, g) >= m.AoCh) return null;
+                m.AoSafe[Ao(m, g)] = m.AO[Ao(m, g)];
                 return Ok(m);
             });
-            Add('$', "9(" + X + ")", (m, g) => H(g, 1) < m.AoCh ? Ok(m) + m.AoType[H(g, 1)].ToString("X") + m.AoSlew[H(g, 1)].ToString("X") : null);
+            Add('$', "9(" + X + "?)", (m, g) => Ao(m, g) < m.AoCh ? Ok(m) + m.AoType[Ao(m, g)].ToString("X") + m.AoSlew[Ao(m, g)].ToString("X") : null);
             Add('$', "9(" + X + ")([0-5])(" + X + ")", (m, g) =>
             {
                 int ch = H(g, 1);

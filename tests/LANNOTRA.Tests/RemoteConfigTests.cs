@@ -200,6 +200,11 @@ namespace LANNOTRA.Tests
                 }
                 Click(Find<Button>(form, "btnOK"));
                 Assert.Equal("Configure 7050 OK", boxes.Last());
+                // saved again to the folder and name it was opened from, as iniComment's save gives
+                // them, the file stays; saved under another name, the opened file is removed
+                Document.remoteConfigPath = path;
+                Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7050.ini") && File.Exists(path + "R0_7050.ini"));
+                Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_COPY.ini") && !File.Exists(path + "R0_7050.ini"));
 
                 CIO init = new CIO();
                 init.netAddress = 0;
