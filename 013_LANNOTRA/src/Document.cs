@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -30,7 +31,8 @@ namespace LANNOTRA
         public static void Init()
         {
             autoConfigPath = FileUtil.GetAppPath() + "AutoConfig\\";
-            remoteConfigPath = FileUtil.GetAppPath() + "RemoteConfig\\";
+            // In the form iniComment's save gives the chosen folder: system separators, one at the end.
+            remoteConfigPath = Path.Combine(Platform.GetAppPath(), "RemoteConfig") + Path.DirectorySeparatorChar;
             try
             {
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(keyPathString);

@@ -205,6 +205,14 @@ namespace LANNOTRA.Tests
                 Document.remoteConfigPath = path;
                 Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7050.ini") && File.Exists(path + "R0_7050.ini"));
                 Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_COPY.ini") && !File.Exists(path + "R0_7050.ini"));
+                // with no stored folder, the first save to the default folder under the offered name keeps the file
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Apps\Dcon_Utility"))
+                    key.DeleteValue("Remote", false);
+                Document.Init();
+                OffLineIO.GetOffLineIO(io);
+                Document.remoteConfigPath = Path.Combine(Platform.GetAppPath(), "RemoteConfig") + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(Document.remoteConfigPath);
+                Assert.True(OffLineIO.SaveSlotConfig(io, Document.remoteConfigPath, "R0_7050.ini") && File.Exists(Document.remoteConfigPath + "R0_7050.ini"));
 
                 CIO init = new CIO();
                 init.netAddress = 0;
