@@ -326,10 +326,15 @@ namespace LANNOTRA.Tests
             }
         }
 
-        [Fact]
-        public void Terminal_SendsToTheChosenBackplaneSlot()
+        /// <summary>
+        /// The saved port, or the first port (the backplane) when the saved one is not there.
+        /// </summary>
+        [Theory]
+        [InlineData(0)]
+        [InlineData(9)]
+        public void Terminal_SendsToTheChosenBackplaneSlot(short savedPort)
         {
-            Utility.sOption.portNumber = 0;
+            Utility.sOption.portNumber = savedPort;
             frmTerminal t = new frmTerminal();
             try
             {

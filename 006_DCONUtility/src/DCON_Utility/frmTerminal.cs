@@ -120,14 +120,16 @@ namespace DCON_Utility
             if (index == -1)
             {
                 cboComport.SelectedIndex = 0;
+                s = comPortList[0];
+                port = Convert.ToInt16(s.Substring(3));
             }
             else
                 cboComport.SelectedIndex = index;
 
 
 
-            // The saved port name is compared without the "[Backplane]" suffix, because s is built
-            // from the port number alone.
+            // The selected port name is compared without the "[Backplane]" suffix, because s holds
+            // the plain port name.
             if (LANNOTRA.Utility.OSPlatform > 0 && s == backplaneCommPort)
             {
                 io.netAddress = 0;
