@@ -202,7 +202,7 @@ namespace LANNOTRA
                 {
                     for (index = 0; index < 5; index++)
                     {
-                        aa += dipArr[index] << 1;
+                        aa += dipArr[index] << index;
                     }
 
                     // On this path dipArr must hold at least dipCount + 4 entries, and 16 when
