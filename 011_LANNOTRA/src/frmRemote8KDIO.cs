@@ -392,9 +392,10 @@ namespace LANNOTRA
                 }
                 catch (Exception e)
                 {
-                    // step is never changed, so this caption always reads Step 0; the loop keeps
-                    // running after the message box is closed.
+                    // step is never changed, so this caption always reads Step 0; the loop stops
+                    // after the message box is closed.
                     MessageBox.Show(e.Message,"Exception happened at Step "+ step.ToString());
+                    runFlag = false;
                 }
                 
             }
