@@ -440,7 +440,7 @@ namespace LANNOTRA
             }
             catch (IOException e)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 System.Console.WriteLine("OpenReader " + filePathWithName + " Failed " + e.Message);
                 return rowNum;
             }
@@ -501,7 +501,7 @@ namespace LANNOTRA
             }
             catch (IOException e)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 System.Console.WriteLine("ReadKey " + filePathWithName + " Failed " + e.Message);
                 return rowNum;
             }
@@ -608,7 +608,8 @@ namespace LANNOTRA
                     // new value.
                     if (strList[0] == key)
                     {
-                        rowLine = row.Replace(strList[1], value);
+                        if (strList.Length > 1) strList[1] = value; else strList = new String[] { key, value };
+                        rowLine = String.Join(",", strList);
                         saveList.Add(rowLine);
                         keyFound = true;
                     }
@@ -691,7 +692,7 @@ namespace LANNOTRA
             }
             catch (IOException e)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 System.Console.WriteLine("OpenReader " + filePathWithName + " Failed " + e.Message);
                 return lineNum;
             }
@@ -735,14 +736,14 @@ namespace LANNOTRA
 
                 RLog.Close();
 
-                // Delete file to open for writing
-                FileUtil.DeleteFile(filePathWithName);
-
                 // Sort the List according to the direction ans column number
                 SortData(sortDirection, delmilter, sortIndex, ReadList);
 
+                // Delete file to open for writing
+                FileUtil.DeleteFile(filePathWithName);
+
                 // re-insert the file header
-                ReadList.Insert(0, head);
+                if (hasFileHead) ReadList.Insert(0, head);
 
                 // At the end of reading, re-open the file for writing
                 OLog = new StreamWriter(filePathWithName, false, Encoding.Default);
@@ -759,7 +760,7 @@ namespace LANNOTRA
             }
             catch (IOException e)
             {
-                RLog.Close();
+                if (RLog != null) RLog.Close();
                 System.Console.WriteLine("OpenReader " + filePathWithName + " Failed " + e.Message);
                 return ReadList;
             }
