@@ -104,7 +104,7 @@ namespace LANNOTRA
                 head = string.Empty;
                 resCmd = string.Empty;
                 sendCmd = tmpArr[1];
-                if (i == 0)
+                if (i == 3)
                 {
                     if ((id.Substring(0, 4) == "7080") || (id == "87082"))
                     {
@@ -193,7 +193,7 @@ namespace LANNOTRA
                 catch (Exception)
                 {
                     IOAPI.uart_Close(port);
-                    continue;
+                    return SLOTCMDFAIL;
                 }
             }
             IOAPI.uart_Close(port);
@@ -388,7 +388,7 @@ namespace LANNOTRA
                             IOAPI.uart_Close(port);
                             io.isOffline = true;
                             Console.WriteLine("SendCmd Exception " + exc.Message);
-                            continue;
+                            return SLOTCMDFAIL;
                         }
 
 
@@ -421,7 +421,7 @@ namespace LANNOTRA
 
         private static string AscArr2Str(byte[] b)
         {
-            return Encoding.Unicode.GetString(Encoding.Convert(Encoding.ASCII, Encoding.Unicode, b), 0, b.Length);
+            return Encoding.Unicode.GetString(Encoding.Convert(Encoding.ASCII, Encoding.Unicode, b));
         }
 
         public static string Arr2Str(byte[] buffer)

@@ -285,6 +285,10 @@ namespace LANNOTRA.Tests
             Assert.Equal(OffLineIO.SLOTWRONGID, OffLineIO.Config(0, "87057", path, "S_RULES.INI", 2, ref cmdCnt, ref cmdStatus));
             Assert.Equal(OffLineIO.SLOTINITFAIL, OffLineIO.Config(0, "87057", path, "S_RULES.INI", 3, ref cmdCnt, ref cmdStatus));
             Assert.Equal(OffLineIO.SLOTLOSTIO, OffLineIO.Config(0, "87057", path, "S_RULES.INI", 8, ref cmdCnt, ref cmdStatus));
+            // a command that fails in the middle (an "R" read-back with no command after it) ends
+            // the run as failed
+            Write(path, "S_LAST.INI", "[Slot1]", "ID=87057", "TOTAL=1", "C00=24M21R");
+            Assert.Equal(OffLineIO.SLOTCMDFAIL, OffLineIO.Config(0, "87057", path, "S_LAST.INI", 1, ref cmdCnt, ref cmdStatus));
         }
 
         /// <summary>
