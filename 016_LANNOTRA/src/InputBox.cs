@@ -113,12 +113,14 @@ namespace LANNOTRA
         /// </summary>
         private void btnSaveAs_Click(object sender, System.EventArgs e)
         {
-            String[] strList = txtComment.Text.Split('\n');
+            String text = txtComment.Text;
+            if (text.EndsWith("\n")) text = text.Substring(0, text.Length - 1);
+            String[] strList = text.Split('\n');
             if (strList.Length > 0)
             {
                 for (int i = 0; i < strList.Length; i++)
                 {
-                    OffLineIO.INIComment.Add(strList[i]);	//add comment of config file
+                    OffLineIO.INIComment.Add(strList[i].TrimEnd('\r'));	//add comment of config file
                 }
             }
             Close();
