@@ -1032,8 +1032,8 @@ namespace LANNOTRA
                     logUtil.Overwrite(dataToSlot);
 
                     isSaved = true;
-                    // Saved under another name: delete the original file
-                    if ((oldPath != Document.remoteConfigPath) || (oldFile != name))
+                    // A remote file saved under another name: delete the original file
+                    if (io.isRemote && ((oldPath != Document.remoteConfigPath) || (oldFile != name)))
                         FileUtil.DeleteFile(oldPath + oldFile);
                 }
                 catch (Exception exc)

@@ -256,6 +256,7 @@ namespace LANNOTRA
                                 strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                             }
                             Document.remoteConfigPath = strtmpPath;
+                            OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile);
 
                             // Remembers the folder under HKEY_LOCAL_MACHINE. Writing there can
                             // throw without administrator rights, and the catch below handles it.
@@ -264,7 +265,6 @@ namespace LANNOTRA
                             programName.SetValue("Remote", Document.remoteConfigPath);
                             programName.Close();
 
-                            OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile);
                         }
                     }
                 }
@@ -291,13 +291,13 @@ namespace LANNOTRA
                                     strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                                 }
                                 Document.autoConfigPath = strtmpPath + "\\";
+                                OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile);
 
                                 start = Microsoft.Win32.Registry.LocalMachine;
                                 programName = start.CreateSubKey(keyPathString);
                                 programName.SetValue("AutoConfig", Document.autoConfigPath);
                                 programName.Close();
 
-                                OffLineIO.SaveSlotConfig(gIO);
                             }
                         }
                     }

@@ -210,7 +210,7 @@ namespace LANNOTRA.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ai") + "/";
             Directory.CreateDirectory(dir);
-            File.Delete(dir + "S4_7012D.INI");
+            File.Delete(dir + "S4_7012D.ini");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
             CIO io = Offline("7012D", 4, "B1.02", port: 0);
@@ -230,7 +230,7 @@ namespace LANNOTRA.Tests
                         return true;
                     });
                 Assert.Empty(log);
-                string ini = File.ReadAllText(dir + "S4_7012D.INI");
+                string ini = File.ReadAllText(dir + "S4_7012D.ini");
                 Assert.Contains("Description=analog test", ini);
                 Assert.Contains("40LO-02.00021F", ini);
                 Assert.Contains("40HI+07.50021F", ini);

@@ -133,7 +133,7 @@ namespace LANNOTRA.Tests
                         return true;
                     });
                 Assert.Empty(log);
-                string ini = File.ReadAllText(dir + "S3_87057.INI");
+                string ini = File.ReadAllText(dir + "S3_87057.ini");
                 Assert.Contains("[COMMENTS]", ini);
                 Assert.Contains("Description=digital test", ini);
                 Assert.Contains("[Slot3]\nID=87057", ini.Replace("\r", ""));
@@ -198,7 +198,7 @@ namespace LANNOTRA.Tests
             Assert.True(Document.LoadModuleINI("87057", ref probe));
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_dio_online") + "/";
             Directory.CreateDirectory(dir);
-            File.Delete(dir + "S1_87057.INI");
+            File.Delete(dir + "S1_87057.ini");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
             Timer answer = AnswerSave("online test");
@@ -223,7 +223,7 @@ namespace LANNOTRA.Tests
                 uint po = 0;
                 Assert.Equal(0, DIOProtocol.GetDOPowerON(probe, ref cmd, ref po, new byte[16]));
                 Assert.Equal(0x8201u, po);
-                string ini = File.ReadAllText(dir + "S1_87057.INI");
+                string ini = File.ReadAllText(dir + "S1_87057.ini");
                 Assert.Contains("C09=4082013EF", ini);      // DO_POWER_ON_VALUE
                 Assert.Contains("C0B=7E316421F", ini);      // the host watchdog on, 10.0 s
             }

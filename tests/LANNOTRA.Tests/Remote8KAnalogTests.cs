@@ -252,7 +252,7 @@ namespace LANNOTRA.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
             Directory.CreateDirectory(dir);
-            File.Delete(dir + "S5_87024.INI");
+            File.Delete(dir + "S5_87024.ini");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
             CIO io = Offline("87024", 5, "0", port: 0);
@@ -280,7 +280,7 @@ namespace LANNOTRA.Tests
                 int hex = 0;
                 Assert.Equal(0, AOProtocol.GetPowerOn_AO(io, ref cmd, 0, 1, ref v, ref hex));
                 Assert.Equal(4.5f, v);
-                string ini = File.ReadAllText(dir + "S5_87024.INI");
+                string ini = File.ReadAllText(dir + "S5_87024.ini");
                 Assert.Contains("Description=ao test", ini);
                 Assert.Contains("7E6P1+04.50021P", ini);
                 Assert.Contains("231+04.5003EF", ini);
@@ -312,7 +312,7 @@ namespace LANNOTRA.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "lannotra_ao") + "/";
             Directory.CreateDirectory(dir);
-            File.Delete(dir + "S6_" + id + ".INI");
+            File.Delete(dir + "S6_" + id + ".ini");
             string oldPath = Document.autoConfigPath;
             Document.autoConfigPath = dir;
             CIO io = Offline(id, 6, "A1.00", port: 0);
@@ -363,7 +363,7 @@ namespace LANNOTRA.Tests
                 Assert.StartsWith(ch1Type, type);
                 // firmware A1.00 has no response delay: the window removed it, and the DI counter
                 // edge command that took its place is not printed as one
-                string ini = File.ReadAllText(dir + "S6_" + id + ".INI");
+                string ini = File.ReadAllText(dir + "S6_" + id + ".ini");
                 Assert.Contains("Description=" + id + " test", ini);
                 Assert.Contains(chosenEntry, ini);
                 Assert.All(lines, x => Assert.Contains(x, ini));
