@@ -691,9 +691,11 @@ namespace LANNOTRA
 
                             }
                         }
-                                // This runs on every call after the first, whether or not a type
-                                // changed. For codes 0–6, the count limits set here are the values
-                                // left in rangeL/rangeH, even under protocol 0.
+                                // Under the count protocols this runs on every call after the first,
+                                // whether or not a type changed. For codes 0–6, the count limits set
+                                // here are the values left in rangeL/rangeH. Protocol 0 keeps the
+                                // engineering-unit limits set above.
+                                if (gIO.useProtocol >= 1)
                                 switch (CType)
                                 {
                                     case 0://0-+/-15mv
