@@ -294,6 +294,7 @@ namespace LANNOTRA
 					if(this.ID == "8017Z")
 					{
 						supportModuleTypeCode = false;
+						multiTypeCode = true;
 						// Codes 7..13 go at indexes 0..6, and 0x1A (26) at index 7.
 						supportChannelTypeCode = new byte[8];
 						for(j=7;j<=13;j++)
@@ -790,8 +791,8 @@ namespace LANNOTRA
 			fArray = new float[this.gIO.module.aiCh];
 
 			// This loop runs on the UI thread inside the Activated handler. DoEvents keeps the
-			// form responsive, and the loop ends only when runFlag is cleared by Exit, Closing or
-			// a grade-2 event.
+			// form responsive, and the loop ends only when runFlag is cleared by Exit, Closing,
+			// a grade-2 event or an exception in the loop.
 			while(runFlag)
 			{
 				try
@@ -845,6 +846,7 @@ namespace LANNOTRA
 				{
 					// The step counter is never advanced, so the message always reports Step 0.
 					System.Windows.Forms.MessageBox.Show(ep.Message,"Exception happened at Step "+step.ToString());
+					runFlag = false;
 				}
 			}
 		}
