@@ -264,6 +264,7 @@ namespace LANNOTRA
 			this.btnSaveEvent.Size = new System.Drawing.Size(177, 23);
 			this.btnSaveEvent.TabIndex = 116;
 			this.btnSaveEvent.Text = "Save to path\\log_report\\";
+			this.btnSaveEvent.Click += new System.EventHandler(this.btnSaveEvent_Click);
 			// 
 			// btnClear
 			// 
@@ -272,6 +273,7 @@ namespace LANNOTRA
 			this.btnClear.Size = new System.Drawing.Size(102, 23);
 			this.btnClear.TabIndex = 115;
 			this.btnClear.Text = "Clear";
+			this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
 			// 
 			// statusBar
 			// 

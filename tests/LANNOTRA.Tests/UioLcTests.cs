@@ -59,6 +59,13 @@ namespace LANNOTRA.Tests
                         Assert.Equal("Kanaele", Find<TabPage>(f, "tbPWM").Text);
                         Assert.Equal("Ende", Find<Button>(f, "btnExit").Text);
                         Assert.Equal("Event", Find<TabPage>(f, "tbEvent").Text);
+                        // the Event tab: Save writes the list to log_report, Clear empties it
+                        ListBox events = Find<ListBox>(f, "lstEvent");
+                        events.Items.Add("uio test");
+                        Click(Find<Button>(f, "btnSaveEvent"));
+                        Assert.Equal("Save Event Log OK", Find<StatusBar>(f, "statusBar").Text);
+                        Click(Find<Button>(f, "btnClear"));
+                        Assert.Empty(events.Items);
                         // channels 0-7 inputs, 8-15 outputs, chosen in the window
                         for (int i = 0; i < 16; i++)
                             Find<ComboBox>(f, "cboMode" + i).SelectedIndex = i < 8 ? 1 : 0;
