@@ -133,6 +133,7 @@ namespace LANNOTRA
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, "Exception happened at RunMonitor");
+                    runFlag = false;
                 }
             }
         }

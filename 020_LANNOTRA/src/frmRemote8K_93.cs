@@ -292,6 +292,7 @@ namespace LANNOTRA
                 catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show(e.Message, "Exception happened at Step " + step.ToString());
+                    runFlag = false;
                 }
             }
         }

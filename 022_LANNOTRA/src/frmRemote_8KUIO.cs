@@ -1109,7 +1109,7 @@ namespace LANNOTRA
             uint data32 = 0;
 			byte[] bit = new byte[16];
 			// This loop keeps the UI responsive only through Application.DoEvents. It ends when
-			// runFlag is cleared by Exit, by Closing, or by a grade 2 config event.
+			// runFlag is cleared by Exit, by Closing, by a grade 2 config event or by an exception here.
 			while(runFlag)
 			{
 				try
@@ -1163,6 +1163,7 @@ namespace LANNOTRA
 				catch (Exception ex) 
 				{
 					MessageBox.Show(ex.Message, "Exception happened at Step "+ step);
+					runFlag = false;
 				}
 			}
 		}

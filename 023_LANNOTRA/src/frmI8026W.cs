@@ -185,6 +185,7 @@ namespace LANNOTRA
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, "Exception happened at RunMonitor");
+                    runFlag = false;
                 }
             }
         }

@@ -146,6 +146,7 @@ namespace LANNOTRA
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, "Exception happened at RunMonitor");
+                    runFlag = false;
                 }
             }
         }

@@ -689,6 +689,7 @@ namespace LANNOTRA
 				catch(Exception e)
 				{
                     System.Windows.Forms.MessageBox.Show(e.Message, "Exception happened at Step " + step.ToString());
+                    runFlag = false;
 				}
 			}
 		}

@@ -1379,6 +1379,7 @@ namespace LANNOTRA
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "RunMonitor Exception happened at Step " + step.ToString());
+                    runFlag = false;
                 }
             }
         }
