@@ -10,14 +10,14 @@ namespace LANNOTRA
         {
             try
             {
-                frmRemote8K_93 fmrAI8017H = new frmRemote8K_93(io, ifOffline);
-                if (fmrAI8017H.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                frmRemote8K_93 frm = new frmRemote8K_93(io, ifOffline);
+                if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    fmrAI8017H.Text = io.module.ID + "====[" + io.module.Firmware + "]";
+                    frm.Text = io.module.ID + "====[" + io.module.Firmware + "]";
                 }
                 // A form shown with ShowDialog is not disposed when it closes, so it is released
                 // here explicitly.
-                fmrAI8017H.Dispose();
+                frm.Dispose();
             }
             catch (Exception excep)
             {

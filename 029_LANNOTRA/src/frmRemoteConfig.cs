@@ -322,7 +322,7 @@ namespace LANNOTRA
             {
                 opDlg = new OpenFileDialog();
                 opDlg.InitialDirectory = Document.remoteConfigPath;
-                string kpo = Document.remoteConfigPath;
+                string folder = Document.remoteConfigPath;
                 if (opDlg.ShowDialog() == DialogResult.OK)
                 {
                     // The comments and Next of an earlier file are hidden until this file's
@@ -332,14 +332,14 @@ namespace LANNOTRA
                     // into the file name, kept in configFile, and its folder, joined again with
                     // the system separator as iniComment's save joins it, so that a save to the
                     // same folder and name keeps the file (OffLineIO.SaveSlotConfig).
-                    string[] jkl = opDlg.FileName.Split('\\', '/');
-                    configFile = jkl[jkl.Length - 1];
-                    kpo = string.Empty;
-                    for (int afd = 0; afd < jkl.Length - 1; afd++)
+                    string[] parts = opDlg.FileName.Split('\\', '/');
+                    configFile = parts[parts.Length - 1];
+                    folder = string.Empty;
+                    for (int i = 0; i < parts.Length - 1; i++)
                     {
-                        kpo = kpo + jkl[afd] + Path.DirectorySeparatorChar;
+                        folder = folder + parts[i] + Path.DirectorySeparatorChar;
                     }
-                    Document.remoteConfigPath = kpo;
+                    Document.remoteConfigPath = folder;
 
                     // The folder is written under HKEY_LOCAL_MACHINE so the next run starts from
                     // it; writing there needs administrator rights, and without them the catch
