@@ -1,5 +1,5 @@
 /* Stand-in for the controller's platform library CE5_PlatFormBase.dll (imported by Platform in
- * 012_LANNOTRA/src/PlatForm.cs); a plain stand-in for running under Mono on Linux, not the real
+ * src/LANNOTRA/PlatForm.cs); a plain stand-in for running under Mono on Linux, not the real
  * thing.  The backplane is described by the simulator's module table (env DCON_SIM_TABLE, default
  * modules.txt in the working folder): its COM0 lines give the slots; a line with board=N is a
  * parallel 8K card whose board ID ChangeSlot returns; any other module is a serial 87K card
