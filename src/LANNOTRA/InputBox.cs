@@ -150,8 +150,7 @@ namespace LANNOTRA
             }
             else
             {
-                System.Collections.Generic.List<string> comment = new System.Collections.Generic.List<string>();
-                comment = OffLineIO.LoadRemoteComment(Document.remoteConfigPath, OffLineIO.oldFile);
+                System.Collections.Generic.List<string> comment = OffLineIO.LoadRemoteComment(Document.remoteConfigPath, OffLineIO.oldFile);
                 if (comment.Count > 0)
                 {
                     foreach (string str in comment)

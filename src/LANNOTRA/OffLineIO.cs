@@ -865,17 +865,14 @@ namespace LANNOTRA
                     }
 
                     dataToSlot.Add("[COMMENTS]");
-                    string str;
                     foreach (string comment in INIComment)
                     {
-                        str = comment;
-                        dataToSlot.Add(str);
+                        dataToSlot.Add(comment);
                     }
                     List<string> slotComment = IOConfigComment(io.slotLocate, io);
                     foreach (string comment in slotComment)
                     {
-                        str = comment;
-                        dataToSlot.Add(str);
+                        dataToSlot.Add(comment);
                     }
                     // The blank entry separates the comments from the slot section.
                     dataToSlot.Add("\n");
@@ -1002,17 +999,14 @@ namespace LANNOTRA
                         }
                     }
                     dataToSlot.Add("[COMMENTS]");
-                    string str;
                     foreach (string comment in INIComment)
                     {
-                        str = comment;
-                        dataToSlot.Add(str);
+                        dataToSlot.Add(comment);
                     }
                     List<string> slotComment = IOConfigComment(io.slotLocate, io);
                     foreach (string comment in slotComment)
                     {
-                        str = comment;
-                        dataToSlot.Add(str);
+                        dataToSlot.Add(comment);
                     }
                     dataToSlot.Add("\n");
                     if (io.isRemote)

@@ -185,8 +185,7 @@ namespace LANNOTRA
                 }
                 else
                 {
-                    List<string> comment = new List<string>();
-                    comment = OffLineIO.LoadRemoteComment(Document.remoteConfigPath, configFile);
+                    List<string> comment = OffLineIO.LoadRemoteComment(Document.remoteConfigPath, configFile);
                     if (comment.Count > 0)
                     {
                         foreach (string str in comment)
