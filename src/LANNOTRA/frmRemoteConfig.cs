@@ -322,7 +322,6 @@ namespace LANNOTRA
             {
                 opDlg = new OpenFileDialog();
                 opDlg.InitialDirectory = Document.remoteConfigPath;
-                string folder = Document.remoteConfigPath;
                 if (opDlg.ShowDialog() == DialogResult.OK)
                 {
                     // The comments and Next of an earlier file are hidden until this file's
@@ -334,7 +333,7 @@ namespace LANNOTRA
                     // same folder and name keeps the file (OffLineIO.SaveSlotConfig).
                     string[] parts = opDlg.FileName.Split('\\', '/');
                     configFile = parts[parts.Length - 1];
-                    folder = string.Empty;
+                    string folder = string.Empty;
                     for (int i = 0; i < parts.Length - 1; i++)
                     {
                         folder = folder + parts[i] + Path.DirectorySeparatorChar;
