@@ -546,7 +546,7 @@ namespace LANNOTRA
                     ConfigCmd.Add("247C8R0821F"); ConfigCmd.Add("247C9R0821F");
                     ConfigCmd.Add("40A2C0T0021F"); ConfigCmd.Add("40A2C1T0021F"); ConfigCmd.Add("40A2C2T0021F"); ConfigCmd.Add("40A2C3T0021F");
                     ConfigCmd.Add("40A2C4T0021F"); ConfigCmd.Add("40A2C5T0021F"); ConfigCmd.Add("40A2C6T0021F"); ConfigCmd.Add("40A2C7T0021F");
-                    ConfigCmd.Add("40A2C7T0021F"); ConfigCmd.Add("40A2C7T0021F");
+                    ConfigCmd.Add("40A2C8T0021F"); ConfigCmd.Add("40A2C9T0021F");
 
                     break;
 
