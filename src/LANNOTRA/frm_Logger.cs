@@ -1764,6 +1764,7 @@ namespace LANNOTRA
                 else
                 {   //set AA[XXh],  like in M7000 module's modulebase 
                     lp.io.slotLocate = -1;
+                    lp.io.netAddress = (short)cboSlotList.SelectedIndex;
                 }
                 if (cboProtocol.SelectedIndex > 1)
                 {   // ASCII  data is 7bits , 6bits, 5bits data

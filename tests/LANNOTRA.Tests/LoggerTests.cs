@@ -338,6 +338,34 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// Modify on a COM1 entry after another address is chosen: the entry, shown again, has the
+        /// new address.
+        /// </summary>
+        [Fact]
+        public void Modify_TakesTheChosenAddress()
+        {
+            frm_Logger f = Open();
+            try
+            {
+                Add(f, "$01M", 0, "!017060", 12);
+                ListBox list = Find<ListBox>(f, "lstCmd");
+                list.SelectedIndex = 0;
+                ComboBox address = Find<ComboBox>(f, "cboSlotList");
+                address.SelectedIndex = 3;
+                Find<TextBox>(f, "txtSendCmd").Text = "$03M";
+                Find<TextBox>(f, "txtCmpResponse").Text = "!0387024";
+                Click(f, "btnModify");
+                list.SelectedIndex = -1;
+                list.SelectedIndex = 0;
+                Assert.Equal(3, address.SelectedIndex);
+            }
+            finally
+            {
+                Done(f);
+            }
+        }
+
         [Fact]
         public void ModifyOnLoadedEntry_KeepsPartialMatchAndNone_CancelledLoadKeepsList()
         {
