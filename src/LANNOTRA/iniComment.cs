@@ -220,8 +220,8 @@ namespace LANNOTRA
         /// Asks for a file name and saves the module's configuration there. A remote module gets
         /// the default name "R0_&lt;ID&gt;.ini". A local module in slot 3 gets "S3_&lt;ID&gt;.ini".
         /// Nothing is written if the dialog is cancelled or the module has no configuration
-        /// commands. Any exception, including a failed registry write, is only written to the
-        /// console.
+        /// commands. A file that is not written or a failed registry write is reported through
+        /// EventCenter.
         /// </summary>
         private void SaveAs()
         {
@@ -255,7 +255,8 @@ namespace LANNOTRA
                                 strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                             }
                             Document.remoteConfigPath = strtmpPath;
-                            OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile);
+                            if (!OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile))
+                                throw new IOException(strtmpPath + configFile + " was not written");
 
                             // Remembers the folder under HKEY_LOCAL_MACHINE. Writing there can
                             // throw without administrator rights, and the catch below handles it.
@@ -290,7 +291,8 @@ namespace LANNOTRA
                                     strtmpPath += tmpStr[i] + Path.DirectorySeparatorChar;
                                 }
                                 Document.autoConfigPath = strtmpPath + "\\";
-                                OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile);
+                                if (!OffLineIO.SaveSlotConfig(gIO, strtmpPath, configFile))
+                                    throw new IOException(strtmpPath + configFile + " was not written");
 
                                 start = Microsoft.Win32.Registry.LocalMachine;
                                 programName = start.CreateSubKey(keyPathString);
@@ -304,7 +306,7 @@ namespace LANNOTRA
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Save Config File as " + configFile + " Failed  " + ex);
+                EventCenter.Raise(ex.Message, "Save Config File as " + configFile + " Failed");
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LANNOTRA.Tests
@@ -135,6 +136,46 @@ namespace LANNOTRA.Tests
                 {
                     IOAPI.uart_Close(22);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Save of a digital module's window offline in slot 3 to a file that cannot be written (a
+        /// folder of that name is in the way): the failure reaches the main window's message list.
+        /// </summary>
+        [Fact]
+        public void SaveAs_FileThatCannotBeWritten_IsReported()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lannotra_save_failed") + "/";
+            Directory.CreateDirectory(dir + "S3_87057.ini");
+            string oldPath = Document.autoConfigPath;
+            Document.autoConfigPath = dir;
+            Timer answer = TestUtil.AnswerSave("failed save");
+            List<string> reports = new List<string>();
+            EventCenter.ExceptionHandler h = (source, msg) => reports.Add(msg);
+            EventCenter.ExceptionEvent += h;
+            try
+            {
+                CIO io = TestUtil.Offline("87057", 3, "A1.01", port: 0);
+                List<string> boxes = new List<string>();
+                // clicked from the message loop, so that RunWindow's timer closes the window's
+                // message box of the report
+                List<string> log = TestUtil.RunWindow<UI_DIO>(io, true, boxes,
+                    f =>
+                    {
+                        f.BeginInvoke((Action)(() => TestUtil.Click(TestUtil.Find<Button>(f, "btnSaveAs"))));
+                        return true;
+                    },
+                    f => reports.Count > 0);
+                Assert.Empty(log);
+                Assert.Equal(new[] { "Save Config File as S3_87057.ini Failed" }, reports);
+            }
+            finally
+            {
+                EventCenter.ExceptionEvent -= h;
+                answer.Stop();
+                Document.autoConfigPath = oldPath;
+                Directory.Delete(dir, true);
             }
         }
 
