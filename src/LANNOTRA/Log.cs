@@ -937,9 +937,8 @@ namespace LANNOTRA
                 // Take the space character off from the line string
                 // comment,  comments lines  are those start from / or ; or *
                 iniText = System.Text.RegularExpressions.Regex.Replace(iniText, "^[ \t]+|[ \t]+$", "");
-            // Lines of 3 characters or fewer are skipped along with comments, so a short line such
-            // as "a=1" is never loaded.
-            if  (iniText.Length > 3 && iniText.Substring(0,1) != "/" && iniText.Substring(0,1) != ";" && iniText.Substring(0,1) != "*")
+            // Empty lines are skipped along with comments.
+            if  (iniText.Length > 0 && iniText.Substring(0,1) != "/" && iniText.Substring(0,1) != ";" && iniText.Substring(0,1) != "*")
                 {// Add below, skip empty line
                     // A line counts as a section header only when it contains brackets and no '='.
                     if (System.Text.RegularExpressions.Regex.IsMatch(iniText,@"\[[^\]]*\]") && iniText.IndexOf("=") < 0)

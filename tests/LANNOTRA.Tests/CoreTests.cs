@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -41,6 +42,29 @@ namespace LANNOTRA.Tests
             Assert.Equal("87057", TextUtil.GetINI(lines, "[Slot1]", "ID", ""));
             Assert.Equal("A1.06", TextUtil.GetINI(lines, "[SYSTEM]", "FIRMWARE", ""));
             Assert.Equal("none", TextUtil.GetINI(lines, "[SYSTEM]", "ID", "none"));
+        }
+
+        /// <summary>
+        /// A window's texts saved in a language, then another text of it saved without overwriting:
+        /// a short pair saved first ("a=1") is kept.
+        /// </summary>
+        [Fact]
+        public void SaveUILanguage_SecondSaveKeepsAShortPair()
+        {
+            string file = FileUtil.GetAppPath() + "document/language/IniTest.ini";
+            try
+            {
+                Document.SaveUILanguage("7060", "IniTest", new ArrayList { "a" }, new ArrayList { "1" }, false);
+                Document.SaveUILanguage("7060", "IniTest", new ArrayList { "btnExit" }, new ArrayList { "Ende" }, false);
+                ArrayList names = new ArrayList(), texts = new ArrayList();
+                Assert.True(Document.LoadUILanguage("7060", "IniTest", names, texts));
+                Assert.Equal(new object[] { "a", "btnExit" }, names.ToArray());
+                Assert.Equal(new object[] { "1", "Ende" }, texts.ToArray());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]
