@@ -1290,6 +1290,8 @@ namespace LANNOTRA
 											else
 												searchedIO.module.ID = "80" + slotIO.id[i].ToString("X2");
 										}
+										else
+											searchedIO.module.ID = "80" + slotIO.id[i].ToString("X2");
 									}
 									else if (slotIO.id[i] == 0x19)
 									{

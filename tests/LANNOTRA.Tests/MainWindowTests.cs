@@ -132,6 +132,29 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// A remote 8K unit with firmware older than A3.07 (the 8410 at 0E): its 8018 card (slot
+        /// id 0x18) is listed under its slot.
+        /// </summary>
+        [Fact]
+        public void Search_ListsThe8018CardOfAnOldRemote8KUnit()
+        {
+            frmMain f = ShowMain();
+            try
+            {
+                SetBusOptions(f, 14, 14);
+                Find<Button>(f, "btnSearch").PerformClick();
+                List<string> rows = Rows(f);
+                Assert.Equal(2, rows.Count);
+                Assert.StartsWith("COM1|14 [0Eh]|8410|A1.50|9600|DCON|", rows[0]);
+                Assert.StartsWith("COM1|14 [0Eh] Slot 0|8018|", rows[1]);
+            }
+            finally
+            {
+                f.Close();
+            }
+        }
+
         [Fact]
         public void Search_UsesTheTypedEndAddress()
         {
