@@ -117,7 +117,7 @@ namespace DCON_Utility
 
 
 
-            if (index == -1)
+            if (index == -1 && comPortList.Count > 0)
             {
                 cboComport.SelectedIndex = 0;
                 s = comPortList[0];

@@ -66,7 +66,7 @@ namespace LANNOTRA
                 if (str == portStr) index = i;
                 i++;
             }
-            if (index == -1) this.cboComport.SelectedIndex = 0;
+            if (index == -1 && this.cboComport.Items.Count > 0) this.cboComport.SelectedIndex = 0;
             else this.cboComport.SelectedIndex = index;
 
 

@@ -200,7 +200,8 @@ namespace LANNOTRA
                 i++;
             }
             // Set Initial Com Port
-            cboComport.SelectedIndex = clientPortIndex;
+            if (ports.Length > 0)
+                cboComport.SelectedIndex = clientPortIndex;
             // Set Initial Communication interface 
             cboProtocol.SelectedIndex = 0;
             // Set Initial Communication Format

@@ -375,6 +375,37 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// The Tools windows open on a machine with no serial port: the working folder is an
+        /// empty one, so no port is listed.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(frmTerminal))]
+        [InlineData(typeof(frm_Logger))]
+        [InlineData(typeof(frmRemoteConfig))]
+        public void ToolWindow_OpensWithNoSerialPort(Type window)
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            string empty = Path.Combine(Path.GetTempPath(), "lannotra_noports");
+            Directory.CreateDirectory(empty);
+            Form f = (Form)Activator.CreateInstance(window);
+            try
+            {
+                Directory.SetCurrentDirectory(empty);
+                f.Show();
+                Application.DoEvents();
+                Assert.True(f.Visible);
+                Assert.Equal(0, Find<ComboBox>(f, "cboComport").Items.Count);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                f.Close();
+                f.Dispose();
+                SetStatic(typeof(frm_Logger), "activated", false);
+            }
+        }
+
         [Fact]
         public void FolderDialog_ReturnsTheChosenFolder()
         {
