@@ -342,7 +342,7 @@ namespace LANNOTRA
 
                     // The folder is written under HKEY_LOCAL_MACHINE so the next run starts from
                     // it; writing there needs administrator rights, and without them the catch
-                    // below ends the load with only a console message.
+                    // below ends the load and reports it.
                     start = Registry.LocalMachine;
                     programName = start.CreateSubKey(keyPathString);
                     programName.SetValue("Remote", Document.remoteConfigPath);
@@ -419,7 +419,7 @@ namespace LANNOTRA
             }
             catch (Exception exc)
             {
-                Console.WriteLine(exc.Message);
+                EventCenter.Raise(exc.Message, "Load " + configFile + " Failed");
                 return;
             }
         }

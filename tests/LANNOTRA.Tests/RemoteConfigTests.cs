@@ -227,6 +227,56 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// Configure I/O by File with a file whose load fails (its module ID has one character):
+        /// the window reports it in a message box.
+        /// </summary>
+        [Fact]
+        public void RemoteWindow_ByFile_FileThatFailsToLoad_IsReported()
+        {
+            string path = Document.remoteConfigPath;
+            Write(path, "R0_SHORT.ini", "[R0 Configurations]", "ID=7060", "[R0_0]", "ID=7", "TOTAL=1", "C00=2501400600");
+            List<string> boxes = new List<string>();
+            bool chosen = false;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+            frmRemoteConfig form = new frmRemoteConfig();
+            Timer t = new Timer();
+            t.Interval = 300;
+            t.Tick += (s, e) =>
+            {
+                foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Visible && o != form).ToList())
+                {
+                    if (o.GetType().Name.IndexOf("MessageBox") >= 0)
+                    {
+                        boxes.Add(o.Text);
+                        o.Close();
+                    }
+                    else if (o.GetType().Name.IndexOf("Dialog") >= 0 && !chosen)
+                    {
+                        chosen = true;
+                        all(o).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path + "R0_SHORT.ini";
+                        all(o).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                }
+            };
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                RaiseActivated(form);
+                Find<ComboBox>(form, "cboComport").SelectedItem = "COM1";
+                t.Start();
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.Equal(new List<string> { "Load R0_SHORT.ini Failed" }, boxes);
+            }
+            finally
+            {
+                t.Stop();
+                Find<Button>(form, "btnExit").PerformClick();
+            }
+        }
+
         [Fact]
         public void SlotFile_AppliedToBackplaneSlot_ChangesTheSlotModule()
         {
