@@ -623,9 +623,13 @@ namespace LANNOTRA
             //to update delay time
             if (SupportDelayTime == true)
             {
-                // Convert.ToInt16 throws on text that is empty or not a number. That exception is
-                // outside the try below, so it reaches the caller.
-                SetDelayTime(Convert.ToInt16(txtDelayTime.Text));
+                // Text that is empty or not a number is reported, and the other settings are
+                // still written.
+                try
+                {
+                    SetDelayTime(Convert.ToInt16(txtDelayTime.Text));
+                }
+                catch (System.Exception e) { EventCenter.Raise(e.Message, "Exception at SetDelayTime"); }
             }
 
             if (gIO.module.hasDIActive == true)

@@ -68,6 +68,41 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// The configuration page of the 7017R (it has a response delay) with the Delay box left
+        /// empty still writes the data format chosen with it to the module.
+        /// </summary>
+        [Fact]
+        public void AIWindow_On7017R_EmptyDelayStillWritesTheDataFormat()
+        {
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            CIO probe = Bus(0x0B, "7017R", "B3.10");
+            CmdDebug cmd = new CmdDebug("probe");
+            try
+            {
+                byte tt = 0, cc = 0, ff = 0;
+                List<string> boxes = new List<string>();
+                List<string> log = RunWindow<frmAI_VC>(Bus(0x0B, "7017R", "B3.10"), false, boxes,
+                    f =>
+                    {
+                        Find<TextBox>(f, "txtDelayTime").Text = "";
+                        Find<ComboBox>(f, "cboDataFormat").SelectedIndex = 2;
+                        // the empty delay is reported in a message box: clicked from the message
+                        // loop, so that RunWindow's timer closes the box
+                        f.BeginInvoke((System.Action)(() => Click(Find<Button>(f, "btnSetting"))));
+                        return true;
+                    },
+                    f => Protocol.GetModuleConfig(probe, ref cmd, ref tt, ref cc, ref ff) == 0 && (ff & 3) == 2);
+                Assert.Empty(log);
+                Assert.Single(boxes);
+            }
+            finally
+            {
+                Protocol.SetModuleConfig(probe, ref cmd, 0x0B, 0x08, 0x06, 0x00);
+                IOAPI.uart_Close(1);
+            }
+        }
+
         [Fact]
         public void AIWindow_On7012D_WritesDOSetsAlarmThatDrivesTheDOAndLED()
         {
