@@ -492,10 +492,11 @@ namespace LANNOTRA
                         lbAlarm1.Visible = false;
                         cboAlarmType0.SelectedIndex = mode;
                     }
-                    // The DO 0 checkbox can only be clicked while the mode is 0. It is
+                    // The DO 0 checkbox can be clicked in mode 0 and in mode 2 (alarm 0 disabled,
+                    // or Latch, where a click clears the latch), as in GetAlarmStatus. It is
                     // re-evaluated for every channel, but mode does not change inside the loop, so
                     // the result is the same each time.
-                    if (mode == 0) { ckDO0.Enabled = true; }
+                    if (mode == 0 || mode == 2) { ckDO0.Enabled = true; }
                     else { ckDO0.Enabled = false; }
 
                     // Get alarm high limit
@@ -808,9 +809,10 @@ namespace LANNOTRA
                             break;
                         case 1:
                         case 2:
-                            // Modes 1 and 2 lock both outputs, because the alarms drive them.
-                            ckDO0.Enabled = false;
-                            ckDO1.Enabled = false;
+                            // Momentary (1) locks both outputs, because the alarms drive them. In
+                            // Latch (2) a click on an output that is on clears the latch.
+                            ckDO0.Enabled = (mode == 2);
+                            ckDO1.Enabled = (mode == 2);
 
                             if (DOBitArr[0] == 1)
                             {

@@ -193,6 +193,57 @@ namespace LANNOTRA.Tests
             }
         }
 
+        /// <summary>
+        /// Alarm mode 1 with channel 0 in Latch and its alarm latched on: DO0 can be clicked, and
+        /// the click clears the latch on the module.
+        /// </summary>
+        [Fact]
+        public void Alarm7080Panel_LatchedAlarm_ClickOnTheDOClearsTheLatch()
+        {
+            CIO io = new CIO();
+            io.usePort = 1;
+            io.netAddress = 7;
+            io.module.ID = "7080";
+            io.module.Firmware = "A1.05";
+            Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
+            CmdDebug cmd = new CmdDebug("Latch");
+            short state = -1;
+            byte[] dobits = new byte[2];
+            IOAPI.uart_Open(1, 9600, 8, 0, 1);
+            try
+            {
+                // counter 0 passes limit 0 and latches DO0; then only the latch holds it on
+                Assert.Equal(0, CFProtocol.SetModuleMode_CF(io, ref cmd, 1));
+                Assert.Equal(0, CFProtocol.SetAlarmHiLimit_CF(io, ref cmd, 0, 0));
+                Assert.Equal(0, CFProtocol.SetAlarmStatus_CF(io, ref cmd, 1, (byte)'L'));
+                Assert.Equal(0, CFProtocol.GetOutputAlarmState_CF(io, ref cmd, 1, ref state, dobits));
+                Assert.Equal(0, CFProtocol.SetAlarmHiLimit_CF(io, ref cmd, 0, 0xFFFFFFFF));
+                bool clicked = false;
+                bool done = Open(io, false, (f, n) =>
+                {
+                    Find<TabControl>(f, "tab84").SelectedTab = Find<TabPage>(f, "tbAlarm");
+                    CheckBox do0 = Find<CheckBox>(f, "ckDO0");
+                    if (!clicked && do0.Text == "Ch 0 Hi-Alarm ON" && do0.Enabled)
+                    {
+                        Click(do0);
+                        clicked = true;
+                    }
+                    return clicked && do0.Text == "Ch 0 Hi-Alarm OFF";
+                });
+                Assert.True(done, "clicked: " + clicked);
+                Assert.Equal(0, CFProtocol.GetOutputAlarmState_CF(io, ref cmd, 1, ref state, dobits));
+                Assert.Equal(2, state);
+                Assert.Equal(new byte[] { 0, 0 }, dobits);
+            }
+            finally
+            {
+                CFProtocol.SetAlarmStatus_CF(io, ref cmd, 1, 0);
+                CFProtocol.SetAlarmHiLimit_CF(io, ref cmd, 0, 0xFFFFFFFF);
+                CFProtocol.SetModuleMode_CF(io, ref cmd, 0);
+                IOAPI.uart_Close(1);
+            }
+        }
+
         [Fact]
         public void Counter87082BehindTheHub_HasModeAndXorDisabled_CountsAndSetsItsDO()
         {
