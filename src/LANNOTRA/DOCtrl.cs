@@ -102,7 +102,7 @@ namespace LANNOTRA
                 rdo_SA.Location = new Point(rdo_DO.Left, btnPowerOn.Top + 50);
 
                 this.Height = rdo_SA.Top + rdo_SA.Height + 10;
-                this.Width = btnDO[DOCh - 1].Left + btnDO[DOCh - 1].Width + 10;
+                this.Width = btnDO[Math.Min((int)DOCh, 8) - 1].Left + btnW + 10;
 
                 // In offline mode the simulated outputs start from the power-on value read from
                 // the module.
