@@ -492,11 +492,10 @@ namespace LANNOTRA
                         lbAlarm1.Visible = false;
                         cboAlarmType0.SelectedIndex = mode;
                     }
-                    // The DO 0 checkbox can be clicked in mode 0 and in mode 2 (alarm 0 disabled,
-                    // or Latch, where a click clears the latch), as in GetAlarmStatus. It is
+                    // The DO 0 checkbox can only be clicked while the mode is 0. It is
                     // re-evaluated for every channel, but mode does not change inside the loop, so
                     // the result is the same each time.
-                    if (mode == 0 || mode == 2) { ckDO0.Enabled = true; }
+                    if (mode == 0) { ckDO0.Enabled = true; }
                     else { ckDO0.Enabled = false; }
 
                     // Get alarm high limit
