@@ -200,12 +200,7 @@ namespace LANNOTRA.Tests
         [Fact]
         public void Alarm7080Panel_LatchedAlarm_ClickOnTheDOClearsTheLatch()
         {
-            CIO io = new CIO();
-            io.usePort = 1;
-            io.netAddress = 7;
-            io.module.ID = "7080";
-            io.module.Firmware = "A1.05";
-            Assert.True(Document.LoadModuleINI(io.module.ID, ref io));
+            CIO io = Bus(7, "7080", "A1.05");
             CmdDebug cmd = new CmdDebug("Latch");
             short state = -1;
             byte[] dobits = new byte[2];
