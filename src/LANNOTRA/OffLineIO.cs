@@ -469,7 +469,7 @@ namespace LANNOTRA
         }
         public static bool GetOffLineIO(CIO io)
         {
-            bool isSuccess = false;
+            bool isSuccess = true;
 
             short iSlot = io.slotLocate;
 
