@@ -176,8 +176,8 @@ namespace LANNOTRA
                             }
                             c++;
                         }
-                        // clientPortIndex is a position in IOAPI.InterfaceContainer here, and it
-                        // is reused below for a position in ports.
+                        // clientPortIndex is a position in IOAPI.InterfaceContainer here; it is
+                        // set back to 0 below and then holds a position in ports.
                         clientPortIndex = i;
                     }
                     i++;
@@ -186,6 +186,7 @@ namespace LANNOTRA
                 LoadClientIOList(clientPortIndex);
             }
             i = 0;
+            clientPortIndex = 0;
             //append Com Port
             foreach (string p in ports)
             {
@@ -1702,9 +1703,9 @@ namespace LANNOTRA
             }
             else
             {
-                // Ports other than the backplane clear the slot selection.
-                cboSlotList.Enabled = false;
-                cboSlotList.SelectedIndex = -1;
+                // Other ports get the address list with address 1 selected, as in
+                // cboClientPort_SelectedIndexChanged.
+                UpdateCboAddress(1, 1, true);
             }
         }
         private void LoadSlotList()
@@ -1884,7 +1885,10 @@ namespace LANNOTRA
 
                 int clientIndex = GetClientPortIndex(port);
                 //load Client IO List
-                LoadClientIOList(clientIndex);
+                if (clientIndex != -1)
+                {
+                    LoadClientIOList(clientIndex);
+                }
             }
 
         }

@@ -339,8 +339,8 @@ namespace LANNOTRA.Tests
         }
 
         /// <summary>
-        /// Modify on a COM1 entry after another address is chosen: the entry, shown again, has the
-        /// new address.
+        /// A COM1 entry added with the address list as the port left it has address 1; Modify after
+        /// another address is chosen: the entry, shown again, has the new address.
         /// </summary>
         [Fact]
         public void Modify_TakesTheChosenAddress()
@@ -352,6 +352,7 @@ namespace LANNOTRA.Tests
                 ListBox list = Find<ListBox>(f, "lstCmd");
                 list.SelectedIndex = 0;
                 ComboBox address = Find<ComboBox>(f, "cboSlotList");
+                Assert.Equal(1, address.SelectedIndex);
                 address.SelectedIndex = 3;
                 Find<TextBox>(f, "txtSendCmd").Text = "$03M";
                 Find<TextBox>(f, "txtCmpResponse").Text = "!0387024";
@@ -363,6 +364,58 @@ namespace LANNOTRA.Tests
             finally
             {
                 Done(f);
+            }
+        }
+
+        /// <summary>
+        /// Client ports: a search on COM1 and then on a port where nothing answers, stopped; and a
+        /// saved port whose interface outlives its device opens the Edit page on the first port.
+        /// </summary>
+        [Fact]
+        public void ClientPort_SearchThatFindsNothing_AndSavedPortThatIsGone()
+        {
+            SearchComportOption saved = Utility.sOption;
+            string setting = Path.Combine(dir, "document", "Setting.ini");
+            string settingText = File.Exists(setting) ? File.ReadAllText(setting) : null;
+            Utility.sOption = new SearchComportOption();
+            Utility.sOption.startAddress = 1;
+            Utility.sOption.endAddress = 1;
+            Utility.sOption.useTimeout = 100;
+            CIO gone = new CIO();
+            gone.usePort = 24;
+            frm_Logger f = null;
+            try
+            {
+                using (PtyPeer peer = new PtyPeer(24))
+                {
+                    f = Open();
+                    ComboBox client = Find<ComboBox>(f, "cboClientPort");
+                    foreach (string port in new[] { "COM1", "COM24" })
+                    {
+                        client.SelectedIndex = client.Items.IndexOf(port);
+                        Click(f, "btnSearch");
+                        Click(f, "btnSearch");
+                    }
+                    Assert.Empty(Find<ListBox>(f, "lstID").Items);
+                    Done(f);
+                    f = null;
+                }
+                // As a search that found a module on COM24 leaves it.
+                IOAPI.GetClient(gone);
+                Utility.sOption.portNumber = 24;
+                f = Open();
+                Assert.Equal(0, Find<ComboBox>(f, "cboComport").SelectedIndex);
+            }
+            finally
+            {
+                if (f != null)
+                    Done(f);
+                IOAPI.InterfaceContainer.Remove(IOAPI.GetClient(gone));
+                Utility.sOption = saved;
+                if (settingText == null)
+                    File.Delete(setting);
+                else
+                    File.WriteAllText(setting, settingText);
             }
         }
 
