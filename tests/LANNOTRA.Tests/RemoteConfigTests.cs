@@ -130,7 +130,8 @@ namespace LANNOTRA.Tests
         /// <summary>
         /// Configure I/O by File as a user does it: a file that is not a configuration, then the
         /// 7050's file saved at 19200, the wrong file and the good one again. The 7050 at INIT*
-        /// (9600) is found, its window opens and its Write sets the module to 19200.
+        /// (9600) is found, its window opens and its Write sets the module to 19200. A file whose
+        /// load fails (its module ID has one character) is then reported in a message box.
         /// </summary>
         [Fact]
         public void RemoteWindow_ByFile_WrongAndGoodFilesInTurn_WritesTheModule()
@@ -142,6 +143,7 @@ namespace LANNOTRA.Tests
             Assert.True(OffLineIO.SaveSlotConfig(io, path, "R0_7050.ini"));
             Write(path, "R0_NOTES.ini", "not a configuration");
             File.WriteAllText(path + "R0_7060.ini", File.ReadAllText(path + "R0_7050.ini").Replace("7050", "7060"));
+            Write(path, "R0_SHORT.ini", "[R0 Configurations]", "ID=7060", "[R0_0]", "ID=7", "TOTAL=1", "C00=2501400600");
 
             List<string> boxes = new List<string>();
             string file = null;
@@ -218,61 +220,17 @@ namespace LANNOTRA.Tests
                 init.netAddress = 0;
                 IOAPI.uart_Open(1, 9600, 8, 0, 1);
                 Assert.Equal("!00400700", Reply(init, "$002"));
+                RaiseActivated(form);
+                int shown = boxes.Count;
+                file = "R0_SHORT.ini";
+                Click(Find<Button>(form, "btnByFile"));
+                Assert.Equal(new List<string> { "Load R0_SHORT.ini Failed" }, boxes.Skip(shown).ToList());
             }
             finally
             {
                 t.Stop();
                 IOAPI.uart_Close(1);
-                form.Close();
-            }
-        }
-
-        /// <summary>
-        /// Configure I/O by File with a file whose load fails (its module ID has one character):
-        /// the window reports it in a message box.
-        /// </summary>
-        [Fact]
-        public void RemoteWindow_ByFile_FileThatFailsToLoad_IsReported()
-        {
-            string path = Document.remoteConfigPath;
-            Write(path, "R0_SHORT.ini", "[R0 Configurations]", "ID=7060", "[R0_0]", "ID=7", "TOTAL=1", "C00=2501400600");
-            List<string> boxes = new List<string>();
-            bool chosen = false;
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-            frmRemoteConfig form = new frmRemoteConfig();
-            Timer t = new Timer();
-            t.Interval = 300;
-            t.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.Visible && o != form).ToList())
-                {
-                    if (o.GetType().Name.IndexOf("MessageBox") >= 0)
-                    {
-                        boxes.Add(o.Text);
-                        o.Close();
-                    }
-                    else if (o.GetType().Name.IndexOf("Dialog") >= 0 && !chosen)
-                    {
-                        chosen = true;
-                        all(o).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path + "R0_SHORT.ini";
-                        all(o).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-                    }
-                }
-            };
-            try
-            {
-                form.Show();
-                Application.DoEvents();
-                RaiseActivated(form);
-                Find<ComboBox>(form, "cboComport").SelectedItem = "COM1";
-                t.Start();
-                Click(Find<Button>(form, "btnByFile"));
-                Assert.Equal(new List<string> { "Load R0_SHORT.ini Failed" }, boxes);
-            }
-            finally
-            {
-                t.Stop();
+                // Exit, so that the window, once activated, shows no later test's report
                 Find<Button>(form, "btnExit").PerformClick();
             }
         }
